@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DoorOut : MonoBehaviour {
+
+   public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+    public virtual void Update () {
+	
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Stair : MonoBehaviour {
+	// Use this for initialization
+   public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+}
