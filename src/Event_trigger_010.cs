@@ -72,7 +72,7 @@ public class Event_trigger_010 : MonoBehaviour {
 				}
 		
 	}
-	public void callback1() {
+	public void callback1(string reply) {
 		DreadOutMenu.CloseConvo();
 				state = 1;
 				timer = 10;

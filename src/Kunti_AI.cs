@@ -415,7 +415,7 @@ public class Kunti_AI : MonoBehaviour
         if (!dead)
         {
             // Picks a point up to 5 units away on the horizontal plane; Update applies it.
-            Vector3 offset = Random.insideUnitSphere * 5f;
+            Vector3 offset = UnityEngine.Random.insideUnitSphere * 5f;
             offset.y = 0;
             destination = transform.position + offset;
             randomTeleport = true;

@@ -464,7 +464,7 @@ public class MenuController : MonoBehaviour
 			{
 				menuController.click();
 				DreadOut.language = DreadOut.LANG_INDONESIA;
-				PlayerPrefs.SetInt("Language", DreadOut.language);
+				PlayerPrefs.SetInt("language", DreadOut.language);
 				// The language choice is followed by brightness setup, which completes first-run
 				// setup by clearing firstPlay.
 				ChangeState(MS.BrightnessSetting);
@@ -476,7 +476,7 @@ public class MenuController : MonoBehaviour
 			{
 				menuController.click();
 				DreadOut.language = DreadOut.LANG_ENGLISH;
-				PlayerPrefs.SetInt("Language", DreadOut.language);
+				PlayerPrefs.SetInt("language", DreadOut.language);
 				ChangeState(MS.BrightnessSetting);
 				PlayerPrefs.Save();
 			}

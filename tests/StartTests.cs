@@ -1,0 +1,58 @@
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+	[Fact]
+	public void LanguageTextFollowsTheSetting()
+	{
+		DreadOut.language = DreadOut.LANG_ENGLISH;
+		Assert.Equal("NEW GAME", Language.Text("NEW GAME"));
+		DreadOut.language = DreadOut.LANG_INDONESIA;
+		Assert.Equal("GAME BARU", Language.Text("NEW GAME"));
+		Assert.Equal("no such key", Language.Text("no such key"));
+	}
+
+	[Fact]
+	public void FirstRunAsksLanguageAndBrightnessThenSecondRunGoesToTheMainMenu()
+	{
+		Program.Boot();
+		Host.Frames(5);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Contains(Host.Drawn, c => c.text == "<vid_titling>");
+		Assert.True(Host.RunUntil(() => Host.Shows("ENGLISH"), 600));
+		Assert.True(Host.Click("ENGLISH"));
+		Host.Frame();
+		Assert.True(Host.Shows("ADJUST BRIGHTNESS"));
+		Assert.True(Host.Click("CONFIRM"));
+		Host.Frame();
+		Assert.True(Host.Shows("NEW GAME"));
+		Assert.Empty(Host.Errors);
+
+		Restart();
+		Assert.True(Host.RunUntil(() => Host.Shows("NEW GAME") || Host.Shows("ENGLISH"), 600));
+		Assert.False(Host.Shows("ENGLISH"));
+	}
+
+	[Fact]
+	public void CreditsAndExitToTheSupportPage()
+	{
+		BootToMainMenu();
+		Assert.True(Host.Click("CREDITS"));
+		Host.Frame();
+		Assert.True(Host.Click("BACK"));
+		Host.Frame();
+		Assert.True(Host.Shows("NEW GAME"));
+		Assert.True(Host.Click("EXIT GAME"));
+		Host.Frame();
+		Assert.True(Host.Click("YES"));
+		Host.Frame();
+		Assert.True(Host.Click("FUND IT"));
+		Assert.Single(Host.OpenedUrls);
+		Host.Frame();
+		Assert.True(Host.Click("QUIT"));
+		Assert.True(Host.QuitRequested);
+	}
+}
