@@ -29,7 +29,7 @@ public static class Program
 				case "click":
 					bool taken = rest.StartsWith("#") ? Host.Click(int.Parse(rest.Substring(1), CultureInfo.InvariantCulture)) : Host.Click(rest);
 					if (!taken) Console.WriteLine("(nothing took the click)");
-					Show();
+					Step(1);
 					break;
 				case "type": Host.Type(rest); Show(); break;
 				case "key": Host.Press(rest); Show(); break;

@@ -86,7 +86,7 @@ public static class DreadOut
 	public static int DO_Registered;
 
 	// Sent with the account forms as myform_hash.
-	public static string hash = "dreadout-form";
+	public static string hash = "game-form";
 
 	// The account server (a stand-in on this machine).
 	public static string DO_URL = "http://localhost:8089/login";
@@ -94,11 +94,11 @@ public static class DreadOut
 	public static string DO_URLREGISTER = "http://localhost:8089/register";
 
 	// Placeholder addresses.
-	public static string FB_URI = "https://example.com/dreadout/facebook-token";
+	public static string FB_URI = "https://example.com/game/facebook-token";
 
-	public static string GREENLIGHT_URL = "https://example.com/dreadout/greenlight";
+	public static string GREENLIGHT_URL = "https://example.com/game/greenlight";
 
-	public static string INDIEGOGO_URL = "https://example.com/dreadout/indiegogo";
+	public static string INDIEGOGO_URL = "https://example.com/game/indiegogo";
 
 	/// <summary>
 	/// Where HP_Image_Capture writes shotN.png; ends with a separator, so file names are appended.
