@@ -794,10 +794,8 @@ public class MenuController : MonoBehaviour
 					// gameSlot picks the save file that DoLoadGame reads, because the file path is
 					// built from this value.
 					DreadOut.gameSlot = Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i);
-					// These writes use DreadOut.newSlot, which is the slot from the last new-game
-					// selection and may differ from the slot just chosen.
-					PlayerPrefs.SetString(DreadOut.newSlot, text);
-					PlayerPrefs.SetString("GameSlot", DreadOut.newSlot);
+					PlayerPrefs.SetString(DreadOut.gameSlot, text);
+					PlayerPrefs.SetString("GameSlot", DreadOut.gameSlot);
 					PlayerPrefs.Save();
 					DreadOut.playerName = text.Trim();
 					ChangeState(MS.LoadGame);
