@@ -128,11 +128,15 @@ public static class UFacebook
         return user.id + "_album";
     }
 
-    /// <summary>Posts the picture at folder/title; returns the new post id, or null if the file or user is missing.</summary>
+    /// <summary>
+    /// Posts the picture at folder/title; returns the new post id, or null if the file or user is
+    /// missing. A relative folder is taken from the game's folder (the one holding the data folder),
+    /// as the game's working directory is.
+    /// </summary>
     public static string PostImage(string folder, string title, string remark)
     {
         User user = Find("me");
-        if (user == null || !File.Exists(Path.Combine(folder, title)))
+        if (user == null || !File.Exists(Path.Combine(Path.GetDirectoryName(Application.dataPath), folder, title)))
             return null;
         user.posts.Add(title);
         return user.id + "_" + user.posts.Count;
