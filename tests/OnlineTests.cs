@@ -59,7 +59,6 @@ public class OnlineTests : GameTest
 		OpenOnlineProfiles();
 		ToTokenPage();
 		Host.Type("nobody-knows-this");
-		Host.Frame();
 		Step("CONFIRM");
 		Assert.True(Host.RunUntil(() => Host.Shows("Unable connecting to Facebook, Please Try Again!"), 5), Host.Describe());
 		Assert.False(DreadOut.FB_LoggedIn);
@@ -76,7 +75,6 @@ public class OnlineTests : GameTest
 		OpenOnlineProfiles();
 		ToTokenPage();
 		Host.Type("tok-budi");
-		Host.Frame();
 		Step("CONFIRM");
 		Assert.True(Host.RunUntil(() => Host.Shows("DONE."), 5), Host.Describe());
 
@@ -113,7 +111,6 @@ public class OnlineTests : GameTest
 		Step("GET TOKEN");
 		Step("GET TOKEN");
 		Host.Type("tok-citra");
-		Host.Frame();
 		Step("CONFIRM");
 		Assert.True(Host.RunUntil(() => Host.Shows("DONE."), 5), Host.Describe());
 		Step("OK");
@@ -122,7 +119,6 @@ public class OnlineTests : GameTest
 		ClickStyled("MyGalleryThumb");
 		Step("<fbshare>");
 		Host.Type("my first ghost");
-		Host.Frame();
 		Step("POST");
 		Assert.True(Host.RunUntil(() => Host.Shows("Uploading successfull."), 5), Host.Describe());
 		Step("OK");
@@ -130,6 +126,39 @@ public class OnlineTests : GameTest
 		Step("<fbshare>");
 		Step("POST");
 		Assert.True(Host.RunUntil(() => Host.Shows("Uploading failed!"), 5), Host.Describe());
+		Assert.Empty(Host.Errors);
+	}
+
+	// The account server answers in real time, so frames are stepped with short pauses.
+	static bool Answered(System.Func<bool> shown)
+	{
+		return Host.RunUntil(() => { System.Threading.Thread.Sleep(10); return shown(); }, 500);
+	}
+
+	void Account(MS page, string nick, string pass)
+	{
+		((MenuController)Find("DreadOutMenu", typeof(MenuController))).ChangeState(page);
+		Host.Frame();
+		Host.Type(nick, 0);
+		Host.Type(pass, 1);
+		Step("CONFIRM");
+	}
+
+	[Fact]
+	public void ARegisteredAccountLogsInAndAWrongPasswordShowsTheServersText()
+	{
+		string nick = "dewi-" + System.Guid.NewGuid().ToString("N");
+		BootToMainMenu();
+		Account(MS.OnlineProfilesDORegister, nick, "secret");
+		Assert.True(Answered(() => Host.Shows("Registration Success!")), Host.Describe());
+		Assert.Equal(1, PlayerPrefs.GetInt("DO_Registered"));
+		Step("BACK");
+		Account(MS.OnlineProfilesDOLogin, nick, "secret");
+		Assert.True(Answered(() => Host.Shows("Login Success!")), Host.Describe());
+		Step("OK");
+		Account(MS.OnlineProfilesDOLogin, nick, "wrong");
+		Assert.True(Answered(() => Host.Shows("Login Failed!")), Host.Describe());
+		Assert.True(Host.Shows("ERROR - WRONG PASSWORD"));
 		Assert.Empty(Host.Errors);
 	}
 }
