@@ -12,6 +12,9 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
+		// One user known to the sign-in stand-in, its token on the clipboard (PASTE offers it).
+		UFacebook.Register("demo-token", "1000", "Demo Player");
+		ClipboardHelper.clipBoard = "demo-token";
 		Boot();
 		Console.WriteLine(Help);
 		Step(1);
