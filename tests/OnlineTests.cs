@@ -44,9 +44,9 @@ public class OnlineTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
-	void ToTokenPage()
+	void ToTokenPage(string start = "SIGN IN...")
 	{
-		Step("SIGN IN...");
+		Step(start);
 		for (int i = 0; i < 3; i++)
 			Step("NEXT STEP");
 		Step("GET TOKEN");
@@ -105,11 +105,7 @@ public class OnlineTests : GameTest
 		File.WriteAllBytes(DreadOut.CaptureFolder + "shot1.png", new Texture2D(4, 4).EncodeToPNG());
 		BootToMainMenu();
 		Step("GALLERY");
-		Step("ENABLE SHARING");
-		for (int i = 0; i < 3; i++)
-			Step("NEXT STEP");
-		Step("GET TOKEN");
-		Step("GET TOKEN");
+		ToTokenPage("ENABLE SHARING");
 		Host.Type("tok-citra");
 		Step("CONFIRM");
 		Assert.True(Host.RunUntil(() => Host.Shows("DONE."), 5), Host.Describe());
