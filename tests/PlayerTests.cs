@@ -1,0 +1,263 @@
+using System;
+using System.IO;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Counts the Hit messages a ghost gets.</summary>
+public class HitCounter : MonoBehaviour
+{
+	public int hits;
+	void Hit() { hits++; }
+}
+
+public class PlayerTests : GameTest
+{
+	Linda_Script linda;
+	Vad_CharacterController controller;
+	Level_Status level;
+	GameObject player, cam1, cam3;
+
+	static GameObject Make(string name, Transform parent, params Type[] types)
+	{
+		GameObject go = new GameObject(name, types);
+		if (parent != null) go.transform.parent = parent;
+		return go;
+	}
+
+	static AudioSource Source(string name, Transform parent)
+	{
+		return Make(name, parent, typeof(AudioSource)).GetComponent<AudioSource>();
+	}
+
+	/// <summary>The level scene as it holds the player: the objects her scripts find by name.</summary>
+	static void BuildLevel()
+	{
+		Make("_Camera_3rd_person", null, typeof(Camera), typeof(AudioListener), typeof(Light), typeof(GrayscaleEffect),
+			typeof(AudioReverbFilter), typeof(AudioLowPassFilter), typeof(Tonemapping), typeof(Camera3rdPersonScript));
+		Make("@SoundManager", null, typeof(SoundManager));
+		Make("clickSound", null, typeof(AudioSource));
+		Make("TimeScale", null, typeof(TimeScaleManager));
+		foreach (string costume in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants", "Linda_jeans", "sendal", "Tas", "Kaos" })
+			Make(costume, null);
+		Make("Linda_body", null, typeof(MegaMorphAnimator), typeof(Linda_morph));
+		Make("Cam_focus", null);
+		Make("AimTarget", null);
+		foreach (string gadget in new[] { "SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
+			Make(gadget, null);
+
+		GameObject body = Make("LINDA", null, typeof(Animation), typeof(HeadLookController));
+		Animation anim = body.animation;
+		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam", "idle_tas", "idle_HP",
+			"run_tas", "run_HP", "stand_crouch", "crouch_stand", "crouch_idle", "crouch_forward", "HP_aim", "HP_off" })
+			Host.AddClip(anim, clip, 1, WrapMode.Loop);
+		Host.AddClip(anim, "hit_1", 1);
+		Host.AddClip(anim, "defeat", 2);
+		Transform bone = body.transform;
+		foreach (string b in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle", "Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
+			bone = Make(b, bone).transform;
+		bone.gameObject.AddComponent<HeadLookController>();
+		body.transform.Find("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 R Clavicle").gameObject.AddComponent<HeadLookController>();
+
+		GameObject arms = Make("LINDA-FPS", null, typeof(Animation));
+		Host.AddClip(arms.animation, "FPS_HP_shoot", 1.2f);
+		Host.AddClip(arms.animation, "FPS_HP_idle", 1, WrapMode.Loop);
+		Make("HPCamera", null, typeof(Camera), typeof(HP_Image_Capture));
+
+		GameObject p = Make("LINDA_Player", null);
+		p.SetActive(false);
+		p.AddComponent<CharacterController>();
+		p.AddComponent<Character_Motor>();
+		p.AddComponent<Vad_CharacterController>();
+		p.AddComponent<HUD>();
+		Linda_Script ls = p.AddComponent<Linda_Script>();
+		ls.Sounds = new[] { Source("Heartbeat", p.transform), Source("Voice", p.transform) };
+		Linda_Shooter shooter = p.AddComponent<Linda_Shooter>();
+		shooter.ParaHantu = new GameObject[0];
+		shooter.Puzzle = new GameObject[0];
+		shooter.ShutterSoundSource = Source("Shutter", p.transform).gameObject;
+		shooter.HpShutterSound = new AudioClip { name = "shutter", length = 0.5f };
+		shooter.Hp_Light = Make("HP_Light", p.transform, typeof(Light)).GetComponent<Light>();
+		Make("_Camera_1st_person", p.transform, typeof(Camera), typeof(AudioListener), typeof(GrayscaleEffect), typeof(GlowEffect), typeof(MotionBlur), typeof(Tonemapping))
+			.transform.localPosition = new Vector3(0, 1.6f, 0);
+		Make("@Linda CamTarget", p.transform).transform.localPosition = new Vector3(0, 1.6f, 0);
+		Make("@point_stand", p.transform).transform.localPosition = new Vector3(0, 1.6f, 0);
+		Make("@point_crouch", p.transform).transform.localPosition = new Vector3(0, 1f, 0);
+		p.SetActive(true);
+
+		GameObject fps = arms;
+		fps.SetActive(false);
+		Linda_FPS look = fps.AddComponent<Linda_FPS>();
+		look.controller = p.GetComponent<Vad_CharacterController>();
+		look.aimTarget = GameObject.Find("AimTarget").transform;
+		look.thirdPersonCam = GameObject.Find("_Camera_3rd_person").transform;
+		fps.SetActive(true);
+
+		GameObject feet = Make("Feet", p.transform, typeof(AudioSource));
+		feet.SetActive(false);
+		feet.AddComponent<FPV_FootStep>().state = 2;
+		feet.SetActive(true);
+
+		Make("@Level_Status", null, typeof(Level_Status));
+	}
+
+	/// <summary>From the main menu: NEW GAME, a free slot, a name, into the level.</summary>
+	void StartNewGame()
+	{
+		Host.RegisterScene(2, "Level_0", BuildLevel);
+		BootToMainMenu();
+		Assert.True(Host.Click("NEW GAME"));
+		Host.Frame();
+		Assert.True(Host.Click("..."));
+		Host.Frame();
+		Assert.True(Host.Click("<Enter Your Name>"));
+		Host.Type("Tester");
+		Assert.True(Host.Click("OK"));
+		Host.Frames(3);
+		Assert.Equal("Level_0", Application.loadedLevelName);
+		player = GameObject.Find("LINDA_Player");
+		linda = player.GetComponent<Linda_Script>();
+		controller = player.GetComponent<Vad_CharacterController>();
+		level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
+		cam1 = player.transform.Find("_Camera_1st_person").gameObject;
+		cam3 = GameObject.Find("_Camera_3rd_person");
+	}
+
+	void NoErrors()
+	{
+		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors.Distinct().Take(3)));
+	}
+
+	[Fact]
+	public void AxesWalkTurnAndRunTheGirlAndCanMoveFalseHoldsHer()
+	{
+		StartNewGame();
+		Animation anim = GameObject.Find("LINDA").animation;
+		Host.SetAxis("Vertical", 1);
+		Host.Seconds(1);
+		Assert.InRange(player.transform.position.z, 1.3f, 1.6f);
+		Assert.InRange(controller.horizontalSpeed, 1.4f, 1.6f);
+		Assert.True(anim.IsPlaying("walk_cautious_tas"));
+
+		Host.Hold("left shift");
+		Host.Seconds(0.5f);
+		Assert.InRange(controller.horizontalSpeed, 3.9f, 4.1f);
+		Assert.True(anim.IsPlaying("run_tas"));
+		Host.Release("left shift");
+
+		Host.SetAxis("Vertical", -1);
+		Host.SetAxis("Horizontal", 1);
+		Host.Seconds(0.5f);
+		Assert.InRange(controller.horizontalSpeed, 0.9f, 1.1f);
+		Assert.InRange(player.transform.eulerAngles.y, 55f, 65f);
+
+		controller.canMove = false;
+		Vector3 held = player.transform.position;
+		Host.Seconds(0.5f);
+		Assert.Equal(held, player.transform.position);
+		Assert.Equal(0f, controller.horizontalSpeed);
+		Assert.True(anim.IsPlaying("idle_tas"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void LeftCtrlCrouchesSlowerAndAgainStandsUp()
+	{
+		StartNewGame();
+		level.BisaJongkok = true;
+		Host.Press("left ctrl");
+		Assert.False(controller.canMove);
+		Host.Seconds(1);
+		Assert.True(linda.crouch);
+		Assert.True(controller.canMove);
+		Assert.InRange(GameObject.Find("@Linda CamTarget").transform.position.y, 0.99f, 1.01f);
+		Host.SetAxis("Vertical", 1);
+		Host.Seconds(0.5f);
+		Assert.InRange(controller.horizontalSpeed, 0.5f, 0.7f);
+		Assert.True(GameObject.Find("LINDA").animation.IsPlaying("crouch_forward"));
+		Host.Press("left ctrl");
+		Host.Seconds(1);
+		Assert.False(linda.crouch);
+		Assert.InRange(controller.horizontalSpeed, 1.4f, 1.6f);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MouseTurnsTheThirdPersonCameraUnlessInAConversation()
+	{
+		StartNewGame();
+		Camera3rdPersonScript view = cam3.GetComponent<Camera3rdPersonScript>();
+		Assert.Equal(50 + DreadOut.mouseSensitivity * 2, view.horizontalAimingSpeed);
+		Host.SetAxis("Mouse X", 1);
+		Host.Seconds(1);
+		Assert.InRange(view.angleH, view.horizontalAimingSpeed * 0.95f, view.horizontalAimingSpeed * 1.05f);
+		view.conversation = true;
+		float angle = view.angleH;
+		Host.Seconds(0.5f);
+		Assert.Equal(angle, view.angleH);
+		NoErrors();
+	}
+
+	/// <summary>Equips the phone and raises it with the right button into first person.</summary>
+	void RaisePhone()
+	{
+		linda.gadgetEquipState = 1;
+		Host.Frame();
+		Host.PressMouse(1);
+		Host.Seconds(0.5f);
+	}
+
+	[Fact]
+	public void RightClickRaisesThePhoneIntoFirstPersonAndLowersItBack()
+	{
+		StartNewGame();
+		linda.gadgetEquipState = 1;
+		Host.Frame();
+		Assert.True(linda.HpEquip);
+		Assert.True(GameObject.Find("SmartPhone") != null);
+		RaisePhone();
+		Assert.True(linda.Cam1stPerson);
+		Assert.True(cam1.activeSelf);
+		Assert.False(cam3.GetComponent<Camera>().enabled);
+		Assert.Null(GameObject.Find("LINDA"));
+		Assert.True(controller.Cam1stPerson);
+		Host.SetAxis("Vertical", 1);
+		Host.Seconds(0.5f);
+		Assert.InRange(controller.horizontalSpeed, 0.5f, 0.7f);
+
+		Host.SetAxis("Vertical", 0);
+		Host.PressMouse(1);
+		Host.Seconds(0.5f);
+		Assert.False(linda.Cam1stPerson);
+		Assert.False(cam1.activeSelf);
+		Assert.True(cam3.GetComponent<Camera>().enabled);
+		Assert.NotNull(GameObject.Find("LINDA"));
+		linda.gadgetEquipState = 0;
+		Host.Frame();
+		Assert.Null(GameObject.Find("SmartPhone"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void HitsHurtAndAHundredDamageEndsInLimbo()
+	{
+		StartNewGame();
+		player.SendMessage("HealthDamage", 60f);
+		player.SendMessage("Attacked");
+		Host.Frame();
+		Assert.False(controller.canMove);
+		Assert.Equal("m_hit_02", GameObject.Find("Linda_body").GetComponent<MegaMorphAnimator>().playingClip);
+		Host.Seconds(1.2f);
+		Assert.True(controller.canMove);
+		Host.Seconds(3);
+		Assert.Equal("m_scared", GameObject.Find("Linda_body").GetComponent<MegaMorphAnimator>().playingClip);
+
+		player.SendMessage("HealthDamage", 100f);
+		player.SendMessage("Attacked");
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LIMBO", 200));
+		Assert.Equal(1, level.LimboCounter);
+		Assert.True(level.LIMBO);
+		NoErrors();
+	}
+}
