@@ -260,4 +260,73 @@ public class PlayerTests : GameTest
 		Assert.True(level.LIMBO);
 		NoErrors();
 	}
+
+	[Fact]
+	public void APhotoOfAGhostInViewHitsItAndTheGalleryListsThePng()
+	{
+		StartNewGame();
+		GameObject ghost = new GameObject("Ghost", typeof(HitCounter));
+		Make("Head", ghost.transform).tag = "GhostHead";
+		ghost.transform.position = new Vector3(0, 1.6f, 3);
+		RaisePhone();
+		Host.PressMouse(0);
+		Assert.True(GameObject.Find("Shutter").audio.isPlaying);
+		Host.Seconds(0.8f);
+		Assert.Equal(0, ghost.GetComponent<HitCounter>().hits);
+		Host.Seconds(0.2f);
+		Linda_Shooter sh = player.GetComponent<Linda_Shooter>();
+		Assert.True(ghost.GetComponent<HitCounter>().hits > 0);
+		byte[] png = File.ReadAllBytes(DreadOut.CaptureFolder + "shot0.png");
+		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
+		NoErrors();
+
+		Restart();
+		Assert.True(Host.RunUntil(() => Host.Shows("GALLERY"), 600), Host.Describe());
+		Assert.True(Host.Click("GALLERY"));
+		Host.Frame();
+		Assert.True(Host.Click("NO THANKS"));
+		Host.Frames(3);
+		Assert.Single(Host.Drawn, c => c.style == "MyGalleryThumb");
+		NoErrors();
+	}
+
+	static int Control(string style)
+	{
+		return Host.Drawn.ToList().FindIndex(c => c.style == style);
+	}
+
+	[Fact]
+	public void GalleryThumbnailOpensTheViewerWhoseArrowsStopAtTheEnds()
+	{
+		BootToMainMenu();
+		Directory.CreateDirectory(DreadOut.CaptureFolder);
+		for (int i = 0; i < 3; i++)
+			File.WriteAllBytes(DreadOut.CaptureFolder + "shot" + i + ".png", new Texture2D(4 + i, 4).EncodeToPNG());
+		File.WriteAllText(DreadOut.CaptureFolder + "notes.txt", "not a picture");
+		Assert.True(Host.Click("GALLERY"));
+		Host.Frame();
+		Assert.True(Host.Click("NO THANKS"));
+		Host.Frames(5);
+		Assert.Equal(3, Host.Drawn.Count(c => c.style == "MyGalleryThumb"));
+
+		System.Reflection.FieldInfo selected = typeof(MenuController).GetField("selectedPic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		MenuController menu = (MenuController)Find("DreadOutMenu", typeof(MenuController));
+		Assert.True(Host.Click(Control("MyGalleryThumb") + 1));
+		Host.Frame();
+		Assert.True(Host.Shows("BACK"));
+		Assert.Equal(1, selected.GetValue(menu));
+		int left = Control("MyPanahKiri"), right = Control("MyPanahKanan");
+		Host.Click(right);
+		Assert.Equal(2, selected.GetValue(menu));
+		Host.Click(right);
+		Assert.Equal(2, selected.GetValue(menu));
+		Host.Click(left);
+		Host.Click(left);
+		Host.Click(left);
+		Assert.Equal(0, selected.GetValue(menu));
+		Assert.True(Host.Click("BACK"));
+		Host.Frame();
+		Assert.Equal(3, Host.Drawn.Count(c => c.style == "MyGalleryThumb"));
+		NoErrors();
+	}
 }
