@@ -99,6 +99,15 @@ public class PlayerTests : GameTest
 		feet.AddComponent<FPV_FootStep>().state = 2;
 		feet.SetActive(true);
 
+		GameObject sense = Make("GhostSense", p.transform);
+		sense.SetActive(false);
+		GhostDetector detector = sense.AddComponent<GhostDetector>();
+		detector.soundSource = Source("Whisper", sense.transform);
+		detector.soundSource.clip = new AudioClip { name = "whisper", length = 5 };
+		detector.AuraTexture = new Texture2D(2, 2) { name = "aura" };
+		detector.DetectorType = 1;
+		sense.SetActive(true);
+
 		Make("@Level_Status", null, typeof(Level_Status));
 	}
 
@@ -327,6 +336,149 @@ public class PlayerTests : GameTest
 		Assert.True(Host.Click("BACK"));
 		Host.Frame();
 		Assert.Equal(3, Host.Drawn.Count(c => c.style == "MyGalleryThumb"));
+		NoErrors();
+	}
+
+	void Pause()
+	{
+		Host.Press(KeyCode.Escape);
+		Assert.True(Host.RunUntil(() => Host.Shows("RESUME GAME"), 10), Host.Describe());
+	}
+
+	[Fact]
+	public void EscPausesTimeAndResumeGameResumes()
+	{
+		StartNewGame();
+		Host.SetAxis("Vertical", 1);
+		Pause();
+		Host.Frame();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(AudioListener.pause);
+		float z = player.transform.position.z;
+		Host.Seconds(1);
+		Assert.Equal(z, player.transform.position.z);
+
+		Assert.True(Host.Click("RESUME GAME"));
+		Host.Frames(3);
+		Assert.False(Host.Shows("RESUME GAME"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(Level_Status.STATUS_INGAME, Level_Status.GameStatus);
+		Host.Seconds(1);
+		Assert.True(player.transform.position.z > z + 1);
+		NoErrors();
+	}
+
+	[Fact]
+	public void PauseMenuShowsTheTutorialAsksBeforeExitAndBeforeTheMainMenu()
+	{
+		StartNewGame();
+		Pause();
+		Assert.True(Host.Click("TUTORIAL"));
+		Host.Frame();
+		Assert.True(Host.Click("BACK"));
+		Host.Frame();
+		Assert.True(Host.Click("EXIT GAME"));
+		Host.Frame();
+		Assert.True(Host.Shows("QUIT GAME"));
+		Assert.True(Host.Click("NO"));
+		Host.Frame();
+		Assert.True(Host.Click("MAIN MENU"));
+		Host.Frame();
+		Assert.True(Host.Shows("EXIT TO MENU?"));
+		Assert.True(Host.Click("NO"));
+		Host.Frame();
+		Assert.True(Host.Shows("RESUME GAME"));
+		Assert.True(Host.Click("MAIN MENU"));
+		Host.Frame();
+		Assert.True(Host.Click("YES"));
+		Host.Frames(2);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(Host.Shows("NEW GAME"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void GhostSenseWhispersAndBlursNearAGhostOnlyWhileActive()
+	{
+		StartNewGame();
+		GhostDetector detector = GameObject.Find("GhostSense").GetComponent<GhostDetector>();
+		MotionBlur blur = cam1.GetComponent<MotionBlur>();
+		GameObject ghost = Make("Kunti", null);
+		ghost.tag = "Ghost";
+		ghost.transform.position = new Vector3(0, 0, 5);
+		Host.Seconds(1);
+		Assert.Equal(0f, detector.soundSource.volume);
+		detector.detectorActive = true;
+		Host.Seconds(1);
+		Assert.InRange(detector.soundSource.volume, 0.74f, 0.76f);
+		Assert.True(blur.enabled);
+		Assert.InRange(blur.blurAmount, 0.74f, 0.76f);
+		Assert.True(Host.Shows("<aura>"));
+		ghost.transform.position = new Vector3(0, 0, 30);
+		Host.Frames(2);
+		Assert.Equal(0f, detector.soundSource.volume);
+		Assert.False(blur.enabled);
+		NoErrors();
+	}
+
+	[Fact]
+	public void BlackFadeRisesToFullAndFallsBack()
+	{
+		StartNewGame();
+		HUD hud = player.GetComponent<HUD>();
+		hud.BlackOn();
+		Host.Seconds(0.5f);
+		Assert.InRange(hud.alphaAmount, 0.4f, 0.6f);
+		Host.Seconds(1);
+		Assert.Equal(1f, hud.alphaAmount);
+		Assert.False(hud.blackOn);
+		hud.fadeSpeed = 0.2f;
+		hud.StartCoroutine("BlackOff");
+		Host.Seconds(2.5f);
+		Assert.InRange(hud.alphaAmount, 0.4f, 0.6f);
+		Host.Seconds(3);
+		Assert.Equal(0f, hud.alphaAmount);
+		NoErrors();
+	}
+
+	[Fact]
+	public void FirstPersonLookTurnsWithTheMouseAndHoldsThePitchBand()
+	{
+		StartNewGame();
+		Transform arms = GameObject.Find("LINDA-FPS").transform;
+		Host.Frame();
+		Assert.Equal(cam3.transform.rotation, arms.rotation);
+		Assert.InRange(Vector3.Distance(GameObject.Find("AimTarget").transform.position, arms.position), 4.99f, 5.01f);
+		RaisePhone();
+		Host.SetAxis("Mouse X", 0.1f);
+		Host.Seconds(1);
+		Assert.InRange(arms.localEulerAngles.y, 70f, 80f);
+		Host.SetAxis("Mouse X", 0);
+		Host.SetAxis("Mouse Y", -0.1f);
+		Host.Seconds(1);
+		Assert.InRange(arms.localEulerAngles.x, 49.8f, 50f);
+		NoErrors();
+	}
+
+	[Fact]
+	public void FootstepsSoundOnTheFloorWhileWalkingInFirstPerson()
+	{
+		StartNewGame();
+		GameObject feet = GameObject.Find("Feet");
+		GameObject floor = Make("Floor", null, typeof(BoxCollider), typeof(CollisionSoundEffect));
+		floor.GetComponent<CollisionSoundEffect>().WalkSound = new[] { new AudioClip { name = "step", length = 0.2f } };
+		floor.GetComponent<CollisionSoundEffect>().volumeModifier = 0.5f;
+		Host.SetAxis("Vertical", 1);
+		Host.Frames(2);
+		feet.SendMessage("OnTriggerStay", floor.GetComponent<Collider>());
+		Assert.False(feet.audio.isPlaying);
+
+		RaisePhone();
+		Host.Frames(2);
+		feet.SendMessage("OnTriggerStay", floor.GetComponent<Collider>());
+		Assert.True(feet.audio.isPlaying);
+		Assert.Equal(0.5f, feet.audio.volume);
+		Assert.Equal("step", feet.GetComponent<FPV_FootStep>().StepSound.name);
 		NoErrors();
 	}
 }
