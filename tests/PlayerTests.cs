@@ -86,13 +86,12 @@ public class PlayerTests : GameTest
 		Make("@point_crouch", p.transform).transform.localPosition = new Vector3(0, 1f, 0);
 		p.SetActive(true);
 
-		GameObject fps = arms;
-		fps.SetActive(false);
-		Linda_FPS look = fps.AddComponent<Linda_FPS>();
+		arms.SetActive(false);
+		Linda_FPS look = arms.AddComponent<Linda_FPS>();
 		look.controller = p.GetComponent<Vad_CharacterController>();
 		look.aimTarget = GameObject.Find("AimTarget").transform;
 		look.thirdPersonCam = GameObject.Find("_Camera_3rd_person").transform;
-		fps.SetActive(true);
+		arms.SetActive(true);
 
 		GameObject feet = Make("Feet", p.transform, typeof(AudioSource));
 		feet.SetActive(false);
@@ -296,6 +295,33 @@ public class PlayerTests : GameTest
 		Assert.True(Host.Click("NO THANKS"));
 		Host.Frames(3);
 		Assert.Single(Host.Drawn, c => c.style == "MyGalleryThumb");
+		NoErrors();
+	}
+
+	[Fact]
+	public void APhotoMissesAGhostBehindAWallOrOutOfRange()
+	{
+		StartNewGame();
+		int walls = Host.AddLayer("Wall");
+		player.GetComponent<Linda_Shooter>().mask = 1 << walls;
+		GameObject ghost = new GameObject("Ghost", typeof(HitCounter));
+		Make("Head", ghost.transform).tag = "GhostHead";
+		ghost.transform.position = new Vector3(0, 1.6f, 3);
+		GameObject wall = Make("Wall", null, typeof(SphereCollider));
+		wall.layer = walls;
+		wall.transform.position = new Vector3(0, 1.6f, 1.5f);
+		Host.MakeSolid(wall.GetComponent<Collider>(), 0.5f);
+		RaisePhone();
+		Host.PressMouse(0);
+		Host.Seconds(1.5f);
+		Assert.Equal(0, ghost.GetComponent<HitCounter>().hits);
+
+		wall.SetActive(false);
+		ghost.transform.position = new Vector3(0, 1.6f, 6);
+		Host.PressMouse(0);
+		Host.Seconds(1.5f);
+		Assert.Equal(0, ghost.GetComponent<HitCounter>().hits);
+		Assert.True(File.Exists(DreadOut.CaptureFolder + "shot1.png"));
 		NoErrors();
 	}
 
