@@ -1,0 +1,163 @@
+using System.IO;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The game-scene objects these tests need, built as a level would hold them.</summary>
+static class StoryScene
+{
+	/// <summary>The kept status and menu objects as a started game has them, in game at this stage.</summary>
+	public static Level_Status LevelStatus(int subLevel)
+	{
+		Level_Status level = new GameObject("@Level_Status").AddComponent<Level_Status>();
+		GameObject menu = new GameObject("DreadOutMenu");
+		menu.SetActive(false);
+		menu.AddComponent<AudioSource>();
+		menu.AddComponent<DreadOutMenu>().StartScene = string.Empty;
+		menu.SetActive(true);
+		Host.Frame();
+		level.NewGame();
+		level.subLevel = subLevel;
+		Level_Status.GameStatus = Level_Status.STATUS_INGAME;
+		return level;
+	}
+
+	public static void NoErrors()
+	{
+		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+	}
+
+	static GameObject Make(string name, Transform parent = null, params System.Type[] types)
+	{
+		GameObject go = new GameObject(name, types);
+		if (parent != null) go.transform.parent = parent;
+		return go;
+	}
+
+	/// <summary>The player with everything its Awake and Start look up by name.</summary>
+	public static Linda_Script Player()
+	{
+		GameObject cam3 = Make("_Camera_3rd_person", null, typeof(AudioListener), typeof(Camera), typeof(Light),
+			typeof(GrayscaleEffect), typeof(AudioReverbFilter), typeof(AudioLowPassFilter));
+		cam3.AddComponent<Camera3rdPersonScript>();
+		Make("_Camera_1st_person", null, typeof(AudioListener), typeof(Camera), typeof(GrayscaleEffect));
+		Make("@SoundManager").AddComponent<SoundManager>();
+		foreach (string name in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants",
+			"Linda_jeans", "sendal", "Tas", "Kaos", "Cam_focus", "@point_stand", "@point_crouch", "@Linda CamTarget",
+			"SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
+			Make(name);
+		Make("AimTarget").tag = "AimTarget";
+		Make("Linda_body", null, typeof(MegaMorphAnimator)).AddComponent<Linda_morph>();
+		GameObject model = Make("LINDA", null, typeof(Animation));
+		model.AddComponent<HeadLookController>();
+		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam",
+			"hit_1", "defeat", "limbo_wakeup", "kecoa", "door2_out_open", "door2_out_close" })
+			Host.AddClip(model.animation, clip, 1);
+		Transform bone = model.transform;
+		foreach (string name in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle",
+			"Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
+		{
+			bone = Make(name, bone).transform;
+			if (name == "Bip01 R Clavicle" || name == "Bip01 R Hand") bone.gameObject.AddComponent<HeadLookController>();
+		}
+		Make("LINDA-FPS", null, typeof(Animation));
+
+		GameObject player = Make("LINDA_Player", null, typeof(CharacterController), typeof(HUD),
+			typeof(Character_Motor), typeof(Vad_CharacterController));
+		player.tag = "Player";
+		Linda_Script linda = player.AddComponent<Linda_Script>();
+		linda.Sounds = new[] { player.AddComponent<AudioSource>(), Make("LindaVoice", null, typeof(AudioSource)).audio };
+		return linda;
+	}
+}
+
+public class GhostTests : GameTest
+{
+	static AnimationClip Clip(float length) { return new AnimationClip { length = length, wrapMode = WrapMode.Loop }; }
+
+	/// <summary>A Kunti with its head, mesh, body and voice, placed at this point facing -z.</summary>
+	static Kunti_AI Kunti(Vector3 at, Transform target)
+	{
+		GameObject go = new GameObject("Kunti", typeof(CharacterController), typeof(Animation));
+		go.SetActive(false);
+		go.transform.position = at;
+		go.transform.rotation = Quaternion.Euler(0, 180, 0);
+		foreach (string clip in new[] { "hit_2", "hit_3", "death" }) Host.AddClip(go.animation, clip, 1);
+		Kunti_AI kunti = go.AddComponent<Kunti_AI>();
+		kunti.target = target;
+		kunti.speed = 3;
+		kunti.minDistance = 1.5f;
+		kunti.KuntiObject = new GameObject("Kunti head", typeof(HeadLookController));
+		kunti.KuntiObject.transform.parent = go.transform;
+		kunti.KuntiObject.tag = "GhostHead";
+		kunti.GhostFace = kunti.KuntiObject;
+		kunti.GhostMesh = new GameObject("Kunti mesh");
+		kunti.Body = new GameObject("Kunti body", typeof(Renderer));
+		kunti.Body.renderer.materials = new[] { new Material(), new Material() };
+		kunti.ghostMat = new Material();
+		kunti.deathMat = new Material();
+		kunti.VoiceSource = new GameObject("Kunti voice", typeof(AudioSource));
+		kunti.walk = kunti.walk2 = kunti.laugh = kunti.Scream = kunti.Hurt = new AudioClip { length = 1 };
+		kunti.idle_Anim = kunti.idle4_Anim = kunti.walk_Anim = kunti.walk2_Anim = kunti.walk3_Anim = kunti.attack_Anim = Clip(1);
+		Host.AddClip(go.animation, "walk_3", 1, WrapMode.Loop);
+		go.SetActive(true);
+		return kunti;
+	}
+
+	[Fact]
+	public void KuntiWalksAtThePlayerAndAttacksOnlyInRange()
+	{
+		StoryScene.LevelStatus(10);
+		Linda_Script linda = StoryScene.Player();
+		Kunti_AI kunti = Kunti(new Vector3(4, 0, 10), linda.transform);
+		kunti.ghostStatus = 6;
+		Collider player = linda.GetComponent<CharacterController>();
+		Host.Frames(10);
+		Assert.True(kunti.distance < 10.7f && kunti.animation.IsPlaying("walk_3") && kunti.VoiceSource.audio.isPlaying);
+		kunti.SendMessage("OnTriggerStay", player);
+		Assert.Equal(100, linda.Health);
+
+		Assert.True(Host.RunUntil(() => kunti.inRange, 300));
+		kunti.SendMessage("OnTriggerStay", player);
+		Assert.Equal(70, linda.Health);
+		Assert.True(linda.attacked);
+		Assert.Same(kunti.GhostFace.transform, linda.currentEnemy);
+		Assert.Equal(0, kunti.GhostMesh.layer);
+		Host.Seconds(1.1f);
+		Assert.True(kunti.isAttacking);
+		Assert.Equal(9, kunti.GhostMesh.layer);
+		StoryScene.NoErrors();
+	}
+
+	[Fact]
+	public void PhotographedKuntiDiesAndTheGameIsSaved()
+	{
+		Level_Status level = StoryScene.LevelStatus(11);
+		level.SideEventStatus = "0000000K";
+		DreadOut.gameSlot = "Slot1";
+		Linda_Script linda = StoryScene.Player();
+		Kunti_AI kunti = Kunti(new Vector3(0, 0, 20), linda.transform);
+		kunti.ghostStatus = 6;
+		kunti.CanMove = false;
+		Host.Frame();
+		int photos = 0;
+		while (!kunti.dead && photos < 10)
+		{
+			photos++;
+			for (int frame = 0; frame < 5; frame++)
+			{
+				kunti.KuntiObject.SendMessageUpwards("Hit", SendMessageOptions.DontRequireReceiver);
+				Host.Frame();
+			}
+			Host.Seconds(1.5f);
+		}
+		Assert.Equal(5, photos);
+		Assert.Equal(7, kunti.ghostStatus);
+		string save = Path.Combine(DreadOut.SaveGameFolder, "Slot1.savegame");
+		Assert.True(File.Exists(save));
+		SaveLoad.Load(save);
+		Assert.Equal(11, SaveLoad.data.subLevel);
+		Assert.Equal("0000000-", level.SideEventStatus);
+		StoryScene.NoErrors();
+	}
+}
