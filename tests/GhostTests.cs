@@ -160,4 +160,78 @@ public class GhostTests : GameTest
 		Assert.Equal("0000000-", level.SideEventStatus);
 		StoryScene.NoErrors();
 	}
+
+	/// <summary>A pocong with its hand, blade trail, hit lights, body and weapon, facing -z.</summary>
+	static Pocong_Golok_AI Pocong(Vector3 at, Transform target)
+	{
+		GameObject go = new GameObject("Pocong", typeof(CharacterController), typeof(Animation));
+		go.SetActive(false);
+		go.transform.position = at;
+		go.transform.rotation = Quaternion.Euler(0, 180, 0);
+		foreach (string clip in new[] { "walk", "idle", "attack", "attack2", "hit", "death" }) Host.AddClip(go.animation, clip, 2);
+		Pocong_Golok_AI pocong = go.AddComponent<Pocong_Golok_AI>();
+		pocong.target = target;
+		pocong.speed = 3;
+		pocong.minDistance = 1.5f;
+		pocong.hostile = true;
+		pocong.Respawn_1 = new GameObject("Pocong respawn").transform;
+		pocong.Respawn_1.position = at;
+		pocong.hand = new GameObject("Pocong hand").transform;
+		pocong.hand.parent = go.transform;
+		pocong.hand.localPosition = new Vector3(0, 0, 1);
+		pocong.HitParticle = new GameObject("Hit fx", typeof(ParticleSystem), typeof(Light));
+		pocong.HitParticle2 = new GameObject("Hit fx 2", typeof(ParticleSystem), typeof(Light));
+		pocong.Body = new GameObject("Pocong body", typeof(Renderer));
+		pocong.Weapon = new GameObject("Golok", typeof(Renderer));
+		pocong.ghostMat = new Material();
+		pocong.deathMat = new Material();
+		pocong.bladeTrail = new GameObject("Blade trail", typeof(AudioSource));
+		pocong.audioSource = go.AddComponent<AudioSource>();
+		pocong.walkSound = pocong.idleSound = pocong.attackSound = pocong.hitSound = pocong.deathSound = pocong.LindaHitSound = new AudioClip { length = 1 };
+		go.SetActive(true);
+		return pocong;
+	}
+
+	[Fact]
+	public void PocongWalksAtThePlayerAndItsBladeHurts()
+	{
+		StoryScene.LevelStatus(14);
+		Linda_Script linda = StoryScene.Player();
+		Pocong_Golok_AI pocong = Pocong(new Vector3(0, 0, 10), linda.transform);
+		Host.Frames(10);
+		Assert.True(pocong.distance < 9.5f && pocong.animation.IsPlaying("walk"));
+		Assert.True(Host.RunUntil(() => pocong.attacking, 300));
+		Assert.Equal(100, linda.Health);
+		Assert.True(Host.RunUntil(() => pocong.bladeHazard, 60));
+		Host.Frame();
+		Assert.Equal(50, linda.Health);
+		Assert.True(linda.attacked);
+		StoryScene.NoErrors();
+	}
+
+	[Fact]
+	public void PhotographedPocongDiesAndGoesAway()
+	{
+		StoryScene.LevelStatus(14);
+		Linda_Script linda = StoryScene.Player();
+		Pocong_Golok_AI pocong = Pocong(new Vector3(0, 0, 30), linda.transform);
+		GameObject head = new GameObject("Pocong head");
+		head.transform.parent = pocong.transform;
+		Host.Frame();
+		int frames = 0;
+		for (; pocong.health > 0 && frames < 600; frames++)
+		{
+			head.SendMessageUpwards("Hit", SendMessageOptions.DontRequireReceiver);
+			Host.Frame();
+		}
+		Assert.Equal(0, pocong.health);
+		Assert.InRange(frames, 9 * 15, 10 * 16);
+		Host.Seconds(9.9f);
+		Assert.True(pocong.gameObject.activeSelf);
+		Host.Seconds(0.2f);
+		Assert.True(pocong.defeated);
+		Assert.False(pocong.gameObject.activeSelf);
+		Assert.Equal("Untagged", pocong.tag);
+		StoryScene.NoErrors();
+	}
 }
