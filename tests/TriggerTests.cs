@@ -68,4 +68,90 @@ public class TriggerTests : GameTest
 		Assert.Equal("TUTORIAL DEMO-edit-edit", Application.loadedLevelName);
 		StoryScene.NoErrors();
 	}
+
+	/// <summary>Sends the trigger messages a collider gets while it stays this many frames.</summary>
+	static void Stay(Component trigger, Collider other, int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			trigger.SendMessage("OnTriggerStay", other);
+			Host.Frame();
+		}
+	}
+
+	static Pintu DoorSide(GameObject door, string name, int side, float z)
+	{
+		GameObject go = new GameObject(name, typeof(BoxCollider));
+		go.SetActive(false);
+		go.transform.parent = door.transform;
+		GameObject point = new GameObject("door_point");
+		point.transform.parent = go.transform;
+		point.transform.position = new Vector3(0, 0, z);
+		Pintu pintu = go.AddComponent<Pintu>();
+		pintu.doorSide = side;
+		return pintu;
+	}
+
+	[Fact]
+	public void DoorOpensAndClosesWithEFromEitherSideAndHonoursTheLock()
+	{
+		StoryScene.LevelStatus(6);
+		Linda_Script linda = StoryScene.Player();
+		Collider player = linda.GetComponent<Collider>();
+		GameObject door = new GameObject("Pintu kamar", typeof(Animation), typeof(AudioSource), typeof(DoorSound));
+		Host.AddClip(door.animation, "buka", 1);
+		Host.AddClip(door.animation, "tutup", 1);
+		door.GetComponent<DoorSound>().OpenSound = door.GetComponent<DoorSound>().CloseSound = new AudioClip { length = 1 };
+		Pintu outside = DoorSide(door, "Door out", 1, -1), inside = DoorSide(door, "Door in", 2, 1);
+		outside.OppositeDoor = inside.gameObject;
+		inside.OppositeDoor = outside.gameObject;
+		inside.locked = true;
+		outside.gameObject.SetActive(true);
+		inside.gameObject.SetActive(true);
+		Host.Frame();
+
+		inside.SendMessage("OnTriggerEnter", player);
+		Stay(inside, player, 1);
+		Assert.True(Host.Shows("<indikator_kunci>"));
+		Host.Hold("e");
+		Stay(inside, player, 2);
+		Assert.False(inside.buka);
+		Host.Release("e");
+		inside.SendMessage("OnTriggerExit", player);
+		Host.Frame();
+		Assert.False(Host.Shows("<indikator_kunci>"));
+
+		outside.SendMessage("OnTriggerEnter", player);
+		Stay(outside, player, 1);
+		Assert.True(Host.Shows("<indikator>"));
+		linda.Cam1stPerson = true;
+		Host.Hold("e");
+		outside.SendMessage("OnTriggerStay", player);
+		Assert.False(outside.buka);
+		linda.Cam1stPerson = false;
+		Stay(outside, player, 1);
+		Assert.True(door.animation.IsPlaying("buka") && door.audio.isPlaying);
+		Assert.True(outside.buka && inside.buka);
+		Assert.False(inside.locked);
+		Assert.Equal(3, linda.Pose);
+		Assert.Equal(1, linda.DoorStatus);
+		Stay(outside, player, 10);
+		Assert.False(door.animation.IsPlaying("tutup"));
+		Assert.Equal(new Vector3(0, 0, -1), linda.transform.position);
+		Host.Release("e");
+		Stay(outside, player, 40);
+		Assert.Equal(0, linda.Pose);
+		outside.SendMessage("OnTriggerExit", player);
+
+		inside.SendMessage("OnTriggerEnter", player);
+		Assert.Equal(1, linda.DoorStatus);
+		Host.Hold("e");
+		Stay(inside, player, 1);
+		Host.Release("e");
+		Assert.True(door.animation.IsPlaying("tutup"));
+		Assert.False(outside.buka || inside.buka);
+		Assert.Equal(2, linda.DoorSide);
+		Assert.Equal(0, linda.DoorStatus);
+		StoryScene.NoErrors();
+	}
 }
