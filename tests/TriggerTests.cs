@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -152,6 +153,84 @@ public class TriggerTests : GameTest
 		Assert.False(outside.buka || inside.buka);
 		Assert.Equal(2, linda.DoorSide);
 		Assert.Equal(0, linda.DoorStatus);
+		StoryScene.NoErrors();
+	}
+
+	static T Trigger<T>(Action<T> set = null) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name, typeof(BoxCollider));
+		go.SetActive(false);
+		T trigger = go.AddComponent<T>();
+		if (set != null) set(trigger);
+		go.SetActive(true);
+		return trigger;
+	}
+
+	static Transform Point(string name) { return new GameObject(name).transform; }
+
+	/// <summary>The player, its aim target and a stray object, by tag.</summary>
+	static Collider Toucher(string tag)
+	{
+		GameObject go = tag == "Untagged" ? new GameObject("Rock") : GameObject.FindWithTag(tag);
+		return go.GetComponent<Collider>() ?? go.AddComponent<SphereCollider>();
+	}
+
+	[Fact]
+	public void StoryTriggersMoveTheStageOnlyForTheirToucherAndStage()
+	{
+		Level_Status level = StoryScene.LevelStatus(1);
+		StoryScene.Player();
+		Func<Component> t011 = () => Trigger<Event_trigger_011>();
+		Func<Component> t012 = () => Trigger<Event_trigger_012>(t => t.Trigger13 = new GameObject("Trigger13", typeof(Event_trigger_013)));
+		Func<Component> t014 = () => Trigger<Event_trigger_014>();
+		Func<Component> t002 = () => Trigger<Event_trigger_002>(t =>
+		{
+			t.WP_Target = Point("WP_Target"); t.WP1 = Point("WP1"); t.WP2 = Point("WP2"); t.WP3 = Point("WP3");
+			t.teleport1 = Point("teleport1"); t.teleport_X = Point("teleport_X"); t.Ray_Source = Point("Ray_Source");
+			t.IRA = new GameObject("IRA"); t.IRA_mesh = new GameObject("IRA mesh", typeof(Renderer));
+			t.player = GameObject.FindWithTag("Player").transform;
+		});
+		Func<Component> t005 = () => Trigger<Event_trigger_005>(t =>
+		{
+			t.WP4 = Point("WP4"); t.WP_target = Point("WP_target"); t.Teleport2 = Point("Teleport2");
+			t.IRA = new GameObject("IRA"); t.trigger6 = new GameObject("trigger6");
+		});
+		Func<Component> cutscene = () => { new GameObject("@Level_0_Tutorial_Manager"); return Trigger<Trigger_Cutscene_02>(); };
+		Func<Component> tembok = () => Trigger<Event_triggerTembok>(t => t.SFXsource = t.gameObject.AddComponent<AudioSource>());
+		var table = new (Func<Component> trigger, string message, int start, string tag, int expected)[]
+		{
+			(t011, "OnTriggerEnter", 11, "Player", 12),
+			(t011, "OnTriggerEnter", 11, "AimTarget", 11),
+			(t011, "OnTriggerEnter", 10, "Player", 10),
+			(t012, "OnTriggerStay", 12, "Player", 13),
+			(t012, "OnTriggerStay", 12, "AimTarget", 12),
+			(t014, "OnTriggerStay", 13, "Player", 14),
+			(t014, "OnTriggerStay", 12, "Player", 12),
+			(t002, "OnTriggerEnter", 4, "Player", 5),
+			(t002, "OnTriggerEnter", 4, "AimTarget", 4),
+			(t005, "OnTriggerEnter", 7, "AimTarget", 8),
+			(t005, "OnTriggerEnter", 7, "Player", 7),
+			(t005, "OnTriggerEnter", 8, "AimTarget", 8),
+			(cutscene, "OnTriggerStay", 2, "Player", 3),
+			(cutscene, "OnTriggerStay", 2, "AimTarget", 2),
+			(cutscene, "OnTriggerStay", 1, "Player", 1),
+			(tembok, "OnTriggerExit", 5, "Player", 7),
+			(tembok, "OnTriggerExit", 9, "Player", 9),
+			(tembok, "OnTriggerExit", 5, "Untagged", 5),
+		};
+		// The cutscene trigger also wants E held; the others ignore it.
+		Host.Hold("e");
+		foreach (var row in table)
+		{
+			level.subLevel = row.start;
+			Component trigger = row.trigger();
+			Host.Frame();
+			trigger.SendMessage(row.message, Toucher(row.tag));
+			Host.Frames(2);
+			Assert.True(row.expected == level.subLevel, trigger.GetType().Name + " " + row.message + " at " + row.start + " by " + row.tag + " gave " + level.subLevel);
+			UnityEngine.Object.Destroy(trigger.gameObject);
+			Host.Frame();
+		}
 		StoryScene.NoErrors();
 	}
 }
