@@ -233,4 +233,75 @@ public class TriggerTests : GameTest
 		}
 		StoryScene.NoErrors();
 	}
+
+	[Fact]
+	public void SideEventTriggersMarkTheirSlotOnlyForTheirToucherAndState()
+	{
+		Level_Status level = StoryScene.LevelStatus(7);
+		StoryScene.Player();
+		DreadOut.gameSlot = "Slot1";
+		string save = Path.Combine(DreadOut.SaveGameFolder, "Slot1.savegame");
+		Func<Component> t003 = () => Trigger<Event_trigger_003>(t => t.audioSource = t.gameObject.AddComponent<AudioSource>());
+		Func<Component> t004 = () => Trigger<Event_trigger_004>(t => t.audioSource = t.gameObject.AddComponent<AudioSource>());
+		Func<Component> tembok = () => Trigger<Event_triggerTembok>(t => t.SFXsource = t.gameObject.AddComponent<AudioSource>());
+		Func<Component> kecoa = () => Trigger<Event_trigger_kecoa>();
+		var cats = new System.Collections.Generic.List<Kucing>();
+		var nexts = new System.Collections.Generic.List<Event_trigger_Kucing>();
+		Func<Component> kucing = () => Trigger<Event_trigger_Kucing>(t =>
+		{
+			t.kucingObject = new GameObject("Kucing");
+			t.kucingObject.SetActive(false);
+			cats.Add(t.kucingObject.AddComponent<Kucing>());
+			nexts.Add(Trigger<Event_trigger_Kucing>(n => { n.kucingObject = t.kucingObject; n.TriggerState = 3; }));
+			t.nextTrigger = nexts[nexts.Count - 1].gameObject;
+		});
+		var kuntis = new System.Collections.Generic.List<Kunti_AI>();
+		Func<Component> wc = () => Trigger<Event_triggerWCjilat>(t =>
+		{
+			t.kunti = new GameObject("Kunti");
+			t.kunti.SetActive(false);
+			kuntis.Add(t.kunti.AddComponent<Kunti_AI>());
+			t.VisualTrigger = Trigger<Event_triggerWCJilatVisual>().gameObject;
+			t.VisualTrigger.SendMessage("OnTriggerStay", Toucher("AimTarget"));
+		});
+		var table = new (Func<Component> trigger, string message, string start, string tag, string expected, bool saved)[]
+		{
+			(t003, "OnTriggerEnter", "00000000", "Player", "00D00000", true),
+			(t003, "OnTriggerEnter", "00000000", "AimTarget", "00000000", false),
+			(t003, "OnTriggerEnter", "00d00000", "Player", "00d00000", false),
+			(t004, "OnTriggerEnter", "00D00000", "Player", "00-00000", false),
+			(t004, "OnTriggerEnter", "00000000", "Player", "00000000", false),
+			(tembok, "OnTriggerEnter", "00000000", "Player", "0T000000", true),
+			(tembok, "OnTriggerEnter", "0-000000", "Player", "0-000000", false),
+			(kecoa, "OnTriggerEnter", "00000000", "Player", "000K0000", false),
+			(kecoa, "OnTriggerEnter", "00000000", "Untagged", "00000000", false),
+			(kucing, "OnTriggerEnter", "00000000", "Player", "0000C000", false),
+			(kucing, "OnTriggerEnter", "0000C000", "Player", "0000C000", false),
+			(wc, "OnTriggerStay", "00000000", "Player", "000W0000", false),
+			(wc, "OnTriggerStay", "00000000", "AimTarget", "00000000", false),
+		};
+		foreach (var row in table)
+		{
+			level.SideEventStatus = row.start;
+			if (File.Exists(save)) File.Delete(save);
+			Component trigger = row.trigger();
+			Host.Frame();
+			trigger.SendMessage(row.message, Toucher(row.tag));
+			Host.Frames(2);
+			string where = trigger.GetType().Name + " " + row.start + " by " + row.tag;
+			Assert.True(row.expected == level.SideEventStatus, where + " gave " + level.SideEventStatus);
+			if (row.saved)
+			{
+				SaveLoad.Load(save);
+				Assert.True(row.expected == SaveLoad.data.SideEventStatus, where + " saved " + SaveLoad.data.SideEventStatus);
+			}
+			UnityEngine.Object.Destroy(trigger.gameObject);
+			Host.Frame();
+		}
+		Assert.True(cats[0].IsActive && nexts[0]._1sttrigger);
+		Assert.False(cats[1].IsActive || nexts[1]._1sttrigger);
+		Assert.Equal(5, kuntis[0].ghostStatus);
+		Assert.Equal(0, kuntis[1].ghostStatus);
+		StoryScene.NoErrors();
+	}
 }
