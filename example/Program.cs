@@ -83,7 +83,10 @@ public static class Program
 	/// <summary>The objects of scene 1 that the title and menu code look up by name.</summary>
 	static void BuildMenuScene()
 	{
-		new GameObject("clickSound").AddComponent<AudioSource>();
+		// The menu keeps the click sound it found, also when it opens as the pause menu in a game
+		// scene and when it goes back from there: the object outlives scene loads.
+		if (GameObject.Find("clickSound") == null)
+			UnityEngine.Object.DontDestroyOnLoad(new GameObject("clickSound", typeof(AudioSource)));
 		new GameObject("DH-Logo-Music").AddComponent<AudioSource>().clip = new AudioClip { length = 4 };
 		new GameObject("LogoDH").AddComponent<Renderer>();
 		GameObject camera = new GameObject("MainCameraMenu", typeof(Camera), typeof(Tonemapping));

@@ -67,7 +67,7 @@ namespace UnityEngine
 			if (destroyed) { Media.sources.Remove(this); return; }
 			for (int i = oneShots.Count - 1; i >= 0; i--)
 				if ((oneShots[i] -= dt) <= 0) oneShots.RemoveAt(i);
-			if (!playing) return;
+			if (!playing || clip == null) { playing = false; return; }
 			time += dt;
 			if (time < clip.length) return;
 			if (loop) time = clip.length > 0 ? time % clip.length : 0;

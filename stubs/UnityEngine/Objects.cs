@@ -166,6 +166,7 @@ namespace UnityEngine
 			if (!Engine.Deliver(this, method, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver on " + name);
 		}
+		public void SendMessageUpwards(string method, SendMessageOptions options) { SendMessageUpwards(method, null, options); }
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool any = false;
@@ -261,6 +262,8 @@ namespace UnityEngine
 		public void SendMessage(string method) { owner.SendMessage(method); }
 		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
+		public void SendMessage(string method, SendMessageOptions options) { owner.SendMessage(method, null, options); }
+		public void SendMessageUpwards(string method, SendMessageOptions options) { owner.SendMessageUpwards(method, null, options); }
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(method, value, options); }
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(method, value, options); }
 

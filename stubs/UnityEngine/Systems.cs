@@ -29,7 +29,7 @@ namespace UnityEngine
 			time += deltaTime;
 			realtimeSinceStartup += step;
 		}
-		internal static void Reset() { deltaTime = time = realtimeSinceStartup = 0; scale = 1; }
+		internal static void Reset() { deltaTime = time = realtimeSinceStartup = 0; scale = 1; step = 1f / 30f; }
 	}
 
 	public enum KeyCode
