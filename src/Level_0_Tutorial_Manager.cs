@@ -539,17 +539,18 @@ public class Level_0_Tutorial_Manager : MonoBehaviour
 		kuburanArea2.SetActive(false);
 		PhoneGetar.SetActive(false);
 		// Stage 5 branches on whether the phone is held. asuu records the branch last started (2
-		// after sub5_1, 1 after sub5_2) so each is started once per switch. Both wait a clip
-		// length, and more copies can start in between.
+		// after sub5_1, 1 after sub5_2), and a branch starts only while asuu is not its own mark,
+		// so each is started once per switch. Both wait a clip length, and a switch in between
+		// starts the other.
 		if(linda.gadgetEquipState == 1)
 		{
-			if (asuu != 1)
+			if (asuu != 2)
 		StartCoroutine(sub5_1());
 		}
 		
 		else if(linda.gadgetEquipState == 0)
 		{
-			if(asuu != 2) 
+			if(asuu != 1) 
 		StartCoroutine(sub5_2());
 		}
 		

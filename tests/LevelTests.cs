@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The tutorial level: its manager with music and candle puzzle, run in a scene built here with the
+/// objects and inspector fields the manager dereferences. The player's, ghosts' and doors' scripts
+/// sit on their objects switched off (their own tests run them); the manager only reads and sets
+/// their fields.
+/// </summary>
+public class LevelTests : GameTest
+{
+	Level_Status level;
+	Level_0_Tutorial_Manager manager;
+	Level_0_Tutorial_Music music;
+	Linda_Script linda;
+	LilinPuzzle candle3;
+
+	static T Off<T>(GameObject go) where T : MonoBehaviour
+	{
+		T c = go.AddComponent<T>();
+		c.enabled = false;
+		return c;
+	}
+
+	static GameObject Prop(string name)
+	{
+		return new GameObject(name, typeof(Animation), typeof(Renderer), typeof(Light), typeof(AudioSource));
+	}
+
+	/// <summary>Gives every empty object, place, sound, clip and material field of a script its own stand-in.</summary>
+	static void Fill(MonoBehaviour script)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(script) != null) continue;
+			if (f.FieldType == typeof(GameObject)) f.SetValue(script, Prop(f.Name));
+			else if (f.FieldType == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
+			else if (f.FieldType == typeof(AudioSource)) f.SetValue(script, Prop(f.Name).audio);
+			else if (f.FieldType == typeof(AudioClip)) f.SetValue(script, new AudioClip { name = f.Name, length = 1 });
+			else if (f.FieldType == typeof(Material)) f.SetValue(script, new Material());
+		}
+	}
+
+	static LilinPuzzle Candle(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		LilinPuzzle l = go.AddComponent<LilinPuzzle>();
+		l.lights = new GameObject(name + " light");
+		l.clue_detector = new GameObject(name + " clue");
+		l.HitParticle = new GameObject(name + " particle", typeof(ParticleSystem));
+		go.SetActive(true);
+		return l;
+	}
+
+	/// <summary>
+	/// The kept status and scene-switcher objects, then the tutorial level scene at this stage and
+	/// side-event state, run past the manager's half-second start.
+	/// </summary>
+	void StartLevel(int subLevel, string sideEvents)
+	{
+		level = new GameObject("@Level_Status").AddComponent<Level_Status>();
+		GameObject menu = new GameObject("DreadOutMenu");
+		menu.SetActive(false);
+		menu.AddComponent<AudioSource>();
+		menu.AddComponent<DreadOutMenu>().StartScene = "Game";
+		menu.SetActive(true);
+		Host.Frame();
+		level.NewGame();
+		level.subLevel = subLevel;
+		level.SideEventStatus = sideEvents;
+		Host.RegisterScene(2, "TUTORIAL DEMO-edit-edit", BuildLevel);
+		Application.LoadLevel(2);
+		Host.Frames(20);
+		Assert.True(manager.GameStart);
+	}
+
+	void BuildLevel()
+	{
+		GameObject cam3 = new GameObject("_Camera_3rd_person", typeof(Camera), typeof(AudioListener));
+		Off<Camera3rdPersonScript>(cam3);
+		new GameObject("_Camera_1st_person", typeof(Camera), typeof(AudioListener));
+		new GameObject("@SoundManager");
+		GameObject player = new GameObject("LINDA_Player", typeof(HUD));
+		player.tag = "Player";
+		Off<GhostDetector>(player);
+		Off<Vad_CharacterController>(player);
+		linda = Off<Linda_Script>(player);
+		GameObject body = new GameObject("LINDA", typeof(Animation));
+		foreach (string clip in new[] { "cutscene01", "cutscene02", "cutscene_dizzy", "cutscene_dizzy_noHP", "idle_tas" })
+			Host.AddClip(body.animation, clip, 2);
+		new GameObject("Linda_body", typeof(Linda_morph), typeof(MegaMorphAnimator));
+		new GameObject("SmartPhone");
+		new GameObject("Phone_Light");
+		new GameObject("LINDA-FPS", typeof(Animation));
+
+		GameObject go = new GameObject("@Level_0_Tutorial_Manager");
+		go.SetActive(false);
+		Level_0_Tutorial_Manager m = manager = go.AddComponent<Level_0_Tutorial_Manager>();
+		music = go.AddComponent<Level_0_Tutorial_Music>();
+		m.movTexture = new MovieTexture { duration = 3 };
+		Fill(m);
+		Fill(music);
+		music.MusicSource.AddComponent<AudioSource>();
+		Host.AddClip(m.cut01_GameObjct.animation, "rig", 2);
+		m.cut01_GameObjct.animation.clip = m.cut01_GameObjct.animation["rig"].clip;
+		Host.AddClip(m.PocongBoss.animation, "fall", 2);
+		Off<Kunti_AI>(m.Kunti).GhostMesh = new GameObject("Kunti mesh");
+		Off<MoveToTarget>(m.IRA);
+		Off<Pintu>(m.ExitDoor);
+		Off<Pintu>(m.Pintu1);
+		m.Trigger13.AddComponent<Event_trigger_013>();
+		m.kecoaScript = m.kecoa.AddComponent<FlyingAI>();
+		m.PocongScript_1 = Off<Pocong_Golok_AI>(m.Pocong1);
+		m.PocongScript_2 = Off<Pocong_Golok_AI>(m.Pocong2);
+		m.lilinScript_1 = Candle("lilin 1");
+		m.lilinScript_2 = Candle("lilin 2");
+		candle3 = Candle("lilin 3");
+		candle3.isOn = true;
+		go.SetActive(true);
+	}
+
+	[Fact]
+	public void StageFiveWithThePhoneRunsTheFallOnceAndReachesStageSix()
+	{
+		StartLevel(5, "00000000");
+		Assert.Equal(0, linda.Pose);
+		linda.gadgetEquipState = 1;
+		Host.Frame();
+		Assert.Equal(9, linda.Pose);
+		Assert.Equal(2, manager.asuu);
+		linda.Pose = 0;
+		Host.Frame();
+		Assert.Equal(0, linda.Pose);
+		Assert.True(Host.RunUntil(() => level.subLevel == 6, 70));
+		Assert.Empty(Host.Errors);
+	}
+}
