@@ -91,8 +91,9 @@ public class LevelTests : GameTest
 		Off<Vad_CharacterController>(player);
 		linda = Off<Linda_Script>(player);
 		GameObject body = new GameObject("LINDA", typeof(Animation));
-		foreach (string clip in new[] { "cutscene01", "cutscene02", "cutscene_dizzy", "cutscene_dizzy_noHP", "idle_tas" })
+		foreach (string clip in new[] { "cutscene01", "cutscene_dizzy", "cutscene_dizzy_noHP", "idle_tas" })
 			Host.AddClip(body.animation, clip, 2);
+		Host.AddClip(body.animation, "cutscene02", 10);
 		new GameObject("Linda_body", typeof(Linda_morph), typeof(MegaMorphAnimator));
 		new GameObject("SmartPhone");
 		new GameObject("Phone_Light");
@@ -109,6 +110,9 @@ public class LevelTests : GameTest
 		Host.AddClip(m.cut01_GameObjct.animation, "rig", 2);
 		m.cut01_GameObjct.animation.clip = m.cut01_GameObjct.animation["rig"].clip;
 		Host.AddClip(m.PocongBoss.animation, "fall", 2);
+		foreach (string clip in new[] { "dapur_kaget", "dapur_kotor", "dapur_rapi" })
+			Host.AddClip(m.prop_dapur.animation, clip, 1, WrapMode.Loop);
+		Host.AddClip(m.Kunti.animation, "duduk", 1, WrapMode.Loop);
 		Off<Kunti_AI>(m.Kunti).GhostMesh = new GameObject("Kunti mesh");
 		Off<MoveToTarget>(m.IRA);
 		Off<Pintu>(m.ExitDoor);
@@ -137,6 +141,76 @@ public class LevelTests : GameTest
 		Host.Frame();
 		Assert.Equal(0, linda.Pose);
 		Assert.True(Host.RunUntil(() => level.subLevel == 6, 70));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void NewGameCutsceneGivesStageTwoThenTheCallCutsceneGivesThePhoneAndStageFour()
+	{
+		StartLevel(1, "00000000");
+		Assert.Equal(Level_Status.STATUS_CUTSCENE, Level_Status.GameStatus);
+		Assert.False(((Vad_CharacterController)linda.GetComponent(typeof(Vad_CharacterController))).canMove);
+		Assert.True(Host.RunUntil(() => level.subLevel == 2, 90));
+		Host.Frame();
+		Assert.Equal(Level_Status.STATUS_INGAME, Level_Status.GameStatus);
+		Assert.True(((Vad_CharacterController)linda.GetComponent(typeof(Vad_CharacterController))).canMove);
+		Assert.True(manager.door1.locked);
+		Assert.Contains("\"subLevel\": 2", File.ReadAllText(DreadOut.SaveGameFolder + "/" + DreadOut.gameSlot + ".savegame"));
+
+		level.subLevel = 3;
+		Host.Frame();
+		Assert.False(level.PunyaHape);
+		Assert.True(Host.RunUntil(() => level.subLevel == 4, 330));
+		Host.Frame();
+		Assert.True(level.PunyaHape);
+		Assert.False(manager.HpDiLantai.activeSelf);
+		Assert.True(manager.IraCallSoundPlay);
+		Assert.Equal(1, linda.gadgetEquipState);
+		Assert.False(manager.door1.locked);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void SideEventsFollowTheStatusAndLimboAtStageSixSeatsKunti()
+	{
+		StartLevel(6, "0Td-0P00");
+		Assert.True(manager.tembok.activeSelf);
+		Assert.True(manager.prop_dapur.animation.IsPlaying("dapur_kotor"));
+		Assert.False(manager.kecoa.activeSelf);
+		Assert.True(manager.lilinScript_1.isOn);
+		Assert.False(manager.lilinScript_2.isOn);
+		Assert.False(manager.Pocong1.activeSelf);
+		Host.Seconds(10);
+		Assert.Equal("0-d-0P00", level.SideEventStatus);
+		Host.Frame();
+		Assert.False(manager.tembok.activeSelf);
+
+		level.LIMBO = true;
+		Host.Frames(2);
+		Assert.Equal(7, level.subLevel);
+		Assert.Equal("K-d-0P00", level.SideEventStatus);
+		Assert.Equal(3, manager.KuntiScript.ghostStatus);
+		Assert.Equal(manager.teleport7.position, manager.Kunti.transform.position);
+		Assert.True(manager.Kunti.animation.IsPlaying("duduk"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void OneCandleAloneGoesOutAgainAndThreeInOnePhotoEndTheLevel()
+	{
+		StartLevel(14, "00000PP0");
+		manager.lilinScript_1.gameObject.SendMessageUpwards("Hit");
+		Assert.Equal(1, manager.candle);
+		Host.Seconds(1);
+		Assert.Equal(0, manager.candle);
+		Assert.Equal(14, level.subLevel);
+
+		foreach (LilinPuzzle l in new[] { manager.lilinScript_1, manager.lilinScript_2, candle3 })
+			l.gameObject.SendMessageUpwards("Hit");
+		Host.Frames(2);
+		Assert.Equal(15, level.subLevel);
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "FMV-Demo", 90));
+		Assert.True(level.tamat);
 		Assert.Empty(Host.Errors);
 	}
 }
