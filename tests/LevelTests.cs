@@ -213,4 +213,24 @@ public class LevelTests : GameTest
 		Assert.True(level.tamat);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void MusicFollowsTheStages()
+	{
+		StartLevel(1, "00000000");
+		Component[] sources = music.MusicSource.GetComponents(typeof(AudioSource));
+		AudioSource music1 = (AudioSource)sources[0], music2 = (AudioSource)sources[1];
+		Assert.True(music1.isPlaying && music2.isPlaying);
+		Assert.Equal(music.Music02, music2.clip);
+		Assert.Equal(0f, music1.volume);
+		Assert.Equal(1f, music2.volume);
+		Assert.True(Host.RunUntil(() => level.subLevel == 2, 90));
+		Host.Seconds(6);
+		Assert.Equal(1f, music1.volume);
+		Assert.Equal(0f, music2.volume);
+		level.subLevel = 12;
+		Host.Frame();
+		Assert.False(music1.isPlaying || music2.isPlaying);
+		Assert.Empty(Host.Errors);
+	}
 }

@@ -40,8 +40,10 @@ namespace UnityEngine
 	{
 		bool playing;
 		readonly List<float> oneShots = new List<float>();
+		float vol = 1;
 		public AudioClip clip;
-		public float volume = 1;
+		/// <summary>Clamped to 0..1, as the engine does.</summary>
+		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
 		public float pitch = 1;
 		public bool loop;
 		public bool mute;
