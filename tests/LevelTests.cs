@@ -233,4 +233,32 @@ public class LevelTests : GameTest
 		Assert.False(music1.isPlaying || music2.isPlaying);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void OpeningMoviePlaysThenToBeContinuedThenTheMenuCredits()
+	{
+		BootToMainMenu();
+		begining_movie film = null;
+		Host.RegisterScene(3, "FMV-Demo", () =>
+		{
+			GameObject go = new GameObject("FMV");
+			go.SetActive(false);
+			go.AddComponent<AudioSource>().clip = new AudioClip { length = 5 };
+			film = go.AddComponent<begining_movie>();
+			film.movie = new MovieTexture { name = "demo", duration = 5 };
+			go.SetActive(true);
+		});
+		DreadOutMenu.SwitchScene("FMV");
+		Application.LoadLevel("FMV-Demo");
+		Host.Seconds(3.5f);
+		Assert.True(film.movie.isPlaying && film.audio.isPlaying);
+		Assert.Equal(Level_Status.STATUS_FMV, Level_Status.GameStatus);
+		Assert.True(Host.Shows("<demo>"));
+		Assert.True(Host.RunUntil(() => Host.Shows("TO BE CONTINUED"), 150));
+		Host.Seconds(9);
+		Assert.True(Host.Shows("TO BE CONTINUED"));
+		Assert.True(Host.RunUntil(() => Host.Shows("DREADOUT DEVELOPMENT TEAM"), 60), Host.Describe());
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
 }
