@@ -63,6 +63,17 @@ public class LevelTests : GameTest
 	/// </summary>
 	void StartLevel(int subLevel, string sideEvents)
 	{
+		BootInGame(sideEvents);
+		level.subLevel = subLevel;
+		Host.RegisterScene(2, "TUTORIAL DEMO-edit-edit", BuildLevel);
+		Application.LoadLevel(2);
+		Host.Frames(20);
+		Assert.True(manager.GameStart);
+	}
+
+	/// <summary>The kept status and scene-switcher objects, in game after a new game with these side events.</summary>
+	void BootInGame(string sideEvents)
+	{
 		level = new GameObject("@Level_Status").AddComponent<Level_Status>();
 		GameObject menu = new GameObject("DreadOutMenu");
 		menu.SetActive(false);
@@ -71,12 +82,7 @@ public class LevelTests : GameTest
 		menu.SetActive(true);
 		Host.Frame();
 		level.NewGame();
-		level.subLevel = subLevel;
 		level.SideEventStatus = sideEvents;
-		Host.RegisterScene(2, "TUTORIAL DEMO-edit-edit", BuildLevel);
-		Application.LoadLevel(2);
-		Host.Frames(20);
-		Assert.True(manager.GameStart);
 	}
 
 	void BuildLevel()
@@ -259,6 +265,89 @@ public class LevelTests : GameTest
 		Assert.True(Host.Shows("TO BE CONTINUED"));
 		Assert.True(Host.RunUntil(() => Host.Shows("DREADOUT DEVELOPMENT TEAM"), 60), Host.Describe());
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void IraWalksToHerTargetCriesWhenToldAndHoldsStillWhileTalking()
+	{
+		new GameObject("LINDA_Player").tag = "Player";
+		GameObject voice = new GameObject("IRA_Voice", typeof(AudioSource));
+		MegaMorphAnimator face = new GameObject("NPC_IRA_Body").AddComponent<MegaMorphAnimator>();
+		GameObject go = new GameObject("IRA", typeof(CharacterController), typeof(Animation), typeof(HeadLookController), typeof(Ira));
+		go.SetActive(false);
+		MoveToTarget ira = go.AddComponent<MoveToTarget>();
+		ira.Player = go.transform;
+		ira.target = new GameObject("WP").transform;
+		ira.target.position = new Vector3(3, 0, 3);
+		ira.idle_Anim = new AnimationClip { length = 1, wrapMode = WrapMode.Loop };
+		ira.walk_Anim = ira.run_Anim = ira.idle_Anim;
+		ira.IRAceurik_bule = new AudioClip { length = 3 };
+		ira.conv1_audio = new AudioClip { length = 6 };
+		Host.AddClip(go.animation, "nangis_idle", 1, WrapMode.Loop);
+		Host.AddClip(go.animation, "conv_01", 6);
+		go.SetActive(true);
+
+		Host.Frames(3);
+		Assert.True(go.animation.IsPlaying("walk"));
+		Assert.True(Host.RunUntil(() => go.animation.IsPlaying("idle"), 150));
+		Assert.True(Vector3.Distance(go.transform.position, ira.target.position) <= 0.6f);
+		Assert.Equal(1f, ira.Ira_headLook.maxBendingAngleX);
+
+		ira.IraStatus = 2;
+		Host.Frame();
+		Assert.True(go.animation.IsPlaying("nangis_idle"));
+		Assert.True(voice.audio.isPlaying);
+
+		ira.StartCoroutine(ira.Talking(1));
+		Assert.Equal("conv_1", face.playingClip);
+		Assert.True(go.animation.IsPlaying("conv_01"));
+		ira.target.position = new Vector3(0, 0, -5);
+		Host.Seconds(6);
+		Assert.True(ira.talking);
+		Assert.True(Vector3.Distance(go.transform.position, new Vector3(3, 0, 3)) <= 0.6f);
+		Host.Seconds(0.5f);
+		Assert.False(ira.talking);
+		Assert.Equal("senyum2", face.playingClip);
+		Host.Frames(3);
+		Assert.True(go.animation.IsPlaying("walk"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void CatWithItsSideEventComesOutAndFollowsLindaWhileSheIsInSight()
+	{
+		BootInGame("0000C000");
+		GameObject seen = new GameObject("LindaDetection", typeof(SphereCollider));
+		seen.tag = "LindaDetection";
+		seen.transform.position = new Vector3(0, 0, 6);
+		Host.MakeSolid(seen.collider, 0.5f);
+		GameObject go = new GameObject("Kucing", typeof(CharacterController), typeof(Animation));
+		go.transform.position = new Vector3(20, 0, 0);
+		go.SetActive(false);
+		Kucing cat = go.AddComponent<Kucing>();
+		cat.mask = 1;
+		cat.WPtarget = new GameObject("cat WP").transform;
+		cat.CatRespawn = new GameObject("cat respawn").transform;
+		foreach (string clip in new[] { "walk", "idle_1", "idle_2" })
+			Host.AddClip(go.animation, clip, 1, WrapMode.Loop);
+		go.SetActive(true);
+
+		Host.Frames(2);
+		Assert.True(cat.IsActive);
+		Assert.True(cat.visible);
+		Assert.Equal(seen.transform.position, cat.WPtarget.position);
+		Assert.True(go.animation.IsPlaying("walk"));
+		Assert.True(Host.RunUntil(() => go.animation.IsPlaying("idle_1"), 90));
+		Assert.True(cat.distance <= cat.minDistance);
+
+		GameObject wall = new GameObject("wall", typeof(SphereCollider));
+		wall.transform.position = new Vector3(2, 0.2f, 5.5f);
+		Host.MakeSolid(wall.collider, 0.5f);
+		seen.transform.position = new Vector3(6, 0, 6);
+		Host.Frames(10);
+		Assert.False(cat.visible);
+		Assert.Equal(new Vector3(0, 0, 6), cat.WPtarget.position);
 		Assert.Empty(Host.Errors);
 	}
 }
