@@ -350,4 +350,66 @@ public class LevelTests : GameTest
 		Assert.Equal(new Vector3(0, 0, 6), cat.WPtarget.position);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void SoundFadesInAfterTheStartFollowsTheCameraAndFadesOutAtTheEnd()
+	{
+		BootInGame("00000000");
+		AudioListener tpv = new GameObject("_Camera_3rd_person", typeof(AudioListener)).GetComponent<AudioListener>();
+		AudioListener fpv = new GameObject("_Camera_1st_person", typeof(AudioListener)).GetComponent<AudioListener>();
+		GameObject sounds = new GameObject("@SoundManager");
+		linda = Off<Linda_Script>(new GameObject("LINDA_Player"));
+		GameObject sfx = new GameObject("sfx", typeof(AudioSource));
+		sfx.tag = "audio_sfx";
+		sounds.AddComponent<SoundManager>();
+
+		Host.Frames(5);
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Equal(0f, sfx.audio.volume);
+		Host.Seconds(1.5f);
+		Assert.InRange(AudioListener.volume, 0.1f, 0.9f);
+		Assert.Equal(1f, sfx.audio.volume);
+		Assert.True(tpv.enabled && !fpv.enabled);
+		Assert.True(Host.RunUntil(() => AudioListener.volume == 1, 90));
+
+		linda.Cam1stPerson = true;
+		Host.Frame();
+		Assert.True(fpv.enabled && !tpv.enabled);
+		level.tamat = true;
+		Host.Seconds(0.5f);
+		Assert.InRange(AudioListener.volume, 0.4f, 0.6f);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void OcclusionAreasShowTheirObjectsAndTheGraveyardOnlyAtStageEleven()
+	{
+		BootInGame("00000000");
+		level.subLevel = 11;
+		GameObject go = new GameObject("Occlusion_Manager_LV01");
+		go.SetActive(false);
+		OcclusionManager_LV01 areas = go.AddComponent<OcclusionManager_LV01>();
+		Fill(areas);
+		go.SetActive(true);
+		OcclusionTrigger trigger = new GameObject("area 8").AddComponent<OcclusionTrigger>();
+		trigger.CullingAreaNumber = 8;
+		GameObject player = new GameObject("LINDA_Player", typeof(CharacterController));
+		player.tag = "Player";
+		Host.Frame();
+
+		trigger.gameObject.SendMessage("OnTriggerStay", new GameObject("cat", typeof(SphereCollider)).collider);
+		Host.Frame();
+		Assert.Equal(0, areas.CurrentArea);
+		Assert.True(areas.Object_1.activeSelf);
+		trigger.gameObject.SendMessage("OnTriggerStay", player.collider);
+		Host.Frame();
+		Assert.Equal(8, areas.CurrentArea);
+		Assert.False(areas.Object_1.activeSelf || areas.Object_8.activeSelf);
+		Assert.True(areas.Object_7.activeSelf && areas.Object_9.activeSelf && areas.Object_10.activeSelf);
+		Assert.True(areas.Object_Kuburan.activeSelf);
+		level.subLevel = 12;
+		Host.Frame();
+		Assert.False(areas.Object_Kuburan.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
 }
