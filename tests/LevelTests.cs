@@ -412,4 +412,40 @@ public class LevelTests : GameTest
 		Assert.False(areas.Object_Kuburan.activeSelf);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void LampFlickersByItsTableRainBurstsHotDropsLookAtTurnsAndTheLogoShowsLate()
+	{
+		ByarPet lamp = new GameObject("lamp", typeof(Light)).AddComponent<ByarPet>();
+		lamp.minLightIntensity = 0.2f;
+		lamp.manualFlickerTable = new[] { 0.2f, 0.5f };
+		Particle cool = new Particle { energy = 5, position = Vector3.one };
+		Particle hot = new Particle { energy = 20, position = new Vector3(4, 0, 0) };
+		rainscript rain = new GameObject("rain", typeof(ParticleEmitter)).AddComponent<rainscript>();
+		rain.particleEmitter.particles = new[] { cool, hot, cool };
+		GameObject spark = new GameObject("spark");
+		spark.tag = "spark";
+		rain.explosionObject = spark.transform;
+		LookAt look = new GameObject("eyes").AddComponent<LookAt>();
+		look.target = new GameObject("seen").transform;
+		look.target.position = new Vector3(5, 0, 0);
+		GameObject logo = new GameObject("logo", typeof(Renderer), typeof(LogoFix));
+
+		Host.Frame();
+		Assert.Equal(0.2f, lamp.light.intensity);
+		Assert.Equal(2, rain.particleEmitter.particleCount);
+		GameObject[] sparks = GameObject.FindGameObjectsWithTag("spark");
+		Assert.Equal(2, sparks.Length);
+		Assert.Equal(hot.position, sparks[1].transform.position);
+		Assert.True(Vector3.Distance(Vector3.right, look.transform.forward) < 0.001f);
+		Assert.False(logo.renderer.enabled);
+		Host.Seconds(0.6f);
+		Assert.Equal(1f, lamp.light.intensity);
+		Assert.True(logo.renderer.enabled);
+		lamp.flickerEnabled = false;
+		lamp.maxLightIntensity = 0.7f;
+		Host.Frame();
+		Assert.Equal(0.7f, lamp.light.intensity);
+		Assert.Empty(Host.Errors);
+	}
 }
