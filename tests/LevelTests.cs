@@ -58,8 +58,8 @@ public class LevelTests : GameTest
 	}
 
 	/// <summary>
-	/// The kept status and scene-switcher objects, then the tutorial level scene at this stage and
-	/// side-event state, run past the manager's half-second start.
+	/// Boots in game, then loads the tutorial level scene at this stage and side-event state and
+	/// runs past the manager's half-second start.
 	/// </summary>
 	void StartLevel(int subLevel, string sideEvents)
 	{
