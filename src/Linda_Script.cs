@@ -275,6 +275,9 @@ public class Linda_Script : MonoBehaviour
 		LindaAnimation ();
 		CostumeSwitch();
 		HeadLookManager();
+		// Asked for only once the last prompt is gone: asked for while it fades out, the switcher
+		// keeps that overlay and the next prompt never opens.
+		if (FindObjectOfType(typeof(TutorialController)) == null) UpdateTutorial();
 		
 		if( hitAnimationSeed > 2 )
 			hitAnimationSeed = 1;

@@ -107,4 +107,79 @@ public class OverlayTests : GameTest
 		Assert.Equal("click", replies[9]);
 		Assert.Empty(Host.Errors);
 	}
+
+	static GameObject Make(string name, Transform parent = null, params System.Type[] types)
+	{
+		GameObject go = new GameObject(name, types);
+		go.transform.parent = parent;
+		return go;
+	}
+
+	/// <summary>The player with the scene objects Linda_Script finds by name in Awake and Start.</summary>
+	static Linda_Script BuildPlayer()
+	{
+		Make("_Camera_3rd_person", null, typeof(AudioListener), typeof(Camera), typeof(Light), typeof(GrayscaleEffect),
+			typeof(AudioReverbFilter), typeof(AudioLowPassFilter), typeof(Camera3rdPersonScript));
+		Make("@SoundManager", null, typeof(SoundManager));
+		foreach (string name in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants",
+			"Linda_jeans", "sendal", "Tas", "Kaos", "Cam_focus", "@point_stand", "@point_crouch", "@Linda CamTarget", "AimTarget",
+			"SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
+			Make(name);
+		Make("Linda_body", null, typeof(Linda_morph));
+		Make("_Camera_1st_person", null, typeof(AudioListener), typeof(GrayscaleEffect));
+		Make("LINDA-FPS", null, typeof(Animation));
+		GameObject linda = Make("LINDA", null, typeof(Animation), typeof(HeadLookController));
+		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam" })
+			Host.AddClip(linda.animation, clip, 1);
+		Transform bone = linda.transform;
+		foreach (string name in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle",
+			"Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
+			bone = Make(name, bone, name.EndsWith("Clavicle") || name.EndsWith("Hand") ? new[] { typeof(HeadLookController) } : new System.Type[0]).transform;
+		GameObject player = Make("LINDA_Player", null, typeof(CharacterController), typeof(Character_Motor), typeof(Vad_CharacterController));
+		player.tag = "Player";
+		Linda_Script script = player.AddComponent<Linda_Script>();
+		script.Sounds = new[] { Make("heart", null, typeof(AudioSource)).audio, Make("other", null, typeof(AudioSource)).audio };
+		return script;
+	}
+
+	[Fact]
+	public void PlayerTutorialPromptsOpenAtTheirStagesAndAdvanceWithTheCallback()
+	{
+		BootToGame();
+		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
+		BuildPlayer();
+		level.subLevel = 2;
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30), Host.Describe());
+		Host.Seconds(0.6f);
+		Assert.True(Host.Click("Yes"));
+		foreach (int[] step in new[] { new[] { 2, 2 }, new[] { 3, 2 }, new[] { 4, 2 }, new[] { 5, 4 }, new[] { 6, 5 }, new[] { 7, 6 }, new[] { 8, 6 }, new[] { 9, 7 } })
+		{
+			Assert.True(Host.RunUntil(InGame, 60));
+			level.subLevel = step[1];
+			Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#" + step[0])), 30), step[0] + "\n" + Host.Describe());
+			Host.Seconds(0.6f);
+			Host.PressMouse(0);
+		}
+		Assert.True(Host.RunUntil(InGame, 60));
+		Host.Frames(30);
+		Assert.True(InGame());
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void PlayerAnsweringNoSkipsTheOtherPrompts()
+	{
+		BootToGame();
+		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
+		BuildPlayer();
+		level.subLevel = 2;
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30));
+		Host.Seconds(0.6f);
+		Assert.True(Host.Click("No"));
+		Assert.True(Host.RunUntil(InGame, 60));
+		level.subLevel = 4;
+		Host.Frames(10);
+		Assert.True(InGame());
+		Assert.Equal(Level_Status.STATUS_INGAME, Level_Status.GameStatus);
+	}
 }
