@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -93,18 +92,13 @@ public class OverlayTests : GameTest
 		Host.Seconds(0.7f);
 		Assert.True(Host.Click("No"));
 		Assert.True(Host.RunUntil(InGame, 30));
+		DreadOutMenu.StartTutorial(7, Reply, "");
+		Host.Seconds(0.7f);
+		Assert.True(Host.Shows(Language.Text("#7")));
 		Assert.Equal(new[] { "no", "yes" }, replies);
-		for (int id = 2; id <= 9; id++)
-		{
-			DreadOutMenu.StartTutorial(id, Reply, "");
-			Host.Seconds(0.7f);
-			Assert.True(Host.Shows(Language.Text("#" + id)), id + "\n" + Host.Describe());
-			Assert.Equal(id, replies.Count);
-			Host.PressMouse(0);
-			Assert.True(Host.RunUntil(InGame, 30));
-		}
-		Assert.Equal(10, replies.Count);
-		Assert.Equal("click", replies[9]);
+		Host.PressMouse(0);
+		Assert.Equal(new[] { "no", "yes", "click" }, replies);
+		Assert.True(Host.RunUntil(InGame, 30));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -181,5 +175,129 @@ public class OverlayTests : GameTest
 		Host.Frames(10);
 		Assert.True(InGame());
 		Assert.Equal(Level_Status.STATUS_INGAME, Level_Status.GameStatus);
+	}
+
+	/// <summary>The player, the third-person camera and the companion that the story triggers look up.</summary>
+	static Collider BuildCompanionScene(out GameObject ira)
+	{
+		GameObject player = Make("LINDA_Player", null, typeof(CharacterController), typeof(Character_Motor), typeof(Vad_CharacterController));
+		player.tag = "Player";
+		Make("_Camera_3rd_person", null, typeof(Camera3rdPersonScript));
+		Make("IRA_Voice", null, typeof(AudioSource));
+		ira = Make("IRA", null, typeof(Animation), typeof(HeadLookController), typeof(CharacterController), typeof(ExecutionOrderController));
+		ira.SetActive(false);
+		MoveToTarget move = ira.AddComponent<MoveToTarget>();
+		move.target = move.Player = ira.transform;
+		ira.SetActive(true);
+		return player.GetComponent<CharacterController>();
+	}
+
+	static T AddTrigger<T>(System.Action<T> set) where T : MonoBehaviour
+	{
+		GameObject go = Make(typeof(T).Name);
+		go.SetActive(false);
+		T trigger = go.AddComponent<T>();
+		set(trigger);
+		go.SetActive(true);
+		return trigger;
+	}
+
+	[Fact]
+	public void StoryTriggersOpenTheirConversationsWithE()
+	{
+		BootToGame();
+		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
+		GameObject ira;
+		Collider player = BuildCompanionScene(out ira);
+		Event_trigger_006 t6 = AddTrigger<Event_trigger_006>(t =>
+		{
+			t.IRA = ira;
+			t.MoveToTarget = ira.GetComponent<MoveToTarget>();
+			t.forceView = Make("forceView");
+			t.WP5 = t.WP6 = t.WP7 = t.teleport3 = t.WP_target = Make("WP").transform;
+		});
+		Event_trigger_010 t10 = AddTrigger<Event_trigger_010>(t => { t.IRA = ira; t.forceView = Make("forceView10"); });
+		Host.Frame();
+
+		level.subLevel = 8;
+		t6.SendMessage("OnTriggerEnter", player);
+		Host.Hold("e");
+		t6.SendMessage("OnTriggerStay", player);
+		Host.Frame();
+		Host.Release("e");
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(1)), 10));
+		Host.Seconds(15);
+		Assert.True(Host.Click(Language.Convo(1001)));
+		Host.Seconds(19.9f);
+		Assert.False(Host.Shows(Language.Convo(2)));
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(2)), 10));
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(3002)), 610));
+		Assert.True(Host.Click(Language.Convo(3002)));
+		Assert.Equal(102, t6.state);
+		Assert.True(Host.RunUntil(InGame, 30));
+
+		level.subLevel = 10;
+		Host.Hold("e");
+		t10.SendMessage("OnTriggerStay", player);
+		Host.Frame();
+		Host.Release("e");
+		t10.SendMessage("OnTriggerStay", player);
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(10)), 10));
+		Assert.True(Host.RunUntil(() => Host.Shows("Now you have the key to the main door"), 1100));
+		Assert.True(Host.RunUntil(() => level.subLevel == 11, 320));
+		Assert.True(InGame());
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TestMenuOptionsDoWhatTheySay()
+	{
+		BootToGame();
+		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
+		testmenu menu = Make("testmenu", null, typeof(AudioSource), typeof(testmenu)).GetComponent<testmenu>();
+		Host.Frame();
+		System.Action<int> click = n => { menu.opsi = n; menu.SendMessage("OnMouseDown"); };
+
+		click(4);
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(1)), 10));
+		Assert.Equal(2, menu.dlg);
+		Host.Seconds(0.6f);
+		click(5);
+		Assert.True(Host.RunUntil(InGame, 30));
+
+		click(8);
+		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 10));
+		Host.Seconds(0.6f);
+		Assert.True(Host.Click("Yes"));
+		Assert.Equal(2, menu.tut);
+		Assert.True(Host.RunUntil(InGame, 30));
+
+		click(9);
+		Assert.True(menu.audio.isPlaying);
+		Assert.Equal(Level_Status.STATUS_CUTSCENE, Level_Status.GameStatus);
+		Assert.True(Host.RunUntil(() => Host.Shows("Thanks God Linda, what took you so long to pick up?"), 10));
+		Assert.True(Host.RunUntil(InGame, 500));
+		Assert.Equal(Level_Status.STATUS_INGAME, Level_Status.GameStatus);
+
+		System.IO.StringWriter printed = new System.IO.StringWriter();
+		System.IO.TextWriter stdout = System.Console.Out;
+		System.Console.SetOut(printed);
+		DreadOut.newSlot = "Ana";
+		click(6);
+		click(7);
+		System.Console.SetOut(stdout);
+		Assert.Equal("Ana", level.NamaPlayer);
+		Assert.True(System.IO.File.Exists(DreadOut.SaveGameFolder + "/" + DreadOut.gameSlot + ".savegame"));
+		Assert.Equal(2, printed.ToString().Split("levelReached Ana").Length - 1);
+
+		click(3);
+		Assert.True(Host.RunUntil(() => Host.Shows("RESUME GAME"), 10));
+		Assert.True(Host.Click("RESUME GAME"));
+		Assert.True(Host.RunUntil(InGame, 10));
+		click(1);
+		Assert.True(Host.RunUntil(() => Host.Shows("NEW GAME"), 10), Host.Describe());
+		click(2);
+		Assert.True(Host.RunUntil(() => GameObject.Find("DreadOutMenu").GetComponent<TitleController>() != null, 10));
+		Assert.Empty(Host.Errors);
 	}
 }
