@@ -149,6 +149,7 @@ public class OverlayTests : GameTest
 		foreach (int[] step in new[] { new[] { 2, 2 }, new[] { 3, 2 }, new[] { 4, 2 }, new[] { 5, 4 }, new[] { 6, 5 }, new[] { 7, 6 }, new[] { 8, 6 }, new[] { 9, 7 } })
 		{
 			Assert.True(Host.RunUntil(InGame, 60));
+			if (level.subLevel != step[1]) { Host.Frames(5); Assert.True(InGame()); }
 			level.subLevel = step[1];
 			Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#" + step[0])), 30), step[0] + "\n" + Host.Describe());
 			Host.Seconds(0.6f);
