@@ -420,6 +420,7 @@ public class PlayerTests : GameTest
 		Host.Frames(2);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(Host.Shows("NEW GAME"));
+		Assert.True(Host.Click("CREDITS"));
 		NoErrors();
 	}
 
