@@ -25,7 +25,6 @@ namespace UnityEngine
 
 		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
 		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
 
@@ -113,8 +112,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Material() { }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; }
-		public void SetColor(string property, Color c) { if (property == "_Color") color = c; }
 		public void SetFloat(string property, float value) { }
 	}
 
@@ -125,18 +122,12 @@ namespace UnityEngine
 		public Material[] materials = { };
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		public Material material { get { return mat; } set { mat = value; } }
-		public Material sharedMaterial { get { return mat; } set { mat = value; } }
 	}
 
-	public sealed class MeshRenderer : Renderer { }
-	public sealed class SkinnedMeshRenderer : Renderer { }
 
 	public sealed class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float depth;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 
@@ -164,22 +155,16 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightType { Spot = 0, Directional = 1, Point = 2 }
-
 	public sealed class Light : Behaviour
 	{
 		public float intensity = 1;
-		public float range = 10;
 		public Color color = Color.white;
-		public LightType type = LightType.Point;
 	}
 
 	public sealed class ParticleSystem : Component
 	{
 		bool playing;
 		public bool isPlaying { get { return playing; } }
-		public bool enableEmission = true;
-		public float emissionRate = 10;
 		public void Play() { playing = true; }
 		public void Play(bool withChildren) { playing = true; }
 		public void Stop() { playing = false; }
@@ -202,15 +187,12 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Particle[] particles = new Particle[0];
 		public int particleCount { get { return particles.Length; } }
-		public void ClearParticles() { particles = new Particle[0]; }
 	}
 
 	public sealed class Rigidbody : Component
 	{
 		public bool isKinematic;
 		public bool freezeRotation;
-		public bool useGravity = true;
-		public Vector3 velocity;
 	}
 
 	public class Collider : Component
@@ -239,8 +221,6 @@ namespace UnityEngine
 		public float height = 2;
 		public float radius = 0.5f;
 		public Vector3 center;
-		public float slopeLimit = 45;
-		public float stepOffset = 0.3f;
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get; private set; }
 		public CollisionFlags collisionFlags { get; private set; }

@@ -192,12 +192,6 @@ namespace UnityEngine
 				if (co.owner == owner && (name == null || co.methodName == name)) co.done = true;
 		}
 
-		internal static IEnumerator InvokeLater(MonoBehaviour owner, string name, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(owner, name);
-		}
-
 		internal static void QueueDestroy(Object o, float delay)
 		{
 			if (!ReferenceEquals(o, null)) destroyQueue.Add(new KeyValuePair<Object, float>(o, Time.time + delay));

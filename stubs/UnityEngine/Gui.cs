@@ -6,8 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum ScaleMode { StretchToFill = 0, ScaleAndCrop = 1, ScaleToFit = 2 }
-	public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, MiddleLeft = 3, MiddleCenter = 4, LowerCenter = 7 }
-	public enum FontStyle { Normal = 0, Bold = 1, Italic = 2 }
 
 	/// <summary>One control drawn in a frame, as the host sees it.</summary>
 	public sealed class GUIControl
@@ -33,9 +31,6 @@ namespace UnityEngine
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
-		public static GUIContent none { get { return new GUIContent(); } }
 	}
 
 	public class GUIStyleState
@@ -48,25 +43,14 @@ namespace UnityEngine
 	{
 		public string name = string.Empty;
 		public GUIStyleState normal = new GUIStyleState();
-		public GUIStyleState hover = new GUIStyleState();
-		public GUIStyleState active = new GUIStyleState();
-		public int fontSize;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
 			name = other.name;
 			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
-			fontSize = other.fontSize;
-			fontStyle = other.fontStyle;
-			alignment = other.alignment;
-			wordWrap = other.wordWrap;
 		}
 		/// <summary>A style named in a string is looked up in the current skin.</summary>
 		public static implicit operator GUIStyle(string name) { return GUI.skin.GetStyle(name); }
-		public static GUIStyle none { get { return new GUIStyle(); } }
 	}
 
 	public sealed class GUISkin : ScriptableObject
@@ -85,7 +69,6 @@ namespace UnityEngine
 			if (!custom.TryGetValue(styleName ?? string.Empty, out s)) custom[styleName ?? string.Empty] = s = new GUIStyle { name = styleName };
 			return s;
 		}
-		public GUIStyle FindStyle(string styleName) { return GetStyle(styleName); }
 	}
 
 	public static class GUI
@@ -106,13 +89,10 @@ namespace UnityEngine
 
 		public static GUISkin skin = defaultSkin;
 		public static Color color = Color.white;
-		public static Color backgroundColor = Color.white;
-		public static Color contentColor = Color.white;
 		public static int depth;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static string tooltip = string.Empty;
 		public static bool enabled = true;
-		public static bool changed;
 
 		internal static int DepthOf(MonoBehaviour b) { int d; return depths.TryGetValue(b, out d) ? d : 0; }
 
@@ -126,7 +106,7 @@ namespace UnityEngine
 		internal static void Run(MonoBehaviour b)
 		{
 			skin = defaultSkin;
-			color = backgroundColor = contentColor = Color.white;
+			color = Color.white;
 			matrix = Matrix4x4.identity;
 			enabled = true;
 			tooltip = string.Empty;
@@ -172,9 +152,6 @@ namespace UnityEngine
 		public static bool Button(Rect r, Texture image, GUIStyle style) { return Button(r, new GUIContent(image), style); }
 		public static bool Button(Rect r, Texture image) { return Button(r, new GUIContent(image), skin.button); }
 
-		public static bool Toggle(Rect r, bool value, string text, GUIStyle style) { return Hit(Record("Toggle", r, text, null, style)) ? !value : value; }
-		public static bool Toggle(Rect r, bool value, string text) { return Toggle(r, value, text, skin.button); }
-
 		public static void Label(Rect r, GUIContent content, GUIStyle style) { Record("Label", r, TextOf(content), content.tooltip, style); }
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, new GUIContent(text), style); }
 		public static void Label(Rect r, string text) { Label(r, new GUIContent(text), skin.label); }
@@ -206,7 +183,6 @@ namespace UnityEngine
 			string value = maxLength > 0 && typed.Length > maxLength ? typed.Substring(0, maxLength) : typed;
 			typed = null;
 			c.text = value;
-			changed = true;
 			return value;
 		}
 		public static string TextField(Rect r, string text) { return Field("TextField", r, text, -1, skin.textField); }
@@ -223,19 +199,14 @@ namespace UnityEngine
 			Record("Slider", r, value.ToString("0.###"), null, slider);
 			float v;
 			if (!enabled || !slides.TryGetValue(sliderCount++, out v)) return value;
-			changed = true;
 			return Mathf.Clamp(v, Math.Min(left, right), Math.Max(left, right));
 		}
 		public static float HorizontalSlider(Rect r, float value, float left, float right) { return HorizontalSlider(r, value, left, right, skin.horizontalSlider, skin.horizontalSliderThumb); }
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view) { return scroll; }
-		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV) { return scroll; }
 		public static void EndScrollView() { }
-		public static void BeginGroup(Rect r) { }
-		public static void EndGroup() { }
 
 		public static void SetNextControlName(string name) { nextName = name; }
 		public static void FocusControl(string name) { focused = name; }
-		public static string GetNameOfFocusedControl() { return focused ?? string.Empty; }
 	}
 }

@@ -168,7 +168,6 @@ namespace UnityEngine
 			float m = (float)Math.Sqrt(Dot(r, r));
 			return new Quaternion(r.x / m, r.y / m, r.z / m, r.w / m);
 		}
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
 		public override string ToString() { return "(" + x + ", " + y + ", " + z + ", " + w + ")"; }
 	}
 
@@ -198,7 +197,6 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 		public static Color Lerp(Color a, Color b, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -232,12 +230,6 @@ namespace UnityEngine
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Abs(float v) { return Math.Abs(v); }
-		public static float Sin(float v) { return (float)Math.Sin(v); }
-		public static float Cos(float v) { return (float)Math.Cos(v); }
-		public static float Sqrt(float v) { return (float)Math.Sqrt(v); }
-		public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
-		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
 	}
 
 	/// <summary>Seeded by the host for repeatable runs (Host.Reset sets the seed).</summary>
@@ -247,7 +239,6 @@ namespace UnityEngine
 		/// <summary>Integer form: max is exclusive.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 		public static Vector3 insideUnitSphere
 		{
 			get

@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		internal static void Advance()
 		{
-			float real = Time.unscaledDeltaTime;
+			float real = Time.step;
 			if (!AudioListener.pause)
 				foreach (AudioSource s in sources.ToArray()) s.Advance(real);
 			foreach (MovieTexture m in movies.ToArray()) m.Advance(real);
@@ -44,10 +44,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		/// <summary>Clamped to 0..1, as the engine does.</summary>
 		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
-		public float pitch = 1;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		public float time;
 
 		public AudioSource() { Media.sources.Add(this); }
@@ -58,9 +55,7 @@ namespace UnityEngine
 			time = 0;
 			playing = clip != null;
 		}
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { playing = false; oneShots.Clear(); }
-		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
 		public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShots.Add(c.length); }
 
@@ -98,12 +93,7 @@ namespace UnityEngine
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
 	}
-
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-	public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
 	public sealed class MovieTexture : Texture
 	{
@@ -111,11 +101,9 @@ namespace UnityEngine
 		public float duration;
 		public float time;
 		public bool loop;
-		public AudioClip audioClip;
 
 		public MovieTexture() { width = 1920; height = 1080; }
 		public bool isPlaying { get { return playing; } }
-		public bool isReadyToPlay { get { return true; } }
 		public void Play()
 		{
 			if (!playing) time = 0;
@@ -123,7 +111,6 @@ namespace UnityEngine
 			if (!Media.movies.Contains(this)) Media.movies.Add(this);
 		}
 		public void Stop() { playing = false; time = 0; }
-		public void Pause() { playing = false; }
 
 		internal void Advance(float dt)
 		{
@@ -137,7 +124,6 @@ namespace UnityEngine
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public sealed class AnimationClip : Object
 	{
@@ -151,12 +137,10 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float speed = 1;
 		public float time;
-		public float weight;
 		public int layer;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public float length { get { return clip == null ? 0 : clip.length; } }
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 	}
 
 	/// <summary>Named clip states that the host or a script adds; the playing ones run for their length.</summary>
@@ -165,13 +149,11 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 
 		public Animation() { Media.animations.Add(this); }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
-		public int GetClipCount() { return states.Count; }
 
 		public void AddClip(AnimationClip c, string name)
 		{
@@ -180,7 +162,6 @@ namespace UnityEngine
 			s.clip = c;
 			s.wrapMode = c == null ? WrapMode.Default : c.wrapMode;
 		}
-		public void RemoveClip(string name) { states.RemoveAll(s => s.name == name); }
 
 		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
@@ -195,17 +176,13 @@ namespace UnityEngine
 				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.enabled = false;
 			if (!s.enabled) s.time = 0;
 			s.enabled = true;
-			s.weight = 1;
 			return true;
 		}
 		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name, mode); }
-		public void Blend(string name, float targetWeight = 1, float fadeLength = 0.3f) { AnimationState s = this[name]; if (s != null) { s.enabled = true; s.weight = targetWeight; } }
 		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0; } }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0; }
-		public void Sample() { }
 
 		internal void Advance(float dt)
 		{

@@ -44,7 +44,6 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
 		}
-		public static Object Instantiate(Object original) { return Instantiate(original, Vector3.zero, Quaternion.identity); }
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
@@ -92,20 +91,12 @@ namespace UnityEngine
 		{
 			get { return activeSelfFlag && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
 			activeSelfFlag = value;
 			if (value && activeInHierarchy) Engine.AwakeTree(this);
 		}
-		public void SetActiveRecursively(bool value)
-		{
-			foreach (Transform t in transform.Self()) t.gameObject.activeSelfFlag = value;
-			SetActive(value);
-		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Component AddComponent(Type type)
 		{
@@ -148,15 +139,6 @@ namespace UnityEngine
 				if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			return list.ToArray();
 		}
-		public Component GetComponentInChildren(Type type)
-		{
-			foreach (Transform t in transform.Self())
-			{
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null && t.gameObject.activeInHierarchy) return c;
-			}
-			return null;
-		}
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
@@ -173,10 +155,6 @@ namespace UnityEngine
 			for (Transform t = transform; t != null; t = t.parent) any |= Engine.Deliver(t.gameObject, method, value);
 			if (!any && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessageUpwards " + method + " has no receiver on " + name);
-		}
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Transform t in transform.Self()) Engine.Deliver(t.gameObject, method, value);
 		}
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
@@ -256,8 +234,6 @@ namespace UnityEngine
 		public Component GetComponent(string className) { return owner.GetComponent(className); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
-		public Component GetComponentInChildren(Type type) { return owner.GetComponentInChildren(type); }
-		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public void SendMessage(string method) { owner.SendMessage(method); }
 		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
@@ -265,7 +241,6 @@ namespace UnityEngine
 		public void SendMessage(string method, SendMessageOptions options) { owner.SendMessage(method, null, options); }
 		public void SendMessageUpwards(string method, SendMessageOptions options) { owner.SendMessageUpwards(method, null, options); }
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(method, value, options); }
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(method, value, options); }
 
 		public AudioSource audio { get { return owner.audio; } }
 		public Animation animation { get { return owner.animation; } }
@@ -322,7 +297,6 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-		public void Invoke(string methodName, float time) { StartCoroutine(Engine.InvokeLater(this, methodName, time)); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -353,8 +327,6 @@ namespace UnityEngine
 			if (value != null) value.children.Add(this);
 		}
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		internal List<Transform> Children() { return new List<Transform>(children); }
 		/// <summary>This transform and all below it, depth first.</summary>
 		internal IEnumerable<Transform> Self()
@@ -395,9 +367,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Translate(Vector3 d) { position += rotation * d; }
-		public void Translate(Vector3 d, Space space) { position += space == Space.World ? d : rotation * d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 euler, Space space)
@@ -423,15 +392,12 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 	}
 
 	public enum Space { World = 0, Self = 1 }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
@@ -442,6 +408,4 @@ namespace UnityEngine
 	{
 		public AddComponentMenu(string menuName) { }
 	}
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute { }
 }

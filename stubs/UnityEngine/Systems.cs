@@ -17,19 +17,15 @@ namespace UnityEngine
 		static float scale = 1;
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledDeltaTime { get { return step; } }
-		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get { return Engine.frameCount; } }
 		public static float timeScale { get { return scale; } set { scale = value; } }
-		public static float fixedDeltaTime = 0.02f;
 
 		internal static void Advance()
 		{
 			deltaTime = step * scale;
 			time += deltaTime;
-			realtimeSinceStartup += step;
 		}
-		internal static void Reset() { deltaTime = time = realtimeSinceStartup = 0; scale = 1; step = 1f / 30f; }
+		internal static void Reset() { deltaTime = time = 0; scale = 1; step = 1f / 30f; }
 	}
 
 	public enum KeyCode
@@ -47,7 +43,6 @@ namespace UnityEngine
 		internal static readonly HashSet<string> down = new HashSet<string>();
 		internal static readonly HashSet<string> up = new HashSet<string>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		public static Vector3 mousePosition;
 
 		internal static string KeyName(KeyCode key)
 		{
@@ -66,20 +61,12 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
 		public static bool GetKeyDown(string name) { return down.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
-		public static bool GetKeyUp(string name) { return up.Contains(name.ToLowerInvariant()); }
-		public static bool GetKeyUp(KeyCode key) { return GetKeyUp(KeyName(key)); }
-		public static bool GetMouseButton(int button) { return GetKey("mouse " + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }
-		public static bool GetMouseButtonUp(int button) { return GetKeyUp("mouse " + button); }
-		public static bool GetButton(string name) { return GetKey(name); }
-		public static bool GetButtonDown(string name) { return GetKeyDown(name); }
 		public static float GetAxis(string name)
 		{
 			float v;
 			return axes.TryGetValue(name, out v) ? v : 0;
 		}
-		public static bool anyKey { get { return held.Count > 0 || down.Count > 0; } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 
 		internal static void EndFrame()
 		{
@@ -106,7 +93,6 @@ namespace UnityEngine
 		public static bool isLoadingLevel { get; internal set; }
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; }
-		public static bool isPlaying { get { return true; } }
 		internal static bool quit;
 		internal static readonly List<string> openedUrls = new List<string>();
 
@@ -185,7 +171,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values[key] = value; Write(); }
 		public static void SetFloat(string key, float value) { Values[key] = value; Write(); }
 		public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; Write(); }
-		public static void DeleteKey(string key) { Values.Remove(key); Write(); }
 		public static void DeleteAll() { Values.Clear(); Write(); }
 		public static void Save() { Write(); }
 	}
@@ -216,19 +201,15 @@ namespace UnityEngine
 			loaded[path] = o;
 			return o;
 		}
-		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("[error] " + message); }
 		public static void Break() { Console.WriteLine("[Debug.Break]"); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color color) { }
 	}
 
 	public static class QualitySettings
@@ -237,7 +218,6 @@ namespace UnityEngine
 		static int level = 3;
 		public static void SetQualityLevel(int index) { level = index; }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-		public static int GetQualityLevel() { return level; }
 	}
 
 	public static class RenderSettings
@@ -381,7 +361,6 @@ namespace UnityEngine
 			failure = r.Item2;
 		}
 		public string error { get { Wait(); return failure; } }
-		public byte[] bytes { get { Wait(); return result; } }
 		public string text { get { Wait(); return result == null ? string.Empty : Encoding.UTF8.GetString(result); } }
 		public Texture2D texture { get { Wait(); return Texture2D.FromBytes(result); } }
 		public void LoadImageIntoTexture(Texture2D tex) { Wait(); tex.LoadImage(result); }
