@@ -45,8 +45,7 @@ public class TriggerFlagTests : GameTest
 		Assert.Equal(Color.black, RenderSettings.ambientLight);
 		Assert.False(light.gameObject.activeSelf);
 
-		// Past stage 11 the lighting is left alone (once the pending Darken steps are done);
-		// stages 6-11 hold the dark state.
+		// Past stage 11 (once pending Darken steps end) the lights stay; 6-11 hold the dark.
 		level.subLevel = 12;
 		Host.Seconds(5);
 		light.gameObject.SetActive(true);
@@ -79,7 +78,7 @@ public class TriggerFlagTests : GameTest
 		}
 
 		// Event_trigger_013 holds its flag while an aim target stays; 009 while one is inside.
-		Event_trigger_013 t13 = Make<Event_trigger_013>(e => { });
+		var t13 = Make<Event_trigger_013>(e => { });
 		Event_trigger_009 look = Make<Event_trigger_009>(e => { });
 		foreach (var (target, message, who, expected) in new (Component, string, Collider, bool)[] {
 			(t13, "OnTriggerStay", player, false), (t13, "OnTriggerStay", aim, true), (t13, "OnTriggerExit", player, true),
