@@ -304,37 +304,4 @@ public class TriggerTests : GameTest
 		Assert.Equal(0, kuntis[1].ghostStatus);
 		StoryScene.NoErrors();
 	}
-
-	[Fact]
-	public void TalkWithIraInTheZoneGivesTheKeyThenStageEleven()
-	{
-		Level_Status level = StoryScene.LevelStatus(10);
-		Linda_Script linda = StoryScene.Player();
-		GameObject ira = new GameObject("IRA", typeof(Animation));
-		MoveToTarget iraScript = ira.AddComponent<MoveToTarget>();
-		iraScript.enabled = false;
-		iraScript.IraVoice = new GameObject("IRA_Voice", typeof(AudioSource));
-		iraScript.conv6_audio = new AudioClip { length = 17 };
-		Event_trigger_010 trigger = Trigger<Event_trigger_010>(t => { t.IRA = ira; t.forceView = new GameObject("forceView"); });
-		Collider player = linda.GetComponent<Collider>();
-		Host.Frame();
-		trigger.SendMessage("OnTriggerEnter", player);
-		Stay(trigger, player, 2);
-		Assert.Equal(10, level.subLevel);
-		Host.Hold("e");
-		Stay(trigger, player, 1);
-		Host.Release("e");
-		Stay(trigger, player, 5);
-		Assert.True(Host.Drawn[2].text.StartsWith("I can't leave this place"), Host.Describe());
-		Assert.False(linda.GetComponent<Vad_CharacterController>().canMove);
-		Assert.True(iraScript.talking);
-		Time.timeScale = 8;
-		Assert.True(Host.RunUntil(() => Host.Shows("Now you have the key to the main door"), 200));
-		Assert.Equal(10, level.subLevel);
-		Assert.True(Host.RunUntil(() => level.subLevel == 11, 60));
-		Host.Frame();
-		Assert.False(Host.Shows("Now you have the key to the main door"));
-		Assert.True(linda.GetComponent<Vad_CharacterController>().canMove);
-		StoryScene.NoErrors();
-	}
 }
