@@ -131,7 +131,6 @@ namespace StandIn
 		public static void Release(string key)
 		{
 			Input.held.Remove(key.ToLowerInvariant());
-			Input.up.Add(key.ToLowerInvariant());
 		}
 		public static void Release(KeyCode key) { Release(Input.KeyName(key)); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }

@@ -67,17 +67,16 @@ namespace UnityEngine
 			return value;
 		}
 
-		/// <summary>Calls a message on a script; an IEnumerator result runs as a coroutine.</summary>
-		internal static object Call(Component c, string name, object arg = null)
+		/// <summary>Calls a message on a script; an IEnumerator result runs as a coroutine, which is returned.</summary>
+		internal static Coroutine Call(Component c, string name, object arg = null)
 		{
 			MethodInfo m = FindMethod(c.GetType(), name);
 			if (m == null) return null;
 			try
 			{
 				object[] args = m.GetParameters().Length == 0 ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
-				object result = m.Invoke(c, args);
-				if (result is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)result, name);
-				return result;
+				IEnumerator routine = m.Invoke(c, args) as IEnumerator;
+				return routine != null && c is MonoBehaviour ? StartCoroutine((MonoBehaviour)c, routine) : null;
 			}
 			catch (TargetInvocationException e)
 			{
@@ -133,9 +132,9 @@ namespace UnityEngine
 			return list;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { routine = routine, owner = owner, methodName = name };
+			Coroutine co = new Coroutine { routine = routine, owner = owner };
 			coroutines.Add(co);
 			Advance(co);
 			return co;
@@ -161,7 +160,7 @@ namespace UnityEngine
 			co.waitFor = null;
 			co.resumeAt = -1;
 			if (y is WaitForSeconds) co.resumeAt = Time.time + ((WaitForSeconds)y).seconds;
-			else if (y is IEnumerator) co.waitFor = StartCoroutine(co.owner, (IEnumerator)y, null);
+			else if (y is IEnumerator) co.waitFor = StartCoroutine(co.owner, (IEnumerator)y);
 			else co.waitFor = y;
 			co.resumeAt = Math.Max(co.resumeAt, 0);
 			co.frame = frameCount;
@@ -184,12 +183,6 @@ namespace UnityEngine
 				else if (co.owner.gameObject.activeInHierarchy && Ready(co)) Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == owner && (name == null || co.methodName == name)) co.done = true;
 		}
 
 		internal static void QueueDestroy(Object o, float delay)

@@ -92,7 +92,6 @@ namespace UnityEngine
 		public static int depth;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static string tooltip = string.Empty;
-		public static bool enabled = true;
 
 		internal static int DepthOf(MonoBehaviour b) { int d; return depths.TryGetValue(b, out d) ? d : 0; }
 
@@ -108,7 +107,6 @@ namespace UnityEngine
 			skin = defaultSkin;
 			color = Color.white;
 			matrix = Matrix4x4.identity;
-			enabled = true;
 			tooltip = string.Empty;
 			depth = DepthOf(b);
 			Engine.Call(b, "OnGUI");
@@ -137,7 +135,7 @@ namespace UnityEngine
 
 		static bool Hit(GUIControl c)
 		{
-			if (click == null || clicked || !enabled) return false;
+			if (click == null || clicked) return false;
 			bool match = click is int ? (int)click == controls.Count - 1 : (string)click == c.text;
 			if (!match) return false;
 			clicked = true;
@@ -177,7 +175,7 @@ namespace UnityEngine
 		{
 			GUIControl c = Record(kind, r, text, null, style);
 			int index = fieldCount++;
-			if (typed == null || !enabled) return text;
+			if (typed == null) return text;
 			bool aimed = typedField >= 0 ? typedField == index : focused != null ? c.controlName == focused : index == 0;
 			if (!aimed) return text;
 			string value = maxLength > 0 && typed.Length > maxLength ? typed.Substring(0, maxLength) : typed;
@@ -198,7 +196,7 @@ namespace UnityEngine
 		{
 			Record("Slider", r, value.ToString("0.###"), null, slider);
 			float v;
-			if (!enabled || !slides.TryGetValue(sliderCount++, out v)) return value;
+			if (!slides.TryGetValue(sliderCount++, out v)) return value;
 			return Mathf.Clamp(v, Math.Min(left, right), Math.Max(left, right));
 		}
 		public static float HorizontalSlider(Rect r, float value, float left, float right) { return HorizontalSlider(r, value, left, right, skin.horizontalSlider, skin.horizontalSliderThumb); }

@@ -265,7 +265,6 @@ namespace UnityEngine
 		internal float resumeAt;
 		internal bool done;
 		internal int frame;
-		internal string methodName;
 	}
 
 	public class YieldInstruction { }
@@ -280,23 +279,15 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		/// <summary>An IEnumerator method runs as a coroutine; a void method is just called.</summary>
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			MethodInfo m = Engine.FindMethod(GetType(), methodName);
-			if (m == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started on " + name);
-				return null;
-			}
-			object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { Engine.Convert(value, m.GetParameters()[0].ParameterType) });
-			IEnumerator routine = result as IEnumerator;
-			return routine == null ? null : Engine.StartCoroutine(this, routine, methodName);
+			if (Engine.FindMethod(GetType(), methodName) != null) return Engine.Call(this, methodName, value);
+			Debug.LogError("Coroutine '" + methodName + "' couldn't be started on " + name);
+			return null;
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

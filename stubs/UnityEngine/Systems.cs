@@ -41,7 +41,6 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<string> held = new HashSet<string>();
 		internal static readonly HashSet<string> down = new HashSet<string>();
-		internal static readonly HashSet<string> up = new HashSet<string>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		internal static string KeyName(KeyCode key)
@@ -72,7 +71,6 @@ namespace UnityEngine
 		{
 			foreach (string k in down) held.Add(k);
 			down.Clear();
-			up.Clear();
 		}
 	}
 
@@ -252,7 +250,6 @@ namespace UnityEngine
 	public static class Physics
 	{
 		internal static readonly Dictionary<Collider, float> solids = new Dictionary<Collider, float>();
-		internal static readonly HashSet<long> ignoredLayers = new HashSet<long>();
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask)
 		{
@@ -281,11 +278,8 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -5); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { RaycastHit h; return Raycast(origin, direction, out h, distance, layerMask); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(origin, direction, out h, distance, -5); }
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
-		{
-			long key = Math.Min(a, b) * 64L + Math.Max(a, b);
-			if (ignore) ignoredLayers.Add(key); else ignoredLayers.Remove(key);
-		}
+		/// <summary>Nothing collides in the plain physics, so there is nothing to ignore.</summary>
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 	}
 
 	public sealed class WWWForm
