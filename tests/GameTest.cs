@@ -49,11 +49,26 @@ public abstract class GameTest : IDisposable
 		Assert.True(Host.RunUntil(() => Host.Shows("NEW GAME") || Host.Shows("ENGLISH"), 600), Host.Describe());
 		if (Host.Shows("ENGLISH"))
 		{
-			Assert.True(Host.Click("ENGLISH"));
-			Host.Frame();
+			Go("ENGLISH");
 			Assert.True(Host.Click("CONFIRM"));
 		}
 		Assert.True(Host.RunUntil(() => Host.Shows("NEW GAME"), 10), Host.Describe());
+	}
+
+	/// <summary>Clicks each button in turn, stepping a frame after each so its page shows.</summary>
+	protected static void Go(params string[] buttons)
+	{
+		foreach (string b in buttons)
+		{
+			Assert.True(Host.Click(b), b + "\n" + Host.Describe());
+			Host.Frame();
+		}
+	}
+
+	/// <summary>Fails with the scripts' exceptions, if any were thrown inside engine calls.</summary>
+	protected static void NoErrors()
+	{
+		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
 	}
 
 	protected static Component Find(string name, Type type)

@@ -22,11 +22,6 @@ static class StoryScene
 		return level;
 	}
 
-	public static void NoErrors()
-	{
-		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
-	}
-
 	static GameObject Make(string name, Transform parent = null, params System.Type[] types)
 	{
 		GameObject go = new GameObject(name, types);
@@ -126,7 +121,7 @@ public class GhostTests : GameTest
 		Host.Seconds(1.1f);
 		Assert.True(kunti.isAttacking);
 		Assert.Equal(9, kunti.GhostMesh.layer);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	[Fact]
@@ -158,7 +153,7 @@ public class GhostTests : GameTest
 		SaveLoad.Load(save);
 		Assert.Equal(11, SaveLoad.data.subLevel);
 		Assert.Equal("0000000-", level.SideEventStatus);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	/// <summary>A pocong with its hand, blade trail, hit lights, body and weapon, facing -z.</summary>
@@ -206,7 +201,7 @@ public class GhostTests : GameTest
 		Host.Frame();
 		Assert.Equal(50, linda.Health);
 		Assert.True(linda.attacked);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	[Fact]
@@ -232,6 +227,6 @@ public class GhostTests : GameTest
 		Assert.True(pocong.defeated);
 		Assert.False(pocong.gameObject.activeSelf);
 		Assert.Equal("Untagged", pocong.tag);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 }

@@ -115,10 +115,7 @@ public class PlayerTests : GameTest
 	{
 		Host.RegisterScene(2, "Level_0", BuildLevel);
 		BootToMainMenu();
-		Assert.True(Host.Click("NEW GAME"));
-		Host.Frame();
-		Assert.True(Host.Click("..."));
-		Host.Frame();
+		Go("NEW GAME", "...");
 		Assert.True(Host.Click("<Enter Your Name>"));
 		Host.Type("Tester");
 		Assert.True(Host.Click("OK"));
@@ -130,11 +127,6 @@ public class PlayerTests : GameTest
 		level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
 		cam1 = player.transform.Find("_Camera_1st_person").gameObject;
 		cam3 = GameObject.Find("_Camera_3rd_person");
-	}
-
-	void NoErrors()
-	{
-		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors.Distinct().Take(3)));
 	}
 
 	[Fact]
@@ -290,8 +282,7 @@ public class PlayerTests : GameTest
 
 		Restart();
 		Assert.True(Host.RunUntil(() => Host.Shows("GALLERY"), 600), Host.Describe());
-		Assert.True(Host.Click("GALLERY"));
-		Host.Frame();
+		Go("GALLERY");
 		Assert.True(Host.Click("NO THANKS"));
 		Host.Frames(3);
 		Assert.Single(Host.Drawn, c => c.style == "MyGalleryThumb");
@@ -338,8 +329,7 @@ public class PlayerTests : GameTest
 		for (int i = 0; i < 3; i++)
 			File.WriteAllBytes(DreadOut.CaptureFolder + "shot" + i + ".png", new Texture2D(4 + i, 4).EncodeToPNG());
 		File.WriteAllText(DreadOut.CaptureFolder + "notes.txt", "not a picture");
-		Assert.True(Host.Click("GALLERY"));
-		Host.Frame();
+		Go("GALLERY");
 		Assert.True(Host.Click("NO THANKS"));
 		Host.Frames(5);
 		Assert.Equal(3, Host.Drawn.Count(c => c.style == "MyGalleryThumb"));
@@ -359,8 +349,7 @@ public class PlayerTests : GameTest
 		Host.Click(left);
 		Host.Click(left);
 		Assert.Equal(0, selected.GetValue(menu));
-		Assert.True(Host.Click("BACK"));
-		Host.Frame();
+		Go("BACK");
 		Assert.Equal(3, Host.Drawn.Count(c => c.style == "MyGalleryThumb"));
 		NoErrors();
 	}
@@ -399,23 +388,13 @@ public class PlayerTests : GameTest
 	{
 		StartNewGame();
 		Pause();
-		Assert.True(Host.Click("TUTORIAL"));
-		Host.Frame();
-		Assert.True(Host.Click("BACK"));
-		Host.Frame();
-		Assert.True(Host.Click("EXIT GAME"));
-		Host.Frame();
+		Go("TUTORIAL", "BACK", "EXIT GAME");
 		Assert.True(Host.Shows("QUIT GAME"));
-		Assert.True(Host.Click("NO"));
-		Host.Frame();
-		Assert.True(Host.Click("MAIN MENU"));
-		Host.Frame();
+		Go("NO", "MAIN MENU");
 		Assert.True(Host.Shows("EXIT TO MENU?"));
-		Assert.True(Host.Click("NO"));
-		Host.Frame();
+		Go("NO");
 		Assert.True(Host.Shows("RESUME GAME"));
-		Assert.True(Host.Click("MAIN MENU"));
-		Host.Frame();
+		Go("MAIN MENU");
 		Assert.True(Host.Click("YES"));
 		Host.Frames(2);
 		Assert.Equal("Menu", Application.loadedLevelName);

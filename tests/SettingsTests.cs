@@ -9,15 +9,6 @@ public class SettingsTests : GameTest
 
 	string SlotFile(string slot) { return Path.Combine(Dir, "SaveGame", slot + ".savegame"); }
 
-	static void Go(params string[] buttons)
-	{
-		foreach (string b in buttons)
-		{
-			Assert.True(Host.Click(b), b + "\n" + Host.Describe());
-			Host.Frame();
-		}
-	}
-
 	/// <summary>From the main menu: NEW GAME on the first empty slot, typing the name, OK.</summary>
 	static void NewGame(string name)
 	{

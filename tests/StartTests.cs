@@ -23,11 +23,9 @@ public class StartTests : GameTest
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Contains(Host.Drawn, c => c.text == "<vid_titling>");
 		Assert.True(Host.RunUntil(() => Host.Shows("ENGLISH"), 600));
-		Assert.True(Host.Click("ENGLISH"));
-		Host.Frame();
+		Go("ENGLISH");
 		Assert.True(Host.Shows("ADJUST BRIGHTNESS"));
-		Assert.True(Host.Click("CONFIRM"));
-		Host.Frame();
+		Go("CONFIRM");
 		Assert.True(Host.Shows("NEW GAME"));
 		Assert.Empty(Host.Errors);
 
@@ -40,15 +38,9 @@ public class StartTests : GameTest
 	public void CreditsAndExitToTheSupportPage()
 	{
 		BootToMainMenu();
-		Assert.True(Host.Click("CREDITS"));
-		Host.Frame();
-		Assert.True(Host.Click("BACK"));
-		Host.Frame();
+		Go("CREDITS", "BACK");
 		Assert.True(Host.Shows("NEW GAME"));
-		Assert.True(Host.Click("EXIT GAME"));
-		Host.Frame();
-		Assert.True(Host.Click("YES"));
-		Host.Frame();
+		Go("EXIT GAME", "YES");
 		Assert.True(Host.Click("FUND IT"));
 		Assert.Single(Host.OpenedUrls);
 		Host.Frame();

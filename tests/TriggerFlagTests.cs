@@ -55,7 +55,7 @@ public class TriggerFlagTests : GameTest
 		level.subLevel = 8;
 		Host.Frame();
 		Assert.True(!light.gameObject.activeSelf && RenderSettings.ambientLight == Color.black);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	[Fact]
@@ -143,6 +143,6 @@ public class TriggerFlagTests : GameTest
 		level.subLevel = 10;
 		Host.Frame();
 		Assert.True(!door.activeSelf && !lamp.activeSelf && door3.activeSelf);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 }

@@ -67,7 +67,7 @@ public class TriggerTests : GameTest
 		Host.Seconds(0.3f);
 		Assert.True(tutorial);
 		Assert.Equal("TUTORIAL DEMO-edit-edit", Application.loadedLevelName);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	/// <summary>Sends the trigger messages a collider gets while it stays this many frames.</summary>
@@ -153,7 +153,7 @@ public class TriggerTests : GameTest
 		Assert.False(outside.buka || inside.buka);
 		Assert.Equal(2, linda.DoorSide);
 		Assert.Equal(0, linda.DoorStatus);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	static T Trigger<T>(Action<T> set = null) where T : Component
@@ -231,7 +231,7 @@ public class TriggerTests : GameTest
 			UnityEngine.Object.Destroy(trigger.gameObject);
 			Host.Frame();
 		}
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 
 	[Fact]
@@ -302,6 +302,6 @@ public class TriggerTests : GameTest
 		Assert.False(cats[1].IsActive || nexts[1]._1sttrigger);
 		Assert.Equal(5, kuntis[0].ghostStatus);
 		Assert.Equal(0, kuntis[1].ghostStatus);
-		StoryScene.NoErrors();
+		NoErrors();
 	}
 }
