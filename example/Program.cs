@@ -80,7 +80,7 @@ public static class Program
 		menu.SetActive(true);
 	}
 
-	/// <summary>The objects of scene 1 that the title and menu code look up by name.</summary>
+	/// <summary>The objects of scene 1 that the title and menu code look up by name, and its time-scale manager.</summary>
 	static void BuildMenuScene()
 	{
 		// The menu keeps the click sound it found, also when it opens as the pause menu in a game
@@ -89,7 +89,8 @@ public static class Program
 			UnityEngine.Object.DontDestroyOnLoad(new GameObject("clickSound", typeof(AudioSource)));
 		new GameObject("DH-Logo-Music").AddComponent<AudioSource>().clip = new AudioClip { length = 4 };
 		new GameObject("LogoDH").AddComponent<Renderer>();
-		GameObject camera = new GameObject("MainCameraMenu", typeof(Camera), typeof(Tonemapping));
+		GameObject camera = new GameObject("MainCameraMenu", typeof(Camera), typeof(Tonemapping), typeof(AudioListener));
 		camera.tag = "MainCamera";
+		new GameObject("TimeScale", typeof(TimeScaleManager));
 	}
 }

@@ -66,7 +66,7 @@ public class Camera3rdPersonScript : MonoBehaviour
 		// In first person Linda_Script turns the player; the camera keeps behind her heading.
 		if (fps)
 			angleH = target.eulerAngles.y;
-		else if (!conversation && Level_Status.GameStatus != Level_Status.STATUS_CONVERSATION)
+		else if (!conversation)
 		{
 			angleH += Input.GetAxis("Mouse X") * horizontalAimingSpeed * Time.deltaTime;
 			angleV += Input.GetAxis("Mouse Y") * verticalAimingSpeed * Time.deltaTime;

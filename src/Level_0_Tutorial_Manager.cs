@@ -214,7 +214,7 @@ public class Level_0_Tutorial_Manager : MonoBehaviour
 		if(Level.loadLindaPos)
 		{
 			Player.transform.position = new Vector3(Level.Linda_pos_x,Level.Linda_pos_y,Level.Linda_pos_z);
-			// EulerAngles takes radians, so Linda_rot_y is read as radians.
+			// EulerAngles takes radians, as Linda_rot_y is saved.
 			Player.transform.rotation = Quaternion.EulerAngles(0,Level.Linda_rot_y,0);
 		}
 		
@@ -1317,6 +1317,10 @@ public class Level_0_Tutorial_Manager : MonoBehaviour
 		{
 			kecoa.SetActive(false);
 			
+		}
+		else if (Level.SideEventStatus.Substring(3,1) == "W")
+		{
+			StartCoroutine(WCjerit());
 		}
 		
 	//----POCONG----

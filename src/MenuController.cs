@@ -2428,8 +2428,8 @@ public class MenuController : MonoBehaviour
 			saveData.Linda_pos_x = gameObject.transform.position.x;
 			saveData.Linda_pos_y = gameObject.transform.position.y;
 			saveData.Linda_pos_z = gameObject.transform.position.z;
-			// This stores the y component of the rotation quaternion, not an angle in degrees.
-			saveData.Linda_rot_y = gameObject.transform.rotation.y;
+			// The heading in radians, as the level reads it back.
+			saveData.Linda_rot_y = gameObject.transform.eulerAngles.y * Mathf.Deg2Rad;
 		}
 		SaveLoad.data = saveData;
 		// The save path is SaveGameFolder/gameSlot.savegame, for example ".../Slot2.savegame".

@@ -399,6 +399,8 @@ public class PlayerTests : GameTest
 		Host.Frames(2);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(Host.Shows("NEW GAME"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(AudioListener.pause);
 		Assert.True(Host.Click("CREDITS"));
 		NoErrors();
 	}

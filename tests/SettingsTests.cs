@@ -83,7 +83,9 @@ public class SettingsTests : GameTest
 	{
 		BootToMainMenu();
 		NewGame("Linda");
-		new GameObject("LINDA_Player").transform.position = new Vector3(5, 0, 7);
+		Transform player = new GameObject("LINDA_Player").transform;
+		player.position = new Vector3(5, 0, 7);
+		player.rotation = Quaternion.Euler(0, 90, 0);
 		Status.subLevel = 3;
 		Status.PunyaHape = true;
 		Status.KostumJeans = true;
@@ -99,6 +101,8 @@ public class SettingsTests : GameTest
 		Assert.Equal(3, level.subLevel);
 		Assert.True(level.PunyaHape && level.KostumJeans);
 		Assert.Equal(7f, level.Linda_pos_z);
+		// The heading as the tutorial level turns the player back.
+		Assert.Equal(90f, Quaternion.EulerAngles(0, level.Linda_rot_y, 0).eulerAngles.y, 3);
 		Assert.Equal("Slot1", PlayerPrefs.GetString("GameSlot"));
 		Assert.Empty(Host.Errors);
 	}
