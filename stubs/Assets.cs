@@ -82,9 +82,6 @@ public static class UFacebook
         public List<string> posts = new List<string>();
     }
 
-    // A 1x1 opaque grey RGBA PNG.
-    private const string PictureBase64 = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR4nGNoaGj4DwAFhAKAjM1mJgAAAABJRU5ErkJggg==";
-
     private static readonly Dictionary<string, User> users = new Dictionary<string, User>();
 
     public static string MagicToken;
@@ -114,8 +111,11 @@ public static class UFacebook
         User user = Find(who);
         if (user == null)
             return null;
+        // A 1x1 opaque grey picture.
+        Texture2D picture = new Texture2D(1, 1);
+        picture.SetPixel(0, 0, new Color(128 / 255f, 128 / 255f, 128 / 255f, 1));
         string path = Path.Combine(Path.GetTempPath(), "ufacebook_" + user.id + ".png");
-        File.WriteAllBytes(path, Convert.FromBase64String(PictureBase64));
+        File.WriteAllBytes(path, picture.EncodeToPNG());
         return "file://" + path;
     }
 

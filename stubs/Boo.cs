@@ -34,11 +34,6 @@ namespace Boo.Lang.Runtime
             return lhs + rhs;
         }
 
-        public static string op_Addition(object lhs, string rhs)
-        {
-            return lhs + rhs;
-        }
-
         /// <summary>Equality as UnityScript's ==: numbers by value across types, otherwise Equals.</summary>
         public static bool EqualityOperator(object lhs, object rhs)
         {

@@ -18,11 +18,7 @@ namespace StandIn
 		public static IReadOnlyList<string> Errors { get { return Engine.errors; } }
 		public static IReadOnlyList<string> OpenedUrls { get { return Application.openedUrls; } }
 		public static bool QuitRequested { get { return Application.quit; } }
-		public static float FrameTime { get { return Time.step; } set { Time.step = value; } }
-		/// <summary>Seconds that a blank placeholder clip or movie plays.</summary>
-		public static float PlaceholderLength { get { return Media.placeholderLength; } set { Media.placeholderLength = value; } }
 		public static string PrefsFile { get { return PlayerPrefs.file; } set { PlayerPrefs.file = value; PlayerPrefs.Reload(); } }
-		public static string ResourcesFolder { get { return Resources.root; } set { Resources.root = value; } }
 
 		/// <summary>
 		/// Empties the scene, time, input, GUI, scenes, physics and URLs, and puts the static fields of
@@ -100,8 +96,6 @@ namespace StandIn
 			Engine.Step();
 			return GUI.clicked;
 		}
-		/// <summary>Points at the control with this text, so its tooltip shows.</summary>
-		public static void Hover(string text) { GUI.hover = text; }
 		/// <summary>Types into the focused text field, or the field with this number among the frame's fields.</summary>
 		public static void Type(string text, int field = -1)
 		{
@@ -127,12 +121,10 @@ namespace StandIn
 		public static void PressMouse(int button) { Press("mouse " + button); }
 		/// <summary>Holds a key down from the next frame on, until Release.</summary>
 		public static void Hold(string key) { Input.down.Add(key.ToLowerInvariant()); }
-		public static void Hold(KeyCode key) { Hold(Input.KeyName(key)); }
 		public static void Release(string key)
 		{
 			Input.held.Remove(key.ToLowerInvariant());
 		}
-		public static void Release(KeyCode key) { Release(Input.KeyName(key)); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 
 		/// <summary>Makes a collider solid for Physics.Raycast, as a sphere of this radius.</summary>

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10, DXT5 = 12 }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10 }
 
 	public sealed class Texture2D : Texture
 	{
@@ -24,9 +24,7 @@ namespace UnityEngine
 		}
 
 		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
-		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
 
 		/// <summary>The screen holds nothing drawn: the pixels read are black.</summary>
 		public void ReadPixels(Rect source, int destX, int destY) { ReadPixels(source, destX, destY, false); }
@@ -109,7 +107,6 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
 		public Texture mainTexture;
 		public Material() { }
 		public void SetFloat(string property, float value) { }
@@ -158,33 +155,26 @@ namespace UnityEngine
 	public sealed class Light : Behaviour
 	{
 		public float intensity = 1;
-		public Color color = Color.white;
 	}
 
 	public sealed class ParticleSystem : Component
 	{
-		bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Play(bool withChildren) { playing = true; }
-		public void Stop() { playing = false; }
-		public void Stop(bool withChildren) { playing = false; }
+		public void Play() { }
+		public void Play(bool withChildren) { }
+		public void Stop() { }
+		public void Stop(bool withChildren) { }
 	}
 
 	public struct Particle
 	{
 		public Vector3 position;
-		public Vector3 velocity;
 		public float energy;
-		public float size;
 		public Color color;
 	}
 
 	/// <summary>The legacy emitter: particles are what the host or a script put there.</summary>
 	public sealed class ParticleEmitter : Component
 	{
-		public bool emit = true;
-		public bool enabled = true;
 		public Particle[] particles = new Particle[0];
 		public int particleCount { get { return particles.Length; } }
 	}
@@ -201,26 +191,16 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 
-	public sealed class BoxCollider : Collider
-	{
-		public Vector3 size = Vector3.one;
-		public Vector3 center;
-	}
+	public sealed class BoxCollider : Collider { }
 
-	public sealed class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-	}
+	public sealed class SphereCollider : Collider { }
 
 	[Flags]
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	public enum CollisionFlags { None = 0, Below = 4 }
 
 	/// <summary>Plain: moves by the motion given and stands on the ground plane y = 0 or its start height.</summary>
 	public sealed class CharacterController : Collider
 	{
-		public float height = 2;
-		public float radius = 0.5f;
-		public Vector3 center;
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get; private set; }
 		public CollisionFlags collisionFlags { get; private set; }

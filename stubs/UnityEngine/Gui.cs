@@ -27,7 +27,6 @@ namespace UnityEngine
 		public string text = string.Empty;
 		public Texture image;
 		public string tooltip = string.Empty;
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 		public GUIContent(Texture image) { this.image = image; }
@@ -59,7 +58,6 @@ namespace UnityEngine
 		public GUIStyle label = new GUIStyle { name = "label" };
 		public GUIStyle button = new GUIStyle { name = "button" };
 		public GUIStyle box = new GUIStyle { name = "box" };
-		public GUIStyle textField = new GUIStyle { name = "textfield" };
 		public GUIStyle textArea = new GUIStyle { name = "textarea" };
 		public GUIStyle horizontalSlider = new GUIStyle { name = "horizontalslider" };
 		public GUIStyle horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" };
@@ -153,18 +151,13 @@ namespace UnityEngine
 		public static void Label(Rect r, GUIContent content, GUIStyle style) { Record("Label", r, TextOf(content), content.tooltip, style); }
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, new GUIContent(text), style); }
 		public static void Label(Rect r, string text) { Label(r, new GUIContent(text), skin.label); }
-		public static void Label(Rect r, Texture image, GUIStyle style) { Label(r, new GUIContent(image), style); }
-		public static void Label(Rect r, Texture image) { Label(r, new GUIContent(image), skin.label); }
 
 		public static void Box(Rect r, GUIContent content, GUIStyle style) { Record("Box", r, TextOf(content), content.tooltip, style); }
-		public static void Box(Rect r, string text, GUIStyle style) { Box(r, new GUIContent(text), style); }
 		public static void Box(Rect r, string text) { Box(r, new GUIContent(text), skin.box); }
 		public static void Box(Rect r, Texture image, GUIStyle style) { Box(r, new GUIContent(image), style); }
-		public static void Box(Rect r, Texture image) { Box(r, new GUIContent(image), skin.box); }
 
 		public static void DrawTexture(Rect r, Texture image) { DrawTexture(r, image, ScaleMode.StretchToFill, true, 0); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { DrawTexture(r, image, mode, true, 0); }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(r, image, mode, alphaBlend, 0); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect)
 		{
 			Record("Texture", r, image == null ? "<none>" : "<" + image.name + ">", null, null);
@@ -183,14 +176,10 @@ namespace UnityEngine
 			c.text = value;
 			return value;
 		}
-		public static string TextField(Rect r, string text) { return Field("TextField", r, text, -1, skin.textField); }
-		public static string TextField(Rect r, string text, int maxLength) { return Field("TextField", r, text, maxLength, skin.textField); }
 		public static string TextField(Rect r, string text, GUIStyle style) { return Field("TextField", r, text, -1, style); }
 		public static string TextField(Rect r, string text, int maxLength, GUIStyle style) { return Field("TextField", r, text, maxLength, style); }
 		public static string PasswordField(Rect r, string password, char mask, int maxLength, GUIStyle style) { return Field("PasswordField", r, password, maxLength, style); }
-		public static string PasswordField(Rect r, string password, char mask) { return Field("PasswordField", r, password, -1, skin.textField); }
 		public static string TextArea(Rect r, string text) { return Field("TextArea", r, text, -1, skin.textArea); }
-		public static string TextArea(Rect r, string text, GUIStyle style) { return Field("TextArea", r, text, -1, style); }
 
 		public static float HorizontalSlider(Rect r, float value, float left, float right, GUIStyle slider, GUIStyle thumb)
 		{

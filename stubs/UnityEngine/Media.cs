@@ -1,7 +1,6 @@
 // Stand-in for the engine's audio, movies and legacy animation (UnityEngine): state only. A clip
 // plays until its length runs out; an animation state runs for its length at its speed.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -122,7 +121,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public sealed class AnimationClip : Object
@@ -144,7 +143,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Named clip states that the host or a script adds; the playing ones run for their length.</summary>
-	public sealed class Animation : Behaviour, IEnumerable
+	public sealed class Animation : Behaviour
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
@@ -153,7 +152,6 @@ namespace UnityEngine
 		public Animation() { Media.animations.Add(this); }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
-		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 
 		public void AddClip(AnimationClip c, string name)
 		{
@@ -163,7 +161,6 @@ namespace UnityEngine
 			s.wrapMode = c == null ? WrapMode.Default : c.wrapMode;
 		}
 
-		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
 		public bool Play() { return clip != null && Play(clip.name); }
@@ -180,9 +177,6 @@ namespace UnityEngine
 		}
 		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name, mode); }
-		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0; } }
 
 		internal void Advance(float dt)
 		{

@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		/// <summary>Queued: the object goes at the end of the frame.</summary>
 		public static void Destroy(Object o) { Engine.QueueDestroy(o, 0); }
-		public static void Destroy(Object o, float t) { Engine.QueueDestroy(o, t); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
@@ -75,7 +74,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -142,7 +140,6 @@ namespace UnityEngine
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
 		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
 			if (!Engine.Deliver(this, method, value) && options == SendMessageOptions.RequireReceiver)
@@ -231,21 +228,13 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public Component GetComponent(string className) { return owner.GetComponent(className); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
 
 		public void SendMessage(string method) { owner.SendMessage(method); }
 		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
-		public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
-		public void SendMessage(string method, SendMessageOptions options) { owner.SendMessage(method, null, options); }
-		public void SendMessageUpwards(string method, SendMessageOptions options) { owner.SendMessageUpwards(method, null, options); }
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(method, value, options); }
 
 		public AudioSource audio { get { return owner.audio; } }
 		public Animation animation { get { return owner.animation; } }
-		public Renderer renderer { get { return owner.renderer; } }
-		public Camera camera { get { return owner.camera; } }
 		public Light light { get { return owner.light; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public Collider collider { get { return owner.collider; } }
@@ -342,8 +331,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -365,8 +352,6 @@ namespace UnityEngine
 			if (space == Space.World) rotation = Quaternion.Euler(euler) * rotation;
 			else Rotate(euler);
 		}
-		public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 point) { if ((point - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(point - position); }
 

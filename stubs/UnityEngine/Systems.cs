@@ -30,10 +30,9 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		Escape = 27, O = 111,
 		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306,
-		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
+		Mouse0 = 323, Mouse2 = 325,
 	}
 
 	/// <summary>Keys, buttons and axes are set by the host (see Host); a press lasts one frame.</summary>
@@ -57,7 +56,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()) || down.Contains(name.ToLowerInvariant()); }
-		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
 		public static bool GetKeyDown(string name) { return down.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }
@@ -134,7 +132,6 @@ namespace UnityEngine
 						string v = Uri.UnescapeDataString(p[2]);
 						string key = Uri.UnescapeDataString(p[0]);
 						if (p[1] == "i") values[key] = int.Parse(v, CultureInfo.InvariantCulture);
-						else if (p[1] == "f") values[key] = float.Parse(v, CultureInfo.InvariantCulture);
 						else values[key] = v;
 					}
 				return values;
@@ -148,7 +145,7 @@ namespace UnityEngine
 			StringBuilder sb = new StringBuilder();
 			foreach (KeyValuePair<string, object> kv in Values)
 			{
-				string kind = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
+				string kind = kv.Value is int ? "i" : "s";
 				string text = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
 				sb.Append(Uri.EscapeDataString(kv.Key)).Append('\t').Append(kind).Append('\t').Append(Uri.EscapeDataString(text)).Append('\n');
 			}
@@ -163,11 +160,9 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is T ? (T)v : fallback;
 		}
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-		public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Values[key] = value; Write(); }
-		public static void SetFloat(string key, float value) { Values[key] = value; Write(); }
 		public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; Write(); }
 		public static void DeleteAll() { Values.Clear(); Write(); }
 		public static void Save() { Write(); }
@@ -206,16 +201,13 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("[error] " + message); }
 		public static void Break() { Console.WriteLine("[Debug.Break]"); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
 	public static class QualitySettings
 	{
 		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
-		static int level = 3;
-		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+		public static void SetQualityLevel(int index) { }
 	}
 
 	public static class RenderSettings
@@ -274,10 +266,6 @@ namespace UnityEngine
 			}
 			return any;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Raycast(origin, direction, out hit, distance, -5); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -5); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { RaycastHit h; return Raycast(origin, direction, out h, distance, layerMask); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(origin, direction, out h, distance, -5); }
 		/// <summary>Nothing collides in the plain physics, so there is nothing to ignore.</summary>
 		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 	}
@@ -287,12 +275,10 @@ namespace UnityEngine
 		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		internal readonly List<Tuple<string, byte[], string, string>> files = new List<Tuple<string, byte[], string, string>>();
 		public void AddField(string name, string value) { fields.Add(new KeyValuePair<string, string>(name, value ?? string.Empty)); }
-		public void AddField(string name, int value) { AddField(name, value.ToString(CultureInfo.InvariantCulture)); }
 		public void AddBinaryData(string name, byte[] data, string fileName, string mimeType)
 		{
 			files.Add(Tuple.Create(name, data, fileName, mimeType));
 		}
-		public void AddBinaryData(string name, byte[] data) { AddBinaryData(name, data, name + ".dat", "application/octet-stream"); }
 
 		internal HttpContent Content()
 		{
