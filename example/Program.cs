@@ -66,18 +66,22 @@ public static class Program
 	{
 		AccountServer.Start(new Uri(DreadOut.DO_URL).GetLeftPart(UriPartial.Authority));
 		Host.RegisterScene(1, "Menu", BuildMenuScene);
-		BuildBootScene();
+		BuildBootScene("Title");
 	}
 
-	/// <summary>The kept status object, and the kept scene-controller switcher with its music source.</summary>
-	static void BuildBootScene()
+	/// <summary>
+	/// The kept status object, and the kept scene-controller switcher with its music source, which
+	/// opens this scene controller first ("Title" at a start). Returns the status.
+	/// </summary>
+	public static Level_Status BuildBootScene(string startScene)
 	{
-		new GameObject("@Level_Status").AddComponent<Level_Status>();
+		Level_Status level = new GameObject("@Level_Status").AddComponent<Level_Status>();
 		GameObject menu = new GameObject("DreadOutMenu");
 		menu.SetActive(false);
 		menu.AddComponent<AudioSource>();
-		menu.AddComponent<DreadOutMenu>().StartScene = "Title";
+		menu.AddComponent<DreadOutMenu>().StartScene = startScene;
 		menu.SetActive(true);
+		return level;
 	}
 
 	/// <summary>The objects of scene 1 that the title and menu code look up by name.</summary>

@@ -3,69 +3,6 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The game-scene objects these tests need, built as a level would hold them.</summary>
-static class StoryScene
-{
-	/// <summary>The kept status and menu objects as a started game has them, in game at this stage.</summary>
-	public static Level_Status LevelStatus(int subLevel)
-	{
-		Level_Status level = new GameObject("@Level_Status").AddComponent<Level_Status>();
-		GameObject menu = new GameObject("DreadOutMenu");
-		menu.SetActive(false);
-		menu.AddComponent<AudioSource>();
-		menu.AddComponent<DreadOutMenu>().StartScene = string.Empty;
-		menu.SetActive(true);
-		Host.Frame();
-		level.NewGame();
-		level.subLevel = subLevel;
-		Level_Status.GameStatus = Level_Status.STATUS_INGAME;
-		return level;
-	}
-
-	static GameObject Make(string name, Transform parent = null, params System.Type[] types)
-	{
-		GameObject go = new GameObject(name, types);
-		if (parent != null) go.transform.parent = parent;
-		return go;
-	}
-
-	/// <summary>The player with everything its Awake and Start look up by name.</summary>
-	public static Linda_Script Player()
-	{
-		GameObject cam3 = Make("_Camera_3rd_person", null, typeof(AudioListener), typeof(Camera), typeof(Light),
-			typeof(GrayscaleEffect), typeof(AudioReverbFilter), typeof(AudioLowPassFilter));
-		cam3.AddComponent<Camera3rdPersonScript>();
-		Make("_Camera_1st_person", null, typeof(AudioListener), typeof(Camera), typeof(GrayscaleEffect));
-		Make("@SoundManager").AddComponent<SoundManager>();
-		foreach (string name in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants",
-			"Linda_jeans", "sendal", "Tas", "Kaos", "Cam_focus", "@point_stand", "@point_crouch", "@Linda CamTarget",
-			"SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
-			Make(name);
-		Make("AimTarget").tag = "AimTarget";
-		Make("Linda_body", null, typeof(MegaMorphAnimator)).AddComponent<Linda_morph>();
-		GameObject model = Make("LINDA", null, typeof(Animation));
-		model.AddComponent<HeadLookController>();
-		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam",
-			"hit_1", "defeat", "limbo_wakeup", "kecoa", "door2_out_open", "door2_out_close" })
-			Host.AddClip(model.animation, clip, 1);
-		Transform bone = model.transform;
-		foreach (string name in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle",
-			"Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
-		{
-			bone = Make(name, bone).transform;
-			if (name == "Bip01 R Clavicle" || name == "Bip01 R Hand") bone.gameObject.AddComponent<HeadLookController>();
-		}
-		Make("LINDA-FPS", null, typeof(Animation));
-
-		GameObject player = Make("LINDA_Player", null, typeof(CharacterController), typeof(HUD),
-			typeof(Character_Motor), typeof(Vad_CharacterController));
-		player.tag = "Player";
-		Linda_Script linda = player.AddComponent<Linda_Script>();
-		linda.Sounds = new[] { player.AddComponent<AudioSource>(), Make("LindaVoice", null, typeof(AudioSource)).audio };
-		return linda;
-	}
-}
-
 public class GhostTests : GameTest
 {
 	static AnimationClip Clip(float length) { return new AnimationClip { length = length, wrapMode = WrapMode.Loop }; }
@@ -102,8 +39,8 @@ public class GhostTests : GameTest
 	[Fact]
 	public void KuntiWalksAtThePlayerAndAttacksOnlyInRange()
 	{
-		StoryScene.LevelStatus(10);
-		Linda_Script linda = StoryScene.Player();
+		LevelStatus(10);
+		Linda_Script linda = Player();
 		Kunti_AI kunti = Kunti(new Vector3(4, 0, 10), linda.transform);
 		kunti.ghostStatus = 6;
 		Collider player = linda.GetComponent<CharacterController>();
@@ -127,10 +64,10 @@ public class GhostTests : GameTest
 	[Fact]
 	public void PhotographedKuntiDiesAndTheGameIsSaved()
 	{
-		Level_Status level = StoryScene.LevelStatus(11);
+		Level_Status level = LevelStatus(11);
 		level.SideEventStatus = "0000000K";
 		DreadOut.gameSlot = "Slot1";
-		Linda_Script linda = StoryScene.Player();
+		Linda_Script linda = Player();
 		Kunti_AI kunti = Kunti(new Vector3(0, 0, 20), linda.transform);
 		kunti.ghostStatus = 6;
 		kunti.CanMove = false;
@@ -190,8 +127,8 @@ public class GhostTests : GameTest
 	[Fact]
 	public void PocongWalksAtThePlayerAndItsBladeHurts()
 	{
-		StoryScene.LevelStatus(14);
-		Linda_Script linda = StoryScene.Player();
+		LevelStatus(14);
+		Linda_Script linda = Player();
 		Pocong_Golok_AI pocong = Pocong(new Vector3(0, 0, 10), linda.transform);
 		Host.Frames(10);
 		Assert.True(pocong.distance < 9.5f && pocong.animation.IsPlaying("walk"));
@@ -207,8 +144,8 @@ public class GhostTests : GameTest
 	[Fact]
 	public void PhotographedPocongDiesAndGoesAway()
 	{
-		StoryScene.LevelStatus(14);
-		Linda_Script linda = StoryScene.Player();
+		LevelStatus(14);
+		Linda_Script linda = Player();
 		Pocong_Golok_AI pocong = Pocong(new Vector3(0, 0, 30), linda.transform);
 		GameObject head = new GameObject("Pocong head");
 		head.transform.parent = pocong.transform;

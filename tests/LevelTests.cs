@@ -74,12 +74,7 @@ public class LevelTests : GameTest
 	/// <summary>The kept status and scene-switcher objects, in game after a new game with these side events.</summary>
 	void BootInGame(string sideEvents)
 	{
-		level = new GameObject("@Level_Status").AddComponent<Level_Status>();
-		GameObject menu = new GameObject("DreadOutMenu");
-		menu.SetActive(false);
-		menu.AddComponent<AudioSource>();
-		menu.AddComponent<DreadOutMenu>().StartScene = "Game";
-		menu.SetActive(true);
+		level = Program.BuildBootScene("Game");
 		Host.Frame();
 		level.NewGame();
 		level.SideEventStatus = sideEvents;

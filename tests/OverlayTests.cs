@@ -102,46 +102,12 @@ public class OverlayTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
-	static GameObject Make(string name, Transform parent = null, params System.Type[] types)
-	{
-		GameObject go = new GameObject(name, types);
-		go.transform.parent = parent;
-		return go;
-	}
-
-	/// <summary>The player with the scene objects Linda_Script finds by name in Awake and Start.</summary>
-	static Linda_Script BuildPlayer()
-	{
-		Make("_Camera_3rd_person", null, typeof(AudioListener), typeof(Camera), typeof(Light), typeof(GrayscaleEffect),
-			typeof(AudioReverbFilter), typeof(AudioLowPassFilter), typeof(Camera3rdPersonScript));
-		Make("@SoundManager", null, typeof(SoundManager));
-		foreach (string name in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants",
-			"Linda_jeans", "sendal", "Tas", "Kaos", "Cam_focus", "@point_stand", "@point_crouch", "@Linda CamTarget", "AimTarget",
-			"SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
-			Make(name);
-		Make("Linda_body", null, typeof(Linda_morph));
-		Make("_Camera_1st_person", null, typeof(AudioListener), typeof(GrayscaleEffect));
-		Make("LINDA-FPS", null, typeof(Animation));
-		GameObject linda = Make("LINDA", null, typeof(Animation), typeof(HeadLookController));
-		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam" })
-			Host.AddClip(linda.animation, clip, 1);
-		Transform bone = linda.transform;
-		foreach (string name in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle",
-			"Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
-			bone = Make(name, bone, name.EndsWith("Clavicle") || name.EndsWith("Hand") ? new[] { typeof(HeadLookController) } : new System.Type[0]).transform;
-		GameObject player = Make("LINDA_Player", null, typeof(CharacterController), typeof(Character_Motor), typeof(Vad_CharacterController));
-		player.tag = "Player";
-		Linda_Script script = player.AddComponent<Linda_Script>();
-		script.Sounds = new[] { Make("heart", null, typeof(AudioSource)).audio, Make("other", null, typeof(AudioSource)).audio };
-		return script;
-	}
-
 	[Fact]
 	public void PlayerTutorialPromptsOpenAtTheirStagesAndAdvanceWithTheCallback()
 	{
 		BootToGame();
 		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
-		BuildPlayer();
+		Player();
 		level.subLevel = 2;
 		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30), Host.Describe());
 		Host.Seconds(0.6f);
@@ -166,7 +132,7 @@ public class OverlayTests : GameTest
 	{
 		BootToGame();
 		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
-		BuildPlayer();
+		Player();
 		level.subLevel = 2;
 		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30));
 		Host.Seconds(0.6f);
@@ -193,16 +159,6 @@ public class OverlayTests : GameTest
 		return player.GetComponent<CharacterController>();
 	}
 
-	static T AddTrigger<T>(System.Action<T> set) where T : MonoBehaviour
-	{
-		GameObject go = Make(typeof(T).Name);
-		go.SetActive(false);
-		T trigger = go.AddComponent<T>();
-		set(trigger);
-		go.SetActive(true);
-		return trigger;
-	}
-
 	[Fact]
 	public void StoryTriggersOpenTheirConversationsWithE()
 	{
@@ -210,14 +166,14 @@ public class OverlayTests : GameTest
 		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
 		GameObject ira;
 		Collider player = BuildCompanionScene(out ira);
-		Event_trigger_006 t6 = AddTrigger<Event_trigger_006>(t =>
+		Event_trigger_006 t6 = Trigger<Event_trigger_006>(t =>
 		{
 			t.IRA = ira;
 			t.MoveToTarget = ira.GetComponent<MoveToTarget>();
 			t.forceView = Make("forceView");
 			t.WP5 = t.WP6 = t.WP7 = t.teleport3 = t.WP_target = Make("WP").transform;
 		});
-		Event_trigger_010 t10 = AddTrigger<Event_trigger_010>(t => { t.IRA = ira; t.forceView = Make("forceView10"); });
+		Event_trigger_010 t10 = Trigger<Event_trigger_010>(t => { t.IRA = ira; t.forceView = Make("forceView10"); });
 		Host.Frame();
 
 		level.subLevel = 8;

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using StandIn;
@@ -19,13 +18,6 @@ public class PlayerTests : GameTest
 	Level_Status level;
 	GameObject player, cam1, cam3;
 
-	static GameObject Make(string name, Transform parent, params Type[] types)
-	{
-		GameObject go = new GameObject(name, types);
-		if (parent != null) go.transform.parent = parent;
-		return go;
-	}
-
 	static AudioSource Source(string name, Transform parent)
 	{
 		return Make(name, parent, typeof(AudioSource)).GetComponent<AudioSource>();
@@ -34,57 +26,19 @@ public class PlayerTests : GameTest
 	/// <summary>The level scene as it holds the player: the objects her scripts find by name.</summary>
 	static void BuildLevel()
 	{
-		Make("_Camera_3rd_person", null, typeof(Camera), typeof(AudioListener), typeof(Light), typeof(GrayscaleEffect),
-			typeof(AudioReverbFilter), typeof(AudioLowPassFilter), typeof(Tonemapping), typeof(Camera3rdPersonScript));
-		Make("@SoundManager", null, typeof(SoundManager));
+		GameObject p = Player().gameObject;
 		Make("clickSound", null, typeof(AudioSource));
 		Make("TimeScale", null, typeof(TimeScaleManager));
-		foreach (string costume in new[] { "Seragam_lin", "Rok_lin", "Linda_Sepatu", "Kebaya_Torso", "Kebaya_Leg", "HotPants", "Linda_jeans", "sendal", "Tas", "Kaos" })
-			Make(costume, null);
-		Make("Linda_body", null, typeof(MegaMorphAnimator), typeof(Linda_morph));
-		Make("Cam_focus", null);
-		Make("AimTarget", null);
-		foreach (string gadget in new[] { "SmartPhone", "SLR", "HandyCam", "SmartPhone-FPS", "HandyCam-FPS", "LINDA_HAND" })
-			Make(gadget, null);
-
-		GameObject body = Make("LINDA", null, typeof(Animation), typeof(HeadLookController));
-		Animation anim = body.animation;
-		foreach (string clip in new[] { "walk_cautious", "walk_cautious_tas", "walk_HP", "walk_SLR", "walk_handycam", "idle_tas", "idle_HP",
-			"run_tas", "run_HP", "stand_crouch", "crouch_stand", "crouch_idle", "crouch_forward", "HP_aim", "HP_off" })
-			Host.AddClip(anim, clip, 1, WrapMode.Loop);
-		Host.AddClip(anim, "hit_1", 1);
-		Host.AddClip(anim, "defeat", 2);
-		Transform bone = body.transform;
-		foreach (string b in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Neck", "Bip01 R Clavicle", "Bip01 R UpperArm", "Bip01 R Forearm", "Bip01 R Hand" })
-			bone = Make(b, bone).transform;
-		bone.gameObject.AddComponent<HeadLookController>();
-		body.transform.Find("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 R Clavicle").gameObject.AddComponent<HeadLookController>();
-
-		GameObject arms = Make("LINDA-FPS", null, typeof(Animation));
+		GameObject arms = GameObject.Find("LINDA-FPS");
 		Host.AddClip(arms.animation, "FPS_HP_shoot", 1.2f);
 		Host.AddClip(arms.animation, "FPS_HP_idle", 1, WrapMode.Loop);
 		Make("HPCamera", null, typeof(Camera), typeof(HP_Image_Capture));
-
-		GameObject p = Make("LINDA_Player", null);
-		p.SetActive(false);
-		p.AddComponent<CharacterController>();
-		p.AddComponent<Character_Motor>();
-		p.AddComponent<Vad_CharacterController>();
-		p.AddComponent<HUD>();
-		Linda_Script ls = p.AddComponent<Linda_Script>();
-		ls.Sounds = new[] { Source("Heartbeat", p.transform), Source("Voice", p.transform) };
 		Linda_Shooter shooter = p.AddComponent<Linda_Shooter>();
 		shooter.ParaHantu = new GameObject[0];
 		shooter.Puzzle = new GameObject[0];
 		shooter.ShutterSoundSource = Source("Shutter", p.transform).gameObject;
 		shooter.HpShutterSound = new AudioClip { name = "shutter", length = 0.5f };
 		shooter.Hp_Light = Make("HP_Light", p.transform, typeof(Light)).GetComponent<Light>();
-		Make("_Camera_1st_person", p.transform, typeof(Camera), typeof(AudioListener), typeof(GrayscaleEffect), typeof(GlowEffect), typeof(MotionBlur), typeof(Tonemapping))
-			.transform.localPosition = new Vector3(0, 1.6f, 0);
-		Make("@Linda CamTarget", p.transform).transform.localPosition = new Vector3(0, 1.6f, 0);
-		Make("@point_stand", p.transform).transform.localPosition = new Vector3(0, 1.6f, 0);
-		Make("@point_crouch", p.transform).transform.localPosition = new Vector3(0, 1f, 0);
-		p.SetActive(true);
 
 		arms.SetActive(false);
 		Linda_FPS look = arms.AddComponent<Linda_FPS>();
@@ -180,22 +134,6 @@ public class PlayerTests : GameTest
 		Host.Seconds(1);
 		Assert.False(linda.crouch);
 		Assert.InRange(controller.horizontalSpeed, 1.4f, 1.6f);
-		NoErrors();
-	}
-
-	[Fact]
-	public void MouseTurnsTheThirdPersonCameraUnlessInAConversation()
-	{
-		StartNewGame();
-		Camera3rdPersonScript view = cam3.GetComponent<Camera3rdPersonScript>();
-		Assert.Equal(50 + DreadOut.mouseSensitivity * 2, view.horizontalAimingSpeed);
-		Host.SetAxis("Mouse X", 1);
-		Host.Seconds(1);
-		Assert.InRange(view.angleH, view.horizontalAimingSpeed * 0.95f, view.horizontalAimingSpeed * 1.05f);
-		view.conversation = true;
-		float angle = view.angleH;
-		Host.Seconds(0.5f);
-		Assert.Equal(angle, view.angleH);
 		NoErrors();
 	}
 
@@ -455,6 +393,7 @@ public class PlayerTests : GameTest
 		Host.Frame();
 		Assert.Equal(cam3.transform.rotation, arms.rotation);
 		Assert.InRange(Vector3.Distance(GameObject.Find("AimTarget").transform.position, arms.position), 4.99f, 5.01f);
+		Assert.Equal(50 + DreadOut.mouseSensitivity * 2, cam3.GetComponent<Camera3rdPersonScript>().horizontalAimingSpeed);
 		RaisePhone();
 		Host.SetAxis("Mouse X", 0.1f);
 		Host.Seconds(1);

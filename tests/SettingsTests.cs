@@ -60,21 +60,12 @@ public class SettingsTests : GameTest
 	{
 		BootToMainMenu();
 		NewGame("Linda");
-		GameObject linda = new GameObject("LINDA_Player");
-		linda.tag = "Player";
-		linda.transform.position = new Vector3(1, 2, 3);
+		new GameObject("LINDA_Player").transform.position = new Vector3(1, 2, 3);
 		Status.subLevel = 4;
 		Host.Press("k");
 		SaveLoad.Load(SlotFile("Slot1"));
 		Assert.Equal(4, SaveLoad.data.subLevel);
 		Assert.Equal(3f, SaveLoad.data.Linda_pos_z);
-
-		GameObject trigger = new GameObject("trigger");
-		Event_trigger_003 scare = trigger.AddComponent<Event_trigger_003>();
-		scare.audioSource = trigger.AddComponent<AudioSource>();
-		trigger.SendMessage("OnTriggerEnter", linda.AddComponent<Collider>());
-		SaveLoad.Load(SlotFile("Slot1"));
-		Assert.Equal("00D00000", SaveLoad.data.SideEventStatus);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -134,16 +125,6 @@ public class SettingsTests : GameTest
 		Assert.Equal(40, DreadOut.sfxVolume);
 		Assert.Equal(30, DreadOut.musicVolume);
 		Assert.Equal(0.4f, Status.MasterVolume, 3);
-	}
-
-	[Fact]
-	public void FirstRunLanguageChoiceSurvivesARestart()
-	{
-		BootUntil("INDONESIA");
-		Go("INDONESIA", "TETAPKAN");
-		Assert.True(Host.Shows("GAME BARU"));
-		Restart();
-		Assert.True(Host.RunUntil(() => Host.Shows("GAME BARU"), 600), Host.Describe());
 	}
 
 	[Fact]

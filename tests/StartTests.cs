@@ -22,16 +22,15 @@ public class StartTests : GameTest
 		Host.Frames(5);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Contains(Host.Drawn, c => c.text == "<vid_titling>");
-		Assert.True(Host.RunUntil(() => Host.Shows("ENGLISH"), 600));
-		Go("ENGLISH");
-		Assert.True(Host.Shows("ADJUST BRIGHTNESS"));
-		Go("CONFIRM");
-		Assert.True(Host.Shows("NEW GAME"));
+		Assert.True(Host.RunUntil(() => Host.Shows("INDONESIA"), 600));
+		Go("INDONESIA");
+		Assert.True(Host.Shows("ATUR PENCAHAYAAN"));
+		Go("TETAPKAN");
+		Assert.True(Host.Shows("GAME BARU"));
 		Assert.Empty(Host.Errors);
 
 		Restart();
-		Assert.True(Host.RunUntil(() => Host.Shows("NEW GAME") || Host.Shows("ENGLISH"), 600));
-		Assert.False(Host.Shows("ENGLISH"));
+		Assert.True(Host.RunUntil(() => Host.Shows("GAME BARU"), 600), Host.Describe());
 	}
 
 	[Fact]

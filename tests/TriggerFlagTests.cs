@@ -4,39 +4,23 @@ using Xunit;
 
 public class TriggerFlagTests : GameTest
 {
-	static Collider Body(string tag)
-	{
-		GameObject go = tag == "Untagged" ? new GameObject("Rock") : GameObject.FindWithTag(tag);
-		return go.GetComponent<Collider>() ?? go.AddComponent<SphereCollider>();
-	}
-
-	static T Make<T>(System.Action<T> set) where T : Component
-	{
-		GameObject go = new GameObject(typeof(T).Name, typeof(BoxCollider));
-		go.SetActive(false);
-		T t = go.AddComponent<T>();
-		set(t);
-		go.SetActive(true);
-		return t;
-	}
-
 	[Fact]
 	public void NightLightDarkensWhileThePlayerStaysUpToStageFiveAndIsOffLater()
 	{
-		Level_Status level = StoryScene.LevelStatus(3);
-		StoryScene.Player();
+		Level_Status level = LevelStatus(3);
+		Player();
 		RenderSettings.skybox = new Material();
 		Light light = new GameObject("night light", typeof(Light)).GetComponent<Light>();
-		Event_trigger_001 t = Make<Event_trigger_001>(e =>
+		Event_trigger_001 t = Trigger<Event_trigger_001>(e =>
 		{
 			e.night_light = light; e.light_start = 2; e.amb_start = Color.white; e.amb_end = Color.black;
 		});
 		Host.Frame();
-		t.SendMessage("OnTriggerStay", Body("AimTarget"));
+		t.SendMessage("OnTriggerStay", Toucher("AimTarget"));
 		Host.Seconds(1);
 		Assert.Equal(2, light.intensity);
 		Assert.Equal(Color.white, RenderSettings.ambientLight);
-		t.SendMessage("OnTriggerStay", Body("Player"));
+		t.SendMessage("OnTriggerStay", Toucher("Player"));
 		Host.Seconds(2.5f);
 		Assert.InRange(light.intensity, 0.9f, 1.1f);
 		Assert.True(light.gameObject.activeSelf);
@@ -61,15 +45,15 @@ public class TriggerFlagTests : GameTest
 	[Fact]
 	public void DoorSceneAndAimTriggersFollowTheirToucherAndStage()
 	{
-		Level_Status level = StoryScene.LevelStatus(5);
-		StoryScene.Player();
-		Collider player = Body("Player"), aim = Body("AimTarget");
+		Level_Status level = LevelStatus(5);
+		Player();
+		Collider player = Toucher("Player"), aim = Toucher("AimTarget");
 		GameObject kunti = new GameObject("Kunti");
 		Kunti_AI ghost = kunti.AddComponent<Kunti_AI>();
 		ghost.enabled = false;
 		ghost.CanMove = false;
 		ghost.GhostMesh = new GameObject("Kunti mesh") { layer = 9 };
-		Event_trigger_007 t7 = Make<Event_trigger_007>(e => e.Kunti = kunti);
+		Event_trigger_007 t7 = Trigger<Event_trigger_007>(e => e.Kunti = kunti);
 		foreach (var (stage, who) in new[] { (5, player), (6, aim), (6, player) })
 		{
 			level.subLevel = stage;
@@ -78,8 +62,8 @@ public class TriggerFlagTests : GameTest
 		}
 
 		// Event_trigger_013 holds its flag while an aim target stays; 009 while one is inside.
-		var t13 = Make<Event_trigger_013>(e => { });
-		Event_trigger_009 look = Make<Event_trigger_009>(e => { });
+		var t13 = Trigger<Event_trigger_013>();
+		Event_trigger_009 look = Trigger<Event_trigger_009>();
 		foreach (var (target, message, who, expected) in new (Component, string, Collider, bool)[] {
 			(t13, "OnTriggerStay", player, false), (t13, "OnTriggerStay", aim, true), (t13, "OnTriggerExit", player, true),
 			(t13, "OnTriggerExit", aim, false), (look, "OnTriggerEnter", player, false), (look, "OnTriggerEnter", aim, true),
@@ -99,8 +83,8 @@ public class TriggerFlagTests : GameTest
 		GameObject ira = new GameObject("IRA", typeof(MoveToTarget));
 		ira.GetComponent<MoveToTarget>().enabled = false;
 		ira.GetComponent<MoveToTarget>().running = true;
-		Event_trigger_009 near = Make<Event_trigger_009>(e => { });
-		Event_trigger_008 t8 = Make<Event_trigger_008>(e =>
+		Event_trigger_009 near = Trigger<Event_trigger_009>();
+		Event_trigger_008 t8 = Trigger<Event_trigger_008>(e =>
 		{
 			e.Door = door; e.Door3 = door3; e.LampuKamar = lamp; e.Kunti = kunti; e.IRA = ira;
 			e.Trigger09 = look.gameObject; e.Trigger09_2 = near.gameObject;

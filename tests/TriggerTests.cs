@@ -9,7 +9,7 @@ public class TriggerTests : GameTest
 	[Fact]
 	public void LimboWakesThePlayerAndItsExitLeadsBackToTheTutorialLevel()
 	{
-		Level_Status level = StoryScene.LevelStatus(10);
+		Level_Status level = LevelStatus(10);
 		level.LIMBO = true;
 		level.LimboCounter = 1;
 		DreadOut.gameSlot = "Slot1";
@@ -17,7 +17,7 @@ public class TriggerTests : GameTest
 		GameObject exit = null;
 		Host.RegisterScene(2, "LIMBO", () =>
 		{
-			Linda_Script linda = StoryScene.Player();
+			Linda_Script linda = Player();
 			linda.transform.position = new Vector3(3, 0, 5);
 			linda.transform.rotation = Quaternion.Euler(0, 180, 0);
 			GameObject manager = new GameObject("@Limbo_manager");
@@ -96,8 +96,8 @@ public class TriggerTests : GameTest
 	[Fact]
 	public void DoorOpensAndClosesWithEFromEitherSideAndHonoursTheLock()
 	{
-		StoryScene.LevelStatus(6);
-		Linda_Script linda = StoryScene.Player();
+		LevelStatus(6);
+		Linda_Script linda = Player();
 		Collider player = linda.GetComponent<Collider>();
 		GameObject door = new GameObject("Pintu kamar", typeof(Animation), typeof(AudioSource), typeof(DoorSound));
 		Host.AddClip(door.animation, "buka", 1);
@@ -156,30 +156,13 @@ public class TriggerTests : GameTest
 		NoErrors();
 	}
 
-	static T Trigger<T>(Action<T> set = null) where T : Component
-	{
-		GameObject go = new GameObject(typeof(T).Name, typeof(BoxCollider));
-		go.SetActive(false);
-		T trigger = go.AddComponent<T>();
-		if (set != null) set(trigger);
-		go.SetActive(true);
-		return trigger;
-	}
-
 	static Transform Point(string name) { return new GameObject(name).transform; }
-
-	/// <summary>The player, its aim target and a stray object, by tag.</summary>
-	static Collider Toucher(string tag)
-	{
-		GameObject go = tag == "Untagged" ? new GameObject("Rock") : GameObject.FindWithTag(tag);
-		return go.GetComponent<Collider>() ?? go.AddComponent<SphereCollider>();
-	}
 
 	[Fact]
 	public void StoryTriggersMoveTheStageOnlyForTheirToucherAndStage()
 	{
-		Level_Status level = StoryScene.LevelStatus(1);
-		StoryScene.Player();
+		Level_Status level = LevelStatus(1);
+		Player();
 		Func<Component> t011 = () => Trigger<Event_trigger_011>();
 		Func<Component> t012 = () => Trigger<Event_trigger_012>(t => t.Trigger13 = new GameObject("Trigger13", typeof(Event_trigger_013)));
 		Func<Component> t014 = () => Trigger<Event_trigger_014>();
@@ -237,8 +220,8 @@ public class TriggerTests : GameTest
 	[Fact]
 	public void SideEventTriggersMarkTheirSlotOnlyForTheirToucherAndState()
 	{
-		Level_Status level = StoryScene.LevelStatus(7);
-		StoryScene.Player();
+		Level_Status level = LevelStatus(7);
+		Player();
 		DreadOut.gameSlot = "Slot1";
 		string save = Path.Combine(DreadOut.SaveGameFolder, "Slot1.savegame");
 		Func<Component> t003 = () => Trigger<Event_trigger_003>(t => t.audioSource = t.gameObject.AddComponent<AudioSource>());
