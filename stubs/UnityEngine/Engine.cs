@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+		static readonly List<Object> destroyQueue = new List<Object>();
 		static readonly HashSet<Component> awoken = new HashSet<Component>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -185,9 +185,9 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 		}
 
-		internal static void QueueDestroy(Object o, float delay)
+		internal static void QueueDestroy(Object o)
 		{
-			if (!ReferenceEquals(o, null)) destroyQueue.Add(new KeyValuePair<Object, float>(o, Time.time + delay));
+			if (!ReferenceEquals(o, null)) destroyQueue.Add(o);
 		}
 
 		static void DestroyNow(Object o)
@@ -235,12 +235,11 @@ namespace UnityEngine
 			gui.Sort((a, b) => GUI.DepthOf(b).CompareTo(GUI.DepthOf(a)));
 			foreach (MonoBehaviour b in gui) if (b.started && Runs(b)) GUI.Run(b);
 			GUI.EndFrame();
-			foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray())
-				if (d.Value <= Time.time)
-				{
-					destroyQueue.Remove(d);
-					DestroyNow(d.Key);
-				}
+			foreach (Object o in destroyQueue.ToArray())
+			{
+				destroyQueue.Remove(o);
+				DestroyNow(o);
+			}
 			if (pendingLevel != null) LoadPendingLevel();
 			Input.EndFrame();
 		}

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		/// <summary>Queued: the object goes at the end of the frame.</summary>
-		public static void Destroy(Object o) { Engine.QueueDestroy(o, 0); }
+		public static void Destroy(Object o) { Engine.QueueDestroy(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
