@@ -193,6 +193,28 @@ public class LevelTests : GameTest
 		Assert.Equal(3, manager.KuntiScript.ghostStatus);
 		Assert.Equal(manager.teleport7.position, manager.Kunti.transform.position);
 		Assert.True(manager.Kunti.animation.IsPlaying("duduk"));
+
+		// The WC trigger's "W" holds the player through the scream, then half-closes the door.
+		Host.AddClip(manager.Kunti.animation, "jilat-scream", 2);
+		Host.AddClip(manager.pintuWC.animation, "tutup-setengah", 1);
+		new GameObject("AimTarget").tag = "AimTarget";
+		Component wc = Trigger<Event_triggerWCjilat>(t =>
+		{
+			t.kunti = manager.Kunti;
+			t.VisualTrigger = Trigger<Event_triggerWCJilatVisual>().gameObject;
+			t.VisualTrigger.SendMessage("OnTriggerStay", Toucher("AimTarget"));
+		});
+		Host.Frame();
+		wc.SendMessage("OnTriggerStay", Toucher("Player"));
+		Host.Frames(2);
+		Assert.Equal("K-dW0P00", level.SideEventStatus);
+		Assert.Equal(8, linda.Pose);
+		Vad_CharacterController controller = linda.GetComponent<Vad_CharacterController>();
+		Assert.False(controller.canMove);
+		Host.Seconds(1.6f);
+		Assert.Equal("K-d-0P00", level.SideEventStatus);
+		Assert.True(manager.pintuWC.animation.IsPlaying("tutup-setengah"));
+		Assert.True(controller.canMove);
 		Assert.Empty(Host.Errors);
 	}
 
