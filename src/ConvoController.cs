@@ -328,7 +328,7 @@ public class ConvoController : MonoBehaviour
 
          if (convoType == CONVTYPE.DIALOG)
          {
-             timer = timer - Time.deltaTime;
+             if (Event.current.type == EventType.Repaint) timer = timer - Time.deltaTime;
 
              if (timer > 0)
              {
@@ -367,7 +367,7 @@ public class ConvoController : MonoBehaviour
 
          if (convoType == CONVTYPE.WAIT_DIALOG)
          {
-             timer = timer - Time.deltaTime;
+             if (Event.current.type == EventType.Repaint) timer = timer - Time.deltaTime;
              if (timer > 0)
              {
              }

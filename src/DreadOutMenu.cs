@@ -8,8 +8,8 @@ public class DreadOutMenu : MonoBehaviour
     public string StartScene;
     public int Language;
     /// <summary>
-    /// Set in Awake; every static helper dereferences it, so they must not be called before the
-    /// first Awake.
+    /// Set in the first instance's Awake; every static helper dereferences it, so they must not be
+    /// called before the first Awake.
     /// </summary>
     [NonSerialized] public static DreadOutMenu mainController;
     /// <summary>
@@ -164,7 +164,7 @@ public class DreadOutMenu : MonoBehaviour
     public virtual void Awake()
     {
         DreadOut.DO_INIT();
-        mainController = this;
+        if (firstInstance) mainController = this;
         currentSceneName = string.Empty;
         // The initial scene is loaded on the first Update cycle because currentSceneName starts
         // empty and differs from it.

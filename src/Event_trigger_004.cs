@@ -17,10 +17,10 @@ public class Event_trigger_004 : MonoBehaviour {
 		if (other.gameObject.tag == "Player" && Level.SideEventStatus.Substring(2, 1) == "D") {
 			//SaveGame parameterIndex==2
 			//UpdateParameter 0==-1 , 1==D , 2==-
-			DreadOutMenu.SaveGame(Level);
-			print ("saved");
 			Level.SideEventStatus = Level.SideEventStatus.Remove(2,1);
 			Level.SideEventStatus = Level.SideEventStatus.Insert(2,"-");
+			DreadOutMenu.SaveGame(Level);
+			print ("saved");
 			if (audioSource.isPlaying == false) {
 				audioSource.clip=dapurRapih;
 				audioSource.Play ();

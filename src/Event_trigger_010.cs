@@ -35,7 +35,7 @@ public class Event_trigger_010 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		bool bool_temp = true;
-		// While E is held this runs each frame, restarting the conversation and talk animation.
+		// Runs when E goes down in the zone, not again while it is held.
 		if ((Level.subLevel == 10) && actionButton == bool_temp && lindaEnter == bool_temp) {
 			Level_Status.GameStatus = Level_Status.STATUS_CONVERSATION;
 			DreadOutMenu.StartConvo(10, callback1, "");
@@ -52,9 +52,8 @@ public class Event_trigger_010 : MonoBehaviour {
 		GUISkin guiSkin = DreadOutMenu.GuiSkin();
 		if (guiSkin != null) GUI.skin = guiSkin;
 		if (state == 1) {
-			// OnGUI may run several times a frame, so the countdown can fall faster than real
-			// time.
-			timer-=Time.deltaTime; 
+			// OnGUI may run several times a frame, so the countdown falls on the repaint pass only.
+			if (Event.current.type == EventType.Repaint) timer-=Time.deltaTime; 
 						int tx = 450, ty = 100;
 						GUI.TextField (new Rect ((Screen.width - tx) / 2, (Screen.height - ty) / 2, tx, ty), Language.Text ("Now you have the key to the main door"), "MyIndicator");
 						if (timer <= 0) {
@@ -86,7 +85,7 @@ public class Event_trigger_010 : MonoBehaviour {
 	void OnTriggerStay(Collider other) {
 		if (other.gameObject.tag == "Player") {
 			lindaEnter = true;
-		} if (Input.GetKey ("e")) {
+		} if (Input.GetKeyDown ("e")) {
 			Level.TurnOffIndicator();
 			actionButton = true;
 		} else

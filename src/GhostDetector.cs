@@ -34,13 +34,12 @@ public class GhostDetector : MonoBehaviour
     public void Update()
     {
         ScanForTarget();
-        // This clamp runs before aura is recomputed, so aura itself can still go negative for the
-        // rest of the frame.
-        if (aura < 0)
-            aura = 0;
         // Uses the distance from the previous frame, since playerDistance is refreshed only below;
         // e.g. minDistance 20 and distance 15 give aura 5.
         aura = minDistance - playerDistance;
+        // Clamped once recomputed, so a ghost that was beyond minDistance last frame gives 0.
+        if (aura < 0)
+            aura = 0;
         if (target != null)
             playerDistance = Vector3.Distance(target.position, transform.position);
 
@@ -119,9 +118,9 @@ public class GhostDetector : MonoBehaviour
             targetAlpha += aura / minDistance;
         else
             targetAlpha = 0;
-        // Eases vAlpha a quarter of the gap per second toward targetAlpha, so the aura fades in
-        // and out rather than jumping.
-        vAlpha += (targetAlpha - vAlpha) * Time.deltaTime * 0.25f;
+        // Eases vAlpha a quarter of the gap per second toward targetAlpha, on the repaint pass only,
+        // so the aura fades in and out rather than jumping.
+        if (Event.current.type == EventType.Repaint) vAlpha += (targetAlpha - vAlpha) * Time.deltaTime * 0.25f;
         // Exact zero is reached only while vAlpha has never risen; after a fade-out it only
         // approaches zero and the texture keeps drawing.
         if (vAlpha == 0)

@@ -58,9 +58,9 @@ public class HP_Image_Capture : MonoBehaviour
         tex.ReadPixels(new Rect(0f, 64f, 512f, 384f), 0, 0);
         byte[] png = tex.EncodeToPNG();
         File.WriteAllBytes(GetCaptureFileName(), png);
-        // Advancing after the write means overwrite mode cycles shot0, shot1 and so on, past
-        // maxNumCapture too.
-        shotNum++;
+        // Advancing after the write means overwrite mode cycles shot0 to the last slot, then shot0
+        // again.
+        shotNum = (shotNum + 1) % maxNumCapture;
         shoot = false;
     }
 }

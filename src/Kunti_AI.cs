@@ -231,14 +231,14 @@ public class Kunti_AI : MonoBehaviour
         dead = true;
         CanMove = false;
         animation.CrossFade("death");
-        // Waits out the death clip before saving and marking side event 7.
+        // Waits out the death clip before marking side event 7 and saving.
         yield return new WaitForSeconds(animation["death"].length);
-        DreadOutMenu.SaveGame(Level);
-        print("saved");
         // Replaces the character at index 7 with "-"; the string must be at least 8 characters
         // long.
         Level.SideEventStatus = Level.SideEventStatus.Remove(7, 1);
         Level.SideEventStatus = Level.SideEventStatus.Insert(7, "-");
+        DreadOutMenu.SaveGame(Level);
+        print("saved");
     }
 
     public void deathMaterial()
@@ -284,11 +284,11 @@ public class Kunti_AI : MonoBehaviour
         CanMove = false;
         yield return new WaitForSeconds(1.5f);
         isHit = false;
-        DreadOutMenu.SaveGame(Level);
-        print("saved");
-        // Marks side event 0 by replacing the first character with "-".
+        // Marks side event 0 by replacing the first character with "-", then saves.
         Level.SideEventStatus = Level.SideEventStatus.Remove(0, 1);
         Level.SideEventStatus = Level.SideEventStatus.Insert(0, "-");
+        DreadOutMenu.SaveGame(Level);
+        print("saved");
     }
 
     public IEnumerator Hit_4()
@@ -363,14 +363,14 @@ public class Kunti_AI : MonoBehaviour
     }
 
     /// <summary>
-    /// isAttacking is set only after the 1 second wait, so a repeat call in that window starts
-    /// another attack; the PostAttack started first clears isAttacking and randomTeleport 5 seconds
-    /// after the attack began.
+    /// isAttacking is set as the attack starts, so a repeat call does nothing until the PostAttack
+    /// started first clears isAttacking and randomTeleport 5 seconds after the attack began.
     /// </summary>
     public IEnumerator Attack()
     {
         if (!isAttacking)
         {
+            isAttacking = true;
             animation.CrossFade("attack");
             VoiceSource.audio.clip = Scream;
             if (!VoiceSource.audio.isPlaying)
@@ -395,6 +395,7 @@ public class Kunti_AI : MonoBehaviour
     {
         if (!isAttacking)
         {
+            isAttacking = true;
             animation.CrossFade("attack");
             VoiceSource.audio.clip = Scream;
             if (!VoiceSource.audio.isPlaying)

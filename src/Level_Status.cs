@@ -163,6 +163,7 @@ public class Level_Status : MonoBehaviour
              else if (GameStatus == STATUS_CUTSCENE) print("STATUS_CUTSCENE");
              else if (GameStatus == STATUS_CONVERSATION) print("STATUS_CONVERSATION");
              else if (GameStatus == STATUS_DIALOG) print("STATUS_DIALOG");
+             else if (GameStatus == STATUS_FMV) print("STATUS_FMV");
              else print("UNKNOWN");
          }
 

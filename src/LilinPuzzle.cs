@@ -87,6 +87,8 @@ public class LilinPuzzle : MonoBehaviour{
 		if (isOn == isTrue ){
 			if (lightOff == false){
 				yield return new WaitForSeconds(0.5f);
+				// A total that reached three in the meantime is the solved combination; it stays.
+				if (LevelManagerScript.candle == 3) yield break;
 
 				lights.SetActive(true);
  				// Zeroing the shared total here resets the combination for every candle, not just

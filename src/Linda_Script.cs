@@ -170,12 +170,12 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual void FirstTutorialCallBack(string param)
 	{
-		// Answering "yes" to prompt 1 skips all later prompts. Any other answer advances the index
-		// and resumes play.
+		// Answering "no" to prompt 1 (start the tutorial?) skips all later prompts. Any other answer
+		// advances the index and resumes play.
 		switch(tutorial)
 		{
 		case 1:
-			if(param == "yes")
+			if(param == "no")
 			{
 				Level_Status.GameStatus = Level_Status.STATUS_INGAME;
 				skipTutorial = true;
@@ -361,9 +361,9 @@ public class Linda_Script : MonoBehaviour
 					{
 						if(Cam1stPerson == false)
 						{
-							// The phone is not raised again while the HP_off clip is still
-							// lowering it.
-							if(!Player.animation.IsPlaying("HP_off"))
+							// The phone is not raised again while the HP_off clip (or its
+							// crouched form) is still lowering it.
+							if(!Player.animation.IsPlaying("HP_off") && !Player.animation.IsPlaying("crouch_HP_off"))
 							StartCoroutine(HP_On());
 						}
 						else if(Cam1stPerson == flag)
@@ -502,10 +502,10 @@ public class Linda_Script : MonoBehaviour
 			
 			//Crouch
 			if(Level.BisaJongkok == flag)
-				if(Input.GetKey("left ctrl"))
+				if(Input.GetKeyDown("left ctrl"))
 				{
-					// Holding ctrl cannot restart the move mid-way, because Pose is 1 during the
-					// transition and only 0, 4, 2 and 6 start one.
+					// Each press starts one move; a press mid-way does nothing, because Pose is 1
+					// during the transition and only 0, 4, 2 and 6 start one.
 					if(Pose == 0 || Pose == 4)
 						StartCoroutine(startCrouch());
 					else if(Pose == 2 || Pose == 6)

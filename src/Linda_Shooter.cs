@@ -115,15 +115,15 @@ public class Linda_Shooter : MonoBehaviour
 		hit = new RaycastHit[ParaHantu.Length];
 		RaycastHit[] hit2 = new RaycastHit[Puzzle.Length];
 		
-		// Declared outside the loops so the puzzle loop reuses the bounds computed for ghosts;
-		// with no ghosts they stay 0 and no puzzle can pass the box test.
-		float outerX = 0, innerX = 0, outerY = 0, innerY = 0;
+		// Declared outside the loops so the puzzle loop uses the same bounds, also with no ghosts.
+		float outerX = Linda_Camera.camera.pixelWidth * 0.75f, innerX = Linda_Camera.camera.pixelWidth * 0.25f,
+			outerY = Linda_Camera.camera.pixelHeight * 0.75f, innerY = Linda_Camera.camera.pixelHeight * 0.25f;
 		
 		for(int i=0;i<ParaHantu.Length;i++){
 			//distance
 			distanceToEnemy[i] = Vector3.Distance(ParaHantu[i].transform.position,transform.position);
-			// Distance is measured from this object, but the line-of-sight ray starts at the
-			// camera.
+			// Range is measured from this object; the line-of-sight ray runs from the camera to the
+			// target.
 			if(distanceToEnemy[i] < MinimumRange)
 				EnemyInRange[i] = true;
 			else
@@ -132,7 +132,7 @@ public class Linda_Shooter : MonoBehaviour
 			rayDirection[i] = ParaHantu[i].transform.position - Linda_Camera.transform.position;
 
 			//raycast cameraToEnemy
-			if (Physics.Raycast(Linda_Camera.transform.position,rayDirection[i], out hit[i],distanceToEnemy[i],mask))
+			if (Physics.Raycast(Linda_Camera.transform.position,rayDirection[i], out hit[i],rayDirection[i].magnitude,mask))
 				EnemyTidakTerhalang[i] = false;
 			else
 				EnemyTidakTerhalang[i] = true; 
@@ -148,9 +148,9 @@ public class Linda_Shooter : MonoBehaviour
 			//cek box detected
 			screenPos[i] = Linda_Camera.camera.WorldToScreenPoint(ParaHantu[i].transform.position);
 			
-			// Visible only when inside the box, unblocked on the mask layers, and within
-			// MinimumRange; points behind the camera can still project into the box.
-			if(screenPos[i].x > outerX || screenPos[i].x < innerX || screenPos[i].y > outerY || screenPos[i].y < innerY
+			// Visible only when in front of the camera, inside the box, unblocked on the mask
+			// layers, and within MinimumRange.
+			if(screenPos[i].z <= 0 || screenPos[i].x > outerX || screenPos[i].x < innerX || screenPos[i].y > outerY || screenPos[i].y < innerY
 				|| EnemyTidakTerhalang[i]==false || EnemyInRange[i]==false){
 				//atur untuk target yg gak visible
 				Enemy_visible[i] = false;
@@ -187,7 +187,7 @@ public class Linda_Shooter : MonoBehaviour
 				rayDirection2[i] = Puzzle[i].transform.position - Linda_Camera.transform.position;
 							
 				//raycast
-				if (Physics.Raycast(Linda_Camera.transform.position,rayDirection2[i], out hit2[i],distanceToPuzzle[i],mask))
+				if (Physics.Raycast(Linda_Camera.transform.position,rayDirection2[i], out hit2[i],rayDirection2[i].magnitude,mask))
 					PuzzleTidakTerhalang[i] = false;
 				else
 					PuzzleTidakTerhalang[i] = true; 
@@ -195,7 +195,7 @@ public class Linda_Shooter : MonoBehaviour
 				//cek box detect
 				screenPosPuzzle[i] = Linda_Camera.camera.WorldToScreenPoint(Puzzle[i].transform.position);
 				
-				if(screenPosPuzzle[i].x > outerX || screenPosPuzzle[i].x < innerX || screenPosPuzzle[i].y > outerY || screenPosPuzzle[i].y < innerY
+				if(screenPosPuzzle[i].z <= 0 || screenPosPuzzle[i].x > outerX || screenPosPuzzle[i].x < innerX || screenPosPuzzle[i].y > outerY || screenPosPuzzle[i].y < innerY
 					|| PuzzleTidakTerhalang[i]==false || PuzzleInRange[i]==false){
 					//atur untuk target yg gak visible
 					Puzzle_visible[i] = false;					
@@ -292,12 +292,14 @@ public class Linda_Shooter : MonoBehaviour
 		StartCoroutine(endCaptureEffectAgain());
 	}
 	/// <summary>
-	/// Holds the fading phase 0.5 s, then clears both flags; the fade reaches 0 in about 0.56 s, so
-	/// it may stop slightly before zero.
+	/// Holds the fading phase 0.5 s, then clears both flags and turns the glow off, though the
+	/// fade has not quite reached 0.
 	/// </summary>
 	public virtual IEnumerator endCaptureEffectAgain()
 	{
 		yield return new WaitForSeconds(0.5f);
+		GlowSuck.glowIntensity = 0;
+		GlowSuck.glowTint = Color.black;
 		captureEffect = false;
 		captureEffectEnd = false;
 		LindaScript.isCapturing = false;

@@ -369,11 +369,11 @@ public class MenuController : MonoBehaviour
 			Level_Status.GameStatus = Level_Status.STATUS_INGAME;
 			ResumeGame();
 		}
-		if (Input.GetKeyDown(KeyCode.O))
+		if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.O))
 		{
 			menuController.click();
-			// Pressing O at any time deletes every PlayerPrefs key: settings, profile names, the
-			// stored token and firstPlay.
+			// In a development build, pressing O deletes every PlayerPrefs key: settings, profile
+			// names, the stored token and firstPlay.
 			PlayerPrefs.DeleteAll();
 			Debug.Log("shortcut");
 		}
@@ -1920,9 +1920,9 @@ public class MenuController : MonoBehaviour
 		num3 += h;
 		GUI.Label(new Rect(50f, num3, num4, h), "Patrick Williamson ", "MyCreditsName");
 		GUI.EndScrollView();
-		// Credits scroll at 25 units per second, independent of frame rate. They wrap back to the
-		// top once y reaches 5200, inside the 6000-high content.
-		scrollPosition.y = scrollPosition.y + 25 * Time.deltaTime;
+		// Credits scroll at 25 units per second, once per frame on the repaint pass. They wrap back
+		// to the top once y reaches 5200, inside the 6000-high content.
+		if (Event.current.type == EventType.Repaint) scrollPosition.y = scrollPosition.y + 25 * Time.deltaTime;
 		if (!(scrollPosition.y < 5200f))
 			scrollPosition.y = 0f;
 		if (GUI.Button(new Rect(originalWidth - 250f, originalHeight - 100f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
@@ -2012,7 +2012,7 @@ public class MenuController : MonoBehaviour
 
 	public virtual IEnumerator loadEnum()
 	{
-		DirectoryInfo directoryInfo = new DirectoryInfo(DreadOut.CaptureFolder);
+		DirectoryInfo directoryInfo = Directory.CreateDirectory(DreadOut.CaptureFolder);
 		FileInfo[] files = directoryInfo.GetFiles();
 		// The buffers are recreated on every gallery entry, so images from a previous visit are
 		// dropped. Only files with the exact extension ".png" (case-sensitive) are loaded.
@@ -2217,14 +2217,21 @@ public class MenuController : MonoBehaviour
 			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Posting picture to facebook..."), "MyCenterDialogSmall");
 			string text = FBPostPic(texture2D, editStr);
 			// A null result from FBPostPic is treated as a failure (103). Any other string counts
-			// as success (104). State 103 has no button of its own.
+			// as success (104). Either page's OK goes back to the viewer.
 			if (text == null)
 				infoState = 103;
 			else
 				infoState = 104;
 		}
 		else if (infoState == 103)
+		{
 			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Uploading failed!"), "MyCenterDialogSmallRed");
+			if (GUI.Button(new Rect(num5 + num3 - 150, num4, 150f, 50f), Language.Text("OK"), "MyBackButton"))
+			{
+				menuController.click();
+				ChangeState(MS.PictureViewer);
+			}
+		}
 		else if (infoState == 104)
 		{
 			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Uploading successfull."), "MyCenterDialogSmall");

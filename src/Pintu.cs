@@ -94,7 +94,7 @@ public class Pintu : MonoBehaviour
 				{
 							
 									
-					if(Input.GetKey("e"))
+					if(Input.GetKeyDown("e"))
 					{
 						if(locked == false)
 						{
@@ -118,7 +118,8 @@ public class Pintu : MonoBehaviour
 									
 										
 									// Player is snapped to door_point over 0.2 s; the transform
-									// argument is replaced with the player's inside the loop.
+									// argument is replaced with the player's inside the loop, and
+									// kept if she leaves the trigger meanwhile.
 									StartCoroutine(LindaMove(this.transform, LindaGameObject.transform.position, door_point.position, 0.2f));
 									StartCoroutine(LindaRotate(this.transform, LindaGameObject.transform.rotation, door_point.rotation, 0.2f));
 								}
@@ -177,7 +178,7 @@ public class Pintu : MonoBehaviour
 		{
 			// i can overshoot 1 on the last frame; Lerp clamps it.
 			i += Time.deltaTime * rate;
-			transform = LindaGameObject.transform;
+			if(LindaGameObject != null) transform = LindaGameObject.transform;
 			transform.position = Vector3.Lerp(startPos, endPos, i);
 
 			yield return null;
@@ -191,7 +192,7 @@ public class Pintu : MonoBehaviour
 		while(i < 1.0f)
 		{
 			i += Time.deltaTime * rate;
-			transform = LindaGameObject.transform;
+			if(LindaGameObject != null) transform = LindaGameObject.transform;
 			transform.rotation = Quaternion.Slerp(startPos, endPos, i);
 
 			yield return null;

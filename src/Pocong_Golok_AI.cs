@@ -135,7 +135,7 @@ public class Pocong_Golok_AI : MonoBehaviour
 			}
 		}
 		
-		if (!animation.IsPlaying("attack2") || !animation.IsPlaying("attack"))
+		if (!animation.IsPlaying("attack2") && !animation.IsPlaying("attack"))
 		{
 			// At exactly minDistance the ghost neither walks nor enters this branch.
 			if(distance < minDistance)
@@ -152,8 +152,8 @@ public class Pocong_Golok_AI : MonoBehaviour
 			}
 		}
 		
-		// Damage lands on every frame the hand stays within 1.5 units while the blade is live;
-		// only the sound is limited to once.
+		// Called on every frame the hand stays within 1.5 units while the blade is live;
+		// HealthDamage takes the damage once per hit sequence, and the sound is limited to once.
 		if (Attackdistance <= 1.5f && bladeHazard == true)
 		{
 			Linda.HealthDamage(50);

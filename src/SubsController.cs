@@ -189,7 +189,7 @@ public class SubsController : MonoBehaviour {
  /// </summary>
  public virtual void DrawOutline(Rect rect, string text, GUIStyle style, Color outColor, Color inColor, float size) {
 		float halfSize = size*0.5f;
-		GUIStyle backupStyle = new GUIStyle(style);
+		Color backupTextColor = style.normal.textColor;
 		Color backupColor = GUI.color;
 		
 		style.normal.textColor = outColor;
@@ -214,8 +214,8 @@ public class SubsController : MonoBehaviour {
 		style.normal.textColor = inColor;
 		GUI.color = backupColor;
 		GUI.Label(rect, text, style);
-		// Reassigns only the parameter; the caller's style keeps inColor as its text colour.
-		style = backupStyle;
+		// The caller's style gets its own text colour back.
+		style.normal.textColor = backupTextColor;
 	}
 	
  public virtual void Main() {

@@ -161,13 +161,13 @@ public class TutorialController : MonoBehaviour {
   if (menuId == 1){
   	GUI.Label(new Rect((originalWidth - 500) /2, y, 500, 100), Language.Text("#" + menuId), "MyTutorialLabel");
   	y += 3 * h;
-  	// Yes sends "no" and No sends "yes" to the callback.
+  	// Yes sends "yes" and No sends "no" to the callback.
   	if(GUI.Button(new Rect((originalWidth - 200) /2, y, 100, h), Language.Text("Yes"), "MyTutorialButton")) {
-  		callback.Call(new object[] { "no" });
+  		callback.Call(new object[] { "yes" });
   		StopTutorial();
   	}
   	if(GUI.Button(new Rect((originalWidth - 200) /2 + 100, y, 100, h), Language.Text("No"), "MyTutorialButton")){
-  		callback.Call(new object[] { "yes" });
+  		callback.Call(new object[] { "no" });
   		StopTutorial();
   	}
   } else if (menuId == 2){

@@ -60,7 +60,7 @@ public class begining_movie : MonoBehaviour
 		if (state == 1)
 		{
 			GUI.Label(new Rect((originalWidth - temporary_size_x) / 2, (originalHeight- temporary_size_y)/ 2, temporary_size_x, temporary_size_y), Language.Text("TO BE CONTINUED"),  "MyToBeContinued");
-			timer = timer - Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) timer = timer - Time.deltaTime;
 			if (!(timer > 0))
 			{
 				GameObject levelStatus;

@@ -38,7 +38,7 @@ public class testmenu : MonoBehaviour {
 		DebugConsole.Log("cmdStartConvo  " + this.dlg);
 		// The convo counter is shared with OnMouseDown but wraps after 4 here and after 6 there,
 		// so the two paths can hand each other different ranges.
-		DreadOutMenu.StartConvo(this.dlg, this.backFromTutorial, "hahaha");
+		DreadOutMenu.StartConvo(this.dlg, this.backFromConvo, "hahaha");
 		this.dlg += 1;
 		if (this.dlg > 4) {
 			this.dlg = 1;

@@ -55,9 +55,18 @@ public class GhostTests : GameTest
 		Assert.True(linda.attacked);
 		Assert.Same(kunti.GhostFace.transform, linda.currentEnemy);
 		Assert.Equal(0, kunti.GhostMesh.layer);
-		Host.Seconds(1.1f);
+		// Staying in the trigger through the attack starts no other: one teleport away.
+		for (int frame = 0; frame < 29; frame++)
+		{
+			Host.Frame();
+			kunti.SendMessage("OnTriggerStay", player);
+		}
+		Host.Seconds(0.1f);
 		Assert.True(kunti.isAttacking);
 		Assert.Equal(9, kunti.GhostMesh.layer);
+		Vector3 away = kunti.destination;
+		Host.Seconds(0.5f);
+		Assert.Equal(away, kunti.destination);
 		NoErrors();
 	}
 
@@ -90,6 +99,16 @@ public class GhostTests : GameTest
 		SaveLoad.Load(save);
 		Assert.Equal(11, SaveLoad.data.subLevel);
 		Assert.Equal("0000000-", level.SideEventStatus);
+		Assert.Equal("0000000-", SaveLoad.data.SideEventStatus);
+
+		// The sitting Kunti, hit, marks side event 0 in the save.
+		Kunti_AI sitting = Kunti(new Vector3(0, 0, 20), linda.transform);
+		sitting.ghostStatus = 3;
+		Host.Frame();
+		sitting.SendMessage("Hit");
+		Host.Seconds(1.6f);
+		SaveLoad.Load(save);
+		Assert.Equal("-000000-", SaveLoad.data.SideEventStatus);
 		NoErrors();
 	}
 

@@ -122,6 +122,8 @@ public class OnlineTests : GameTest
 		Step("<fbshare>");
 		Step("POST");
 		Assert.True(Host.RunUntil(() => Host.Shows("Uploading failed!"), 5), Host.Describe());
+		Step("OK");
+		Assert.True(Host.Shows("<fbshare>"), Host.Describe());
 		Assert.Empty(Host.Errors);
 	}
 

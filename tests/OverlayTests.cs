@@ -19,6 +19,17 @@ public class OverlayTests : GameTest
 
 	static bool InGame() { return GameObject.Find("DreadOutMenu").GetComponent<GameController>() != null; }
 
+	/// <summary>Steps these seconds as the engine runs OnGUI: a layout pass, then the frame's repaint.</summary>
+	static void SecondsWithLayoutPass(float seconds)
+	{
+		for (int i = 0; i < System.Math.Ceiling(seconds / (1f / 30f)); i++)
+		{
+			Event.current = new Event { type = EventType.Layout };
+			GameObject.Find("DreadOutMenu").GetComponent<ConvoController>().OnGUI();
+			Host.Frame();
+		}
+	}
+
 	[Fact]
 	public void ConversationShowsItsLineThenAnswersCallsBackContinuesAndCloses()
 	{
@@ -27,9 +38,9 @@ public class OverlayTests : GameTest
 		Host.Frames(4);
 		Assert.True(Host.Shows(Language.Convo(1)), Host.Describe());
 		Assert.Equal(Level_Status.STATUS_CONVERSATION, Level_Status.GameStatus);
-		Host.Seconds(14);
+		SecondsWithLayoutPass(14);
 		Assert.False(Host.Shows(Language.Convo(1001)));
-		Host.Seconds(1);
+		SecondsWithLayoutPass(1);
 		Assert.True(Host.Shows(Language.Convo(1001)), Host.Describe());
 		Assert.True(Host.Click(Language.Convo(1002)));
 		Assert.Equal(new[] { "2" }, replies);
@@ -42,9 +53,9 @@ public class OverlayTests : GameTest
 		Host.Frame();
 		Assert.True(Host.Click(Language.Convo(5001)));
 		DreadOutMenu.ContinueConvo(10, Reply, "");
-		Host.Seconds(34);
+		SecondsWithLayoutPass(34);
 		Assert.True(Host.Shows(Language.Convo(10)));
-		Host.Seconds(1.1f);
+		SecondsWithLayoutPass(1.1f);
 		Assert.Equal(new[] { "2", "2", "1", "1" }, replies);
 
 		DreadOutMenu.CloseConvo();
@@ -95,9 +106,9 @@ public class OverlayTests : GameTest
 		DreadOutMenu.StartTutorial(7, Reply, "");
 		Host.Seconds(0.7f);
 		Assert.True(Host.Shows(Language.Text("#7")));
-		Assert.Equal(new[] { "no", "yes" }, replies);
+		Assert.Equal(new[] { "yes", "no" }, replies);
 		Host.PressMouse(0);
-		Assert.Equal(new[] { "no", "yes", "click" }, replies);
+		Assert.Equal(new[] { "yes", "no", "click" }, replies);
 		Assert.True(Host.RunUntil(InGame, 30));
 		Assert.Empty(Host.Errors);
 	}
@@ -193,14 +204,15 @@ public class OverlayTests : GameTest
 		Assert.Equal(102, t6.state);
 		Assert.True(Host.RunUntil(InGame, 30));
 
+		// E held in the zone all through the talk opens it once.
 		level.subLevel = 10;
 		Host.Hold("e");
-		t10.SendMessage("OnTriggerStay", player);
-		Host.Frame();
+		System.Func<System.Func<bool>, System.Func<bool>> staying = shown => () => { t10.SendMessage("OnTriggerStay", player); return shown(); };
+		Assert.True(Host.RunUntil(staying(() => Host.Shows(Language.Convo(10))), 10));
+		Assert.True(Host.RunUntil(staying(() => Host.Shows("Now you have the key to the main door")), 1100));
+		Assert.True(Host.RunUntil(staying(InGame), 60));
+		Assert.False(Host.RunUntil(staying(() => Host.Shows(Language.Convo(10))), 10));
 		Host.Release("e");
-		t10.SendMessage("OnTriggerStay", player);
-		Assert.True(Host.RunUntil(() => Host.Shows(Language.Convo(10)), 10));
-		Assert.True(Host.RunUntil(() => Host.Shows("Now you have the key to the main door"), 1100));
 		Assert.True(Host.RunUntil(() => level.subLevel == 11, 320));
 		Assert.True(InGame());
 		Assert.Empty(Host.Errors);
@@ -227,6 +239,14 @@ public class OverlayTests : GameTest
 		Host.Seconds(0.6f);
 		Assert.True(Host.Click("Yes"));
 		Assert.Equal(2, menu.tut);
+		Assert.True(Host.RunUntil(InGame, 30));
+
+		menu.dlg = 4;
+		menu.cmdStartConvo(null);
+		Host.Seconds(0.6f);
+		Assert.True(Host.Click("Next"));
+		Assert.Equal(2, menu.tut);
+		click(5);
 		Assert.True(Host.RunUntil(InGame, 30));
 
 		click(9);

@@ -120,7 +120,8 @@ public class PlayerTests : GameTest
 	{
 		StartNewGame();
 		level.BisaJongkok = true;
-		Host.Press("left ctrl");
+		Host.Hold("left ctrl");
+		Host.Frame();
 		Assert.False(controller.canMove);
 		Host.Seconds(1);
 		Assert.True(linda.crouch);
@@ -130,6 +131,7 @@ public class PlayerTests : GameTest
 		Host.Seconds(0.5f);
 		Assert.InRange(controller.horizontalSpeed, 0.5f, 0.7f);
 		Assert.True(GameObject.Find("LINDA").animation.IsPlaying("crouch_forward"));
+		Host.Release("left ctrl");
 		Host.Press("left ctrl");
 		Host.Seconds(1);
 		Assert.False(linda.crouch);
@@ -231,6 +233,7 @@ public class PlayerTests : GameTest
 	public void APhotoMissesAGhostBehindAWallOrOutOfRange()
 	{
 		StartNewGame();
+		GameObject.Find("HPCamera").GetComponent<HP_Image_Capture>().maxNumCapture = 2;
 		int walls = Host.AddLayer("Wall");
 		player.GetComponent<Linda_Shooter>().mask = 1 << walls;
 		GameObject ghost = new GameObject("Ghost", typeof(HitCounter));
@@ -251,6 +254,31 @@ public class PlayerTests : GameTest
 		Host.Seconds(1.5f);
 		Assert.Equal(0, ghost.GetComponent<HitCounter>().hits);
 		Assert.True(File.Exists(DreadOut.CaptureFolder + "shot1.png"));
+
+		// Behind the camera, where the projection mirrors into the box; with both slots taken the
+		// shots overwrite them in turn.
+		ghost.transform.position = new Vector3(0, 1.6f, -3);
+		for (int shot = 0; shot < 3; shot++)
+		{
+			Host.PressMouse(0);
+			Host.Seconds(1.5f);
+		}
+		Assert.Equal(0, ghost.GetComponent<HitCounter>().hits);
+		Assert.False(File.Exists(DreadOut.CaptureFolder + "shot2.png"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void APhotoHitsAPuzzleInViewWithNoGhostAround()
+	{
+		StartNewGame();
+		GameObject puzzle = new GameObject("Candle", typeof(HitCounter));
+		puzzle.tag = "Puzzle";
+		puzzle.transform.position = new Vector3(0, 1.6f, 3);
+		RaisePhone();
+		Host.PressMouse(0);
+		Host.Seconds(1);
+		Assert.True(puzzle.GetComponent<HitCounter>().hits > 0);
 		NoErrors();
 	}
 
@@ -263,7 +291,11 @@ public class PlayerTests : GameTest
 	public void GalleryThumbnailOpensTheViewerWhoseArrowsStopAtTheEnds()
 	{
 		BootToMainMenu();
-		Directory.CreateDirectory(DreadOut.CaptureFolder);
+		Go("GALLERY", "NO THANKS");
+		Host.Frame();
+		Assert.True(Host.Shows("BACK"), Host.Describe());
+		NoErrors();
+		Go("BACK");
 		for (int i = 0; i < 3; i++)
 			File.WriteAllBytes(DreadOut.CaptureFolder + "shot" + i + ".png", new Texture2D(4 + i, 4).EncodeToPNG());
 		File.WriteAllText(DreadOut.CaptureFolder + "notes.txt", "not a picture");

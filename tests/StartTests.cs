@@ -27,10 +27,22 @@ public class StartTests : GameTest
 		Assert.True(Host.Shows("ATUR PENCAHAYAAN"));
 		Go("TETAPKAN");
 		Assert.True(Host.Shows("GAME BARU"));
+		Host.Press("o");
 		Assert.Empty(Host.Errors);
 
 		Restart();
 		Assert.True(Host.RunUntil(() => Host.Shows("GAME BARU"), 600), Host.Describe());
+	}
+
+	[Fact]
+	public void AMenuObjectInALaterSceneLeavesTheFirstInCharge()
+	{
+		BootToMainMenu();
+		new GameObject("DreadOutMenu copy", typeof(AudioSource), typeof(DreadOutMenu));
+		Host.Frame();
+		DreadOutMenu.StartMenu();
+		Assert.True(Host.RunUntil(() => GameObject.Find("DreadOutMenu").GetComponent<TitleController>() != null, 10));
+		NoErrors();
 	}
 
 	[Fact]

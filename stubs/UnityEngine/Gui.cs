@@ -7,6 +7,15 @@ namespace UnityEngine
 {
 	public enum ScaleMode { StretchToFill = 0, ScaleAndCrop = 1, ScaleToFit = 2 }
 
+	public enum EventType { Repaint = 7, Layout = 8 }
+
+	/// <summary>The GUI event OnGUI handles: the one pass a frame is a repaint.</summary>
+	public class Event
+	{
+		public EventType type { get; set; }
+		public static Event current { get; set; } = new Event { type = EventType.Repaint };
+	}
+
 	/// <summary>One control drawn in a frame, as the host sees it.</summary>
 	public sealed class GUIControl
 	{
@@ -95,6 +104,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
+			Event.current = new Event { type = EventType.Repaint };
 			controls = new List<GUIControl>();
 			sliderCount = fieldCount = 0;
 			clicked = false;

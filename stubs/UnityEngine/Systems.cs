@@ -198,6 +198,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
+		/// <summary>The game runs as a release build.</summary>
+		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("[error] " + message); }
 		public static void Break() { Console.WriteLine("[Debug.Break]"); }
