@@ -115,9 +115,15 @@ public class Linda_Shooter : MonoBehaviour
 		hit = new RaycastHit[ParaHantu.Length];
 		RaycastHit[] hit2 = new RaycastHit[Puzzle.Length];
 		
-		// Declared outside the loops so the puzzle loop uses the same bounds, also with no ghosts.
-		float outerX = Linda_Camera.camera.pixelWidth * 0.75f, innerX = Linda_Camera.camera.pixelWidth * 0.25f,
-			outerY = Linda_Camera.camera.pixelHeight * 0.75f, innerY = Linda_Camera.camera.pixelHeight * 0.25f;
+		// Set before the loops so the puzzle loop uses the same bounds, also with no ghosts.
+		float outerX = 0, innerX = 0, outerY = 0, innerY = 0;
+		//width height screen
+		outerX = Linda_Camera.camera.pixelWidth * 0.75f;
+		// Central box is the middle half of the screen, e.g. 1280 wide gives x from 320 to
+		// 960.
+		innerX = Linda_Camera.camera.pixelWidth * 0.25f;
+		outerY = Linda_Camera.camera.pixelHeight * 0.75f;
+		innerY = Linda_Camera.camera.pixelHeight * 0.25f;
 		
 		for(int i=0;i<ParaHantu.Length;i++){
 			//distance
@@ -136,14 +142,6 @@ public class Linda_Shooter : MonoBehaviour
 				EnemyTidakTerhalang[i] = false;
 			else
 				EnemyTidakTerhalang[i] = true; 
-
-			//width height screen
-			outerX = Linda_Camera.camera.pixelWidth * 0.75f;
-			// Central box is the middle half of the screen, e.g. 1280 wide gives x from 320 to
-			// 960.
-			innerX = Linda_Camera.camera.pixelWidth * 0.25f;
-			outerY = Linda_Camera.camera.pixelHeight * 0.75f;
-			innerY = Linda_Camera.camera.pixelHeight * 0.25f;
 
 			//cek box detected
 			screenPos[i] = Linda_Camera.camera.WorldToScreenPoint(ParaHantu[i].transform.position);
