@@ -113,8 +113,8 @@ public class OverlayTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
-	[Fact]
-	public void PlayerTutorialPromptsOpenAtTheirStagesAndAdvanceWithTheCallback()
+	/// <summary>In game with the player at stage 2, until her first prompt shows.</summary>
+	Level_Status PlayerAtTheFirstPrompt()
 	{
 		BootToGame();
 		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
@@ -122,6 +122,13 @@ public class OverlayTests : GameTest
 		level.subLevel = 2;
 		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30), Host.Describe());
 		Host.Seconds(0.6f);
+		return level;
+	}
+
+	[Fact]
+	public void PlayerTutorialPromptsOpenAtTheirStagesAndAdvanceWithTheCallback()
+	{
+		Level_Status level = PlayerAtTheFirstPrompt();
 		Assert.True(Host.Click("Yes"));
 		foreach (int[] step in new[] { new[] { 2, 2 }, new[] { 3, 2 }, new[] { 4, 2 }, new[] { 5, 4 }, new[] { 6, 5 }, new[] { 7, 6 }, new[] { 8, 6 }, new[] { 9, 7 } })
 		{
@@ -141,12 +148,7 @@ public class OverlayTests : GameTest
 	[Fact]
 	public void PlayerAnsweringNoSkipsTheOtherPrompts()
 	{
-		BootToGame();
-		Level_Status level = (Level_Status)Find("@Level_Status", typeof(Level_Status));
-		Player();
-		level.subLevel = 2;
-		Assert.True(Host.RunUntil(() => Host.Shows(Language.Text("#1")), 30));
-		Host.Seconds(0.6f);
+		Level_Status level = PlayerAtTheFirstPrompt();
 		Assert.True(Host.Click("No"));
 		Assert.True(Host.RunUntil(InGame, 60));
 		level.subLevel = 4;
