@@ -32,7 +32,6 @@ public class Event_trigger_002 : MonoBehaviour {
 		// Looked up every frame rather than cached at start.
 		levelStatus = GameObject.Find("@Level_Status");
 		Level = (Level_Status)levelStatus.GetComponent(typeof(Level_Status));
-		bool bool_tmp=true;
 		//IRA visible
 		distanceToPlayer = Vector3.Distance (this.IRA.transform.position, this.player.position);
 		Vector3 direction = IRA.transform.position - Ray_Source.position;
@@ -52,7 +51,7 @@ public class Event_trigger_002 : MonoBehaviour {
 		
 		// Fires every qualifying frame; Ira_play2 guards itself with IraIsPlaying only after its
 		// three-second wait.
-		if (eventStatus == 2 && Level.subLevel <= 7 && IRA_visible==bool_tmp && IRA_terhalang==false && distanceToPlayer<=10.5) {
+		if (eventStatus == 2 && Level.subLevel <= 7 && IRA_visible && IRA_terhalang==false && distanceToPlayer<=10.5) {
 			StartCoroutine(Ira_play2());
 		}
 		if (Level.subLevel >= 6)

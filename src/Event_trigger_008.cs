@@ -51,7 +51,6 @@ public class Event_trigger_008 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool bool_temp = true;
 		// doorEvent2 makes buka play the opening clip only once even though it runs every frame at
 		// stage 9.
 		if (Level.subLevel == 9) buka ();
@@ -64,15 +63,15 @@ public class Event_trigger_008 : MonoBehaviour {
 		if (Level.subLevel < 10) Door3.SetActive (false);
 		else Door3.SetActive (true);
 		
-		if (Trig9Script.visualTrigger == bool_temp) doorVisible = true;
+		if (Trig9Script.visualTrigger) doorVisible = true;
 		else doorVisible = false;
 		
 		// Requires the door to have closed behind the player and the aim target to be on
 		// Trigger09.
-		if (doorEvent == bool_temp && doorVisible == bool_temp) {
+		if (doorEvent && doorVisible) {
 			IRA_action ();
 		}
-		if (EventState == 1 && Trig9Script_2.visualTrigger == bool_temp) {
+		if (EventState == 1 && Trig9Script_2.visualTrigger) {
 			Kunti_action ();
 		}
 	}

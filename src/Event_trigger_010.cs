@@ -34,9 +34,8 @@ public class Event_trigger_010 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool bool_temp = true;
 		// Runs when E goes down in the zone, not again while it is held.
-		if ((Level.subLevel == 10) && actionButton == bool_temp && lindaEnter == bool_temp) {
+		if ((Level.subLevel == 10) && actionButton && lindaEnter) {
 			Level_Status.GameStatus = Level_Status.STATUS_CONVERSATION;
 			DreadOutMenu.StartConvo(10, callback1, "");
 			IRA_script.StartCoroutine(IRA_script.Talking(6));

@@ -19,9 +19,8 @@ public class Event_trigger_012 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool bool_temp = true;
 		// Checked each frame, so a player already inside when stage 12 begins still advances.
-		if (Level.subLevel == 12 && LindaEnter == bool_temp) {
+		if (Level.subLevel == 12 && LindaEnter) {
 			Level.subLevel = 13;
 		}
 	}

@@ -16,9 +16,8 @@ public class Event_trigger_014 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool bool_temp = true;
 		// Uses the stay flag so being inside when stage 13 starts is enough.
-		if (Level.subLevel == 13 && LindaEnter == bool_temp) {
+		if (Level.subLevel == 13 && LindaEnter) {
 			Level.subLevel = 14;
 		}
 		

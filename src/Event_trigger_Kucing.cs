@@ -27,7 +27,6 @@ public class Event_trigger_Kucing : MonoBehaviour {
 
 
     public virtual void OnTriggerEnter(Collider other) {
-        bool yes = true;
         // Character 4 of SideEventStatus marks the cat event; "0" means not yet seen, so it starts
         // once per run.
         if (Level.SideEventStatus.Substring(4,1)=="0" && TriggerState == 1 && other.gameObject.tag == "Player"){
@@ -40,10 +39,10 @@ public class Event_trigger_Kucing : MonoBehaviour {
             Level.SideEventStatus = Level.SideEventStatus.Remove(4,1);
             Level.SideEventStatus = Level.SideEventStatus.Insert(4,"C");
         }
-        if (TriggerState == 2 && other.gameObject.tag == "Kucing" && kucing.IsActive == yes) {
+        if (TriggerState == 2 && other.gameObject.tag == "Kucing" && kucing.IsActive) {
             kucing.IsActive = false;
         }
-        if (TriggerState == 3 && other.gameObject.tag == "Player" && _1sttrigger == yes) 
+        if (TriggerState == 3 && other.gameObject.tag == "Player" && _1sttrigger) 
         {
             kucing.IsActive = true;
         }

@@ -44,10 +44,9 @@ public class FPV_FootStep : MonoBehaviour
 	}
 	
 	public virtual System.Collections.IEnumerator PlayStepSounds (){
-        bool mybool = true;
 	    // State 2 means ready and 1 means a step is playing, so steps are at least audioStepLength
 	    // apart. Since state starts at 0, nothing plays until it is set to 2.
-	    if ( linda.Cam1stPerson==mybool && state == 2 ) 
+	    if ( linda.Cam1stPerson && state == 2 ) 
 	    {
 	        state = 1;
 	        this.audio.PlayOneShot(StepSound);

@@ -179,7 +179,6 @@ public class Level_Status : MonoBehaviour
 	
      public virtual void Update ()
      {
-         bool mybool = true;
          debuger();
 
          // Only the in-game and cutscene states lock and hide the cursor. Every other value,
@@ -221,7 +220,7 @@ public class Level_Status : MonoBehaviour
          mouseSensitivity = DreadOut.mouseSensitivity;
      
          // Leaving limbo does not give the bag back. Only NewGame sets PakeTas to true again.
-         if (LIMBO == mybool) { PakeTas = false; }
+         if (LIMBO) { PakeTas = false; }
          // LimboCounter never stays above 10.
          if (LimboCounter >= 10) { LimboCounter = 10; }
 

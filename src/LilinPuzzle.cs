@@ -28,8 +28,7 @@ public class LilinPuzzle : MonoBehaviour{
 	// Update is called once per frame
 	public virtual  void  Update (){
 		//Check if Candle is ON
-		bool  isTrue  = true ;
-		if (isOn == isTrue ){		
+		if (isOn ){		
 			if (hit == false){
 				lights.SetActive(true);
 				clue_detector.SetActive(true);
@@ -64,8 +63,7 @@ public class LilinPuzzle : MonoBehaviour{
 	/// total.
 	/// </summary>
 	public virtual  void  Hit (){
-		bool  isTrue  = true ;
-		if (isOn == isTrue ){
+		if (isOn ){
 			if (hit == false){
 				lightOff = false;
 			
@@ -83,8 +81,7 @@ public class LilinPuzzle : MonoBehaviour{
 	/// cleared again by the next Hit.
 	/// </summary>
 	public virtual  IEnumerator  LightOff (){
-		bool  isTrue  = true ;
-		if (isOn == isTrue ){
+		if (isOn ){
 			if (lightOff == false){
 				yield return new WaitForSeconds(0.5f);
 				// A total that reached three in the meantime is the solved combination; it stays.

@@ -43,8 +43,7 @@ public class Linda_FPS : MonoBehaviour{
 	// Update is called once per frame
 	public virtual  void  Update (){
 		
-		bool  isTrue  = true ;
-		if (controller.Cam1stPerson == isTrue ){
+		if (controller.Cam1stPerson ){
 			
 				float xRot = -Input.GetAxis ("Mouse Y")* Time.deltaTime *sensitivityY*50;
 				

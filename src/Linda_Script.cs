@@ -261,10 +261,9 @@ public class Linda_Script : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update () 
 	{
-		bool flag = true;
 
 		
-		if( Level.LIMBO == flag )
+		if( Level.LIMBO )
 			LimboEquip();
 		else if( !Level.LIMBO )
 		{
@@ -285,9 +284,8 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual void HeadLookManager()
 	{
-		bool flag = true;
 		
-		if(controller.canMove == flag)
+		if(controller.canMove)
 		{
 			
 			if( gadgetEquipState == 0 )
@@ -316,7 +314,7 @@ public class Linda_Script : MonoBehaviour
 			}
 			
 			// Crouching overrides the per-gadget bending set above.
-			if( crouch == flag || crouching == flag )
+			if( crouch || crouching )
 			{
 				Clavicle_headLook.maxBendingAngleX = 0;
 				Hand_headLook.maxBendingAngleX = 1;
@@ -340,12 +338,11 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual void LindaAnimation()
 	{
-		bool flag = true;
 		//method execute when controller.canCanMove = false second 1
-		if( controller.canMove == flag ) //skrip aj tak jalan, "if" pertama diatur untuk ac motor
+		if( controller.canMove ) //skrip aj tak jalan, "if" pertama diatur untuk ac motor
 		{
 			//FPS Camera Walker
-			if(Cam1stPerson == flag)
+			if(Cam1stPerson)
 			{
 				FPSwalker();
 				fpCam();
@@ -355,7 +352,7 @@ public class Linda_Script : MonoBehaviour
 			//Gadget Stretch
 			if(!crouching)
 			{
-				if( HpEquip == flag && Input.GetMouseButtonDown(1) )
+				if( HpEquip && Input.GetMouseButtonDown(1) )
 				{
 					if(attacked == false)
 					{
@@ -366,7 +363,7 @@ public class Linda_Script : MonoBehaviour
 							if(!Player.animation.IsPlaying("HP_off") && !Player.animation.IsPlaying("crouch_HP_off"))
 							StartCoroutine(HP_On());
 						}
-						else if(Cam1stPerson == flag)
+						else if(Cam1stPerson)
 							StartCoroutine(HP_Off());
 						
 					}
@@ -376,19 +373,19 @@ public class Linda_Script : MonoBehaviour
 						
 				}
 				
-				if( handycamEquip == flag && Input.GetMouseButtonDown(1) )
+				if( handycamEquip && Input.GetMouseButtonDown(1) )
 				{
 					if(Cam1stPerson == false)
 						StartCoroutine(handycam_On());
-					else if(Cam1stPerson == flag)
+					else if(Cam1stPerson)
 						StartCoroutine(handycam_Off());
 				}
 				
-				if( SLRequip == flag && Input.GetMouseButtonDown(1) )
+				if( SLRequip && Input.GetMouseButtonDown(1) )
 				{
 					if(Cam1stPerson == false)
 						StartCoroutine(SLR_On());
-					else if(Cam1stPerson == flag)
+					else if(Cam1stPerson)
 						StartCoroutine(SLR_Off());
 				}
 				
@@ -402,25 +399,25 @@ public class Linda_Script : MonoBehaviour
 			{
 				if(Pose == 0)
 				{
-					if( HpEquip == flag )
+					if( HpEquip )
 					{
-						if(Level.PakeTas == flag)
+						if(Level.PakeTas)
 							Player.animation.CrossFade("walk_HP");
 						else if(Level.PakeTas == false)
 							Player.animation.CrossFade("walk_HP_noTas");
 					}
-					else if( SLRequip == flag )
+					else if( SLRequip )
 						Player.animation.CrossFade("walk_SLR");
 					
-					else if( handycamEquip == flag )
+					else if( handycamEquip )
 					{
-						if(Level.PakeTas == flag)
+						if(Level.PakeTas)
 							Player.animation.CrossFade("walk_handycam");
 						else if(Level.PakeTas == false)
 							Player.animation.CrossFade("walk_handycam_noTas");
 					}
 					
-					else if(Level.PakeTas == flag)
+					else if(Level.PakeTas)
 						Player.animation.CrossFade("walk_cautious_tas");
 					
 					else
@@ -433,11 +430,11 @@ public class Linda_Script : MonoBehaviour
 				{
 					if(Cam1stPerson == false)
 					{
-						if(HpEquip == flag)
+						if(HpEquip)
 							Player.animation.CrossFade ("crouch_forward_HP");
-						else if( SLRequip == flag)
+						else if( SLRequip)
 							Player.animation.CrossFade ("crouch_forward_SLR");
-						else if( handycamEquip == flag)
+						else if( handycamEquip)
 							Player.animation.CrossFade ("crouch_forward_handycam");
 						else
 							Player.animation.CrossFade ("crouch_forward");
@@ -452,25 +449,25 @@ public class Linda_Script : MonoBehaviour
 					// its current clip.
 					if(Pose == 0)
 					{
-						if( HpEquip == flag )
+						if( HpEquip )
 						{
-							if(Level.PakeTas == flag)
+							if(Level.PakeTas)
 								Player.animation.CrossFade("run_HP");
 							else if(Level.PakeTas == false)
 								Player.animation.CrossFade("run_HP_noTas");
 						}
-						else if( SLRequip == flag )
+						else if( SLRequip )
 							Player.animation.CrossFade("run_SLR");
 						
-						else if( handycamEquip == flag )
+						else if( handycamEquip )
 						{
-							if(Level.PakeTas == flag)
+							if(Level.PakeTas)
 								Player.animation.CrossFade("run_handycam");
 							else if(Level.PakeTas == false)
 								Player.animation.CrossFade("run_handycam_noTas");
 						}
 						
-						else if(Level.PakeTas == flag)
+						else if(Level.PakeTas)
 							Player.animation.CrossFade("run_tas");
 						
 						else
@@ -491,7 +488,7 @@ public class Linda_Script : MonoBehaviour
       	{
         	// Shift runs only while standing in Pose 0. With canRun false, shift falls back to
         	// walk speed.
-        	if( canRun == flag )
+        	if( canRun )
         		motor.movementSpeed = motor.runSpeed;
 					else
 						motor.movementSpeed = motor.walkSpeed;
@@ -501,7 +498,7 @@ public class Linda_Script : MonoBehaviour
 			
 			
 			//Crouch
-			if(Level.BisaJongkok == flag)
+			if(Level.BisaJongkok)
 				if(Input.GetKeyDown("left ctrl"))
 				{
 					// Each press starts one move; a press mid-way does nothing, because Pose is 1
@@ -522,29 +519,28 @@ public class Linda_Script : MonoBehaviour
 	//idle animation
 	public virtual void idleAnimation()
 	{
-		bool flag = true;
 		
 		if(Pose == 0 || Pose == 8)
 		{
-			if( HpEquip == flag )
+			if( HpEquip )
 			{
-				if(Level.PakeTas == flag)
+				if(Level.PakeTas)
 					Player.animation.CrossFade("idle_HP");
 				else if(Level.PakeTas == false)
 					Player.animation.CrossFade("idle_HP_noTas");
 			}
-			else if( SLRequip == flag )
+			else if( SLRequip )
 				Player.animation.CrossFade("idle_SLR");
 			
-			else if( handycamEquip == flag )
+			else if( handycamEquip )
 			{
-				if(Level.PakeTas == flag)
+				if(Level.PakeTas)
 					Player.animation.CrossFade("idle_handycam");
 				else if(Level.PakeTas == false)
 					Player.animation.CrossFade("idle_handycam_noTas");
 			}
 			
-			else if(Level.PakeTas == flag)
+			else if(Level.PakeTas)
 				Player.animation.CrossFade("idle_tas");
 						
 			else
@@ -553,11 +549,11 @@ public class Linda_Script : MonoBehaviour
 		}
 		if(Pose == 2)
 		{
-			if( HpEquip == flag )
+			if( HpEquip )
 				Player.animation.CrossFade("crouch_idle_HP");
-			else if( SLRequip == flag )
+			else if( SLRequip )
 				Player.animation.CrossFade("crouch_idle_SLR");
-			else if( handycamEquip == flag )
+			else if( handycamEquip )
 				Player.animation.CrossFade("crouch_idle_handycam");
 			
 			else
@@ -568,7 +564,6 @@ public class Linda_Script : MonoBehaviour
 	//Crouch
 	public virtual IEnumerator startCrouch()
 	{
-		bool flag = true;
 		
 		// Movement is locked for 0.8 s while the camera point lerps over 0.7 s. First person ends
 		// in Pose 6, third person in Pose 2.
@@ -582,7 +577,7 @@ public class Linda_Script : MonoBehaviour
 		
 		if(Cam1stPerson == false)
 			Pose = 2;
-		else if(Cam1stPerson == flag)
+		else if(Cam1stPerson)
 			Pose = 6;
 		controller.canMove = true;
 		controller.rotationSpeed = controller.crouchRotationSpeed;
@@ -597,7 +592,6 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual IEnumerator endCrouch()
 	{
-		bool flag = true;
 		
 		crouching = true;
 		Pose = 1;
@@ -610,7 +604,7 @@ public class Linda_Script : MonoBehaviour
 		
 		if(Cam1stPerson == false)
 		    Pose = 0;
-		else if(Cam1stPerson == flag)
+		else if(Cam1stPerson)
 		    Pose = 4;
 		controller.canMove = true;
 		motor.movementSpeed = motor.walkSpeed;
@@ -669,7 +663,6 @@ public class Linda_Script : MonoBehaviour
 //Door
 	public virtual IEnumerator DoorAction()
 	{
-		bool flag = true;
 		
 		// Doors are ignored in Pose 7. Otherwise movement is locked for 1.5 s, then Pose returns
 		// to standing or crouched.
@@ -682,7 +675,7 @@ public class Linda_Script : MonoBehaviour
 		
 		if(crouch == false)
 		    Pose = 0;
-		else if(crouch == flag)
+		else if(crouch)
 		    Pose = 2;
 		controller.canMove = true;
 		}
@@ -691,7 +684,6 @@ public class Linda_Script : MonoBehaviour
 	//Open-Close Door Animation
 	public virtual void DoorStatusChanger()
 	{
-		bool flag = true;
 		
 		// DoorSide 1 is the outside and 2 the inside. DoorStatus 0 plays opening and 1 closing;
 		// other values play no clip.
@@ -703,10 +695,10 @@ public class Linda_Script : MonoBehaviour
 				{
 					if( HpEquip == false )
 						Player.animation.CrossFade("door2_out_open", 0.5f);
-					if( HpEquip == flag )
+					if( HpEquip )
 						Player.animation.CrossFade("door2_out_open-HP", 0.5f);
 				}
-				else if( crouch == flag )
+				else if( crouch )
 					Player.animation.CrossFade("door2_out_open_crouch");
 			}
 			else if( DoorStatus == 1 )
@@ -715,10 +707,10 @@ public class Linda_Script : MonoBehaviour
 				{
 					if( HpEquip == false )
 						Player.animation.CrossFade("door2_out_close", 0.5f );
-					if( HpEquip == flag )
+					if( HpEquip )
 						Player.animation.CrossFade("door2_out_close-HP", 0.5f );
 				}
-				else if( crouch == flag )
+				else if( crouch )
 					Player.animation.CrossFade("door2_out_close_crouch");
 			}
 		}	
@@ -729,10 +721,10 @@ public class Linda_Script : MonoBehaviour
 				{
 					if( HpEquip == false )
 						Player.animation.CrossFade("door1_in_open", 0.5f);
-					if( HpEquip == flag )
+					if( HpEquip )
 						Player.animation.CrossFade("door1_in_open-HP");
 				}
-				else if( crouch == flag )
+				else if( crouch )
 					Player.animation.CrossFade("door1_in_open_crouch");
 			}
 			else if( DoorStatus == 1 )
@@ -741,10 +733,10 @@ public class Linda_Script : MonoBehaviour
 				{
 					if( HpEquip == false )
 						Player.animation.CrossFade("door1_in_close", 0.5f);
-					if( HpEquip == flag )
+					if( HpEquip )
 						Player.animation.CrossFade("door1_in_close-HP", 0.5f);
 				}
-				else if( crouch == flag )
+				else if( crouch )
 					Player.animation.CrossFade("door1_in_close_crouch");
 			}
 	}
@@ -832,17 +824,16 @@ public class Linda_Script : MonoBehaviour
 	//Costume Switcher (kostumSwitcher)
 	public virtual void CostumeSwitch()
 	{
-		bool flag = true;
 		
 		//Tas
-		if(Level.PakeTas == flag)
+		if(Level.PakeTas)
 			Costume_Tas.SetActive(true);
 			
 		else if(Level.PakeTas == false)
 			Costume_Tas.SetActive(false);
 		
 		//Satu Kostum
-		if( Level.KostumSMA == flag )
+		if( Level.KostumSMA )
 		{
 			Costume_SMU.SetActive(true);
 			Costume_SMU_rok.SetActive(true);
@@ -855,7 +846,7 @@ public class Linda_Script : MonoBehaviour
 			Costume_Sendal.SetActive(false);
 			Costume_Kaos.SetActive(false);
 		}
-		else if( Level.KostumKebaya == flag )
+		else if( Level.KostumKebaya )
 		{
 			Costume_SMU.SetActive(false);
 			Costume_SMU_rok.SetActive(false);
@@ -869,7 +860,7 @@ public class Linda_Script : MonoBehaviour
 			Costume_Tas.SetActive(false);
 			Costume_Kaos.SetActive(false);
 		}
-		else if( Level.KostumHotPants == flag )
+		else if( Level.KostumHotPants )
 		{
 			Costume_SMU.SetActive(false);
 			Costume_SMU_rok.SetActive(false);
@@ -883,7 +874,7 @@ public class Linda_Script : MonoBehaviour
 			Costume_Tas.SetActive(false);
 			Costume_Kaos.SetActive(true);
 		}
-		else if( Level.KostumJeans == flag )
+		else if( Level.KostumJeans )
 		{
 			Costume_SMU.SetActive(false);
 			Costume_SMU_rok.SetActive(false);
@@ -901,7 +892,6 @@ public class Linda_Script : MonoBehaviour
 	//Camera Switcher
 	public virtual void cameraSwitcher()
 	{
-		bool flag = true;
 		
 		//1st person to 3rd person
 		if(Cam1stPerson == false)
@@ -920,7 +910,7 @@ public class Linda_Script : MonoBehaviour
 		}
 		
 		//3rd person to 1st person
-		else if(Cam1stPerson == flag && FPSshooting==false)
+		else if(Cam1stPerson && FPSshooting==false)
 		{
 			TPScam.fps = true;
 			controller.Cam1stPerson = true;
@@ -936,7 +926,7 @@ public class Linda_Script : MonoBehaviour
 			
 			if(Pose == 4 || Pose == 6)
 			{
-				if(HpEquip == flag)
+				if(HpEquip)
 				{
 					if(crouch==false)
 					{
@@ -944,14 +934,14 @@ public class Linda_Script : MonoBehaviour
 						Player.animation.CrossFade("HP_aim");
 					}
 					
-					else if(crouch == flag)
+					else if(crouch)
 					{
 						Player_FPS.animation.CrossFade("FPS_HP_crouch", 0.5f);
 						Player.animation.CrossFade("crouch_HP_aim");
 					}
 				}
 				
-				if(handycamEquip == flag)
+				if(handycamEquip)
 				{	
 					Player_FPS.animation.CrossFade("FPS_handycam_idle");
 		    
@@ -959,20 +949,20 @@ public class Linda_Script : MonoBehaviour
 					if(crouch==false)
 						Player.animation.CrossFade("handycam_aim");
 						
-					else if(crouch == flag)
+					else if(crouch)
 						Player.animation.CrossFade("crouch_handycam_aim");
 				}
 				
-				if(SLRequip == flag)
+				if(SLRequip)
 				{
 					if(crouch==false)
 						Player.animation.CrossFade("SLR_aim");
 						
-					else if(crouch == flag)
+					else if(crouch)
 						Player.animation.CrossFade("crouch_SLR_aim");
 				}
 			}
-			else if( Pose == 1 && crouching == flag && HpEquip == flag)
+			else if( Pose == 1 && crouching && HpEquip)
 				Player_FPS.animation.CrossFade("FPS_HP_crouch", 0.5f);
 				
 				
@@ -985,18 +975,17 @@ public class Linda_Script : MonoBehaviour
 	//HP
 	public virtual IEnumerator HP_On()
 	{
-		bool flag = true;
 		
 		//cameraSwitcher
 		controller.camReady = true;
 		if(crouch == false)
 			Pose = 4;
-		if(crouch == flag)
+		if(crouch)
 			Pose = 6;
 		
 		if(crouch == false)
 			Player.animation.CrossFade("HP_aim");
-		else if(crouch == flag)
+		else if(crouch)
 			Player.animation.CrossFade("crouch_HP_aim");
 		
 		
@@ -1014,7 +1003,6 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual IEnumerator HP_Off()
 	{
-		bool flag = true;
 		
 		// The phone stays up while a capture is running or the shoot clip is playing. Otherwise
 		// Cam1stPerson drops at once and Pose holds 5 for 0.25 s.
@@ -1023,7 +1011,7 @@ public class Linda_Script : MonoBehaviour
 			Pose = 5;
 				if(crouch == false)
 					Player.animation.CrossFade("HP_off");
-				else if(crouch == flag)
+				else if(crouch)
 					Player.animation.CrossFade("crouch_HP_off");
 					
 
@@ -1033,7 +1021,7 @@ public class Linda_Script : MonoBehaviour
 			yield return new WaitForSeconds(0.25f);
 			if(crouch == false)
 				Pose = 0;
-			if(crouch == flag)
+			if(crouch)
 				Pose = 2;
 			controller.camReady = false;
 			controller.canMove = true;
@@ -1043,25 +1031,24 @@ public class Linda_Script : MonoBehaviour
 	//handycam
 	public virtual IEnumerator handycam_On()
 	{
-		bool flag = true;
 		
 		//cameraSwitcher
 		controller.camReady = true;
 		if(crouch == false)
 			Pose = 4;
-		if(crouch == flag)
+		if(crouch)
 			Pose = 6;
 		
 		if(crouch == false)
 		{
-			if(Level.PakeTas == flag)
+			if(Level.PakeTas)
 				Player.animation.CrossFade("handycam_aim");
 			
 			else if(Level.PakeTas == false)
 				Player.animation.CrossFade("handycam_aim_noTas");
 		}
 		
-		if(crouch == flag)
+		if(crouch)
 			Player.animation.CrossFade("crouch_handycam_aim");
 						
 		yield return new WaitForSeconds(0.3f);
@@ -1076,13 +1063,12 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual IEnumerator handycam_Off()
 	{
-		bool flag = true;
 		
 		Pose = 5;
 		
 			if(crouch == false)
 				Player.animation.CrossFade("handycam_off");
-			if(crouch == flag)
+			if(crouch)
 				Player.animation.CrossFade("crouch_handycam_off");
 		
 		StartCoroutine(cam_off());
@@ -1091,7 +1077,7 @@ public class Linda_Script : MonoBehaviour
 		yield return new WaitForSeconds(0.25f);
 		if(crouch == false)
 			Pose = 0;
-		if(crouch == flag)
+		if(crouch)
 			Pose = 2;
 		controller.camReady = false;
 		controller.canMove = true;
@@ -1100,19 +1086,18 @@ public class Linda_Script : MonoBehaviour
 	//SLR
 	public virtual IEnumerator SLR_On()
 	{
-		bool flag = true;
 		
 		//cameraSwitcher
 		controller.camReady = true;
 		
 		if(crouch == false)
 			Pose = 4;
-		if(crouch == flag)
+		if(crouch)
 			Pose = 6;
 		
 		if(crouch == false)
 			Player.animation.CrossFade("SLR_aim");
-		if(crouch == flag)
+		if(crouch)
 			Player.animation.CrossFade("crouch_SLR_aim");
 		
 		
@@ -1130,12 +1115,11 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual IEnumerator SLR_Off()
 	{
-		bool flag = true;
 		
 		Pose = 5;
 		if(crouch == false)
 			Player.animation.CrossFade("SLR_off");
-		if(crouch == flag)
+		if(crouch)
 			Player.animation.CrossFade("crouch_SLR_off", 0.5f);
 		
 		StartCoroutine(cam_off());
@@ -1144,7 +1128,7 @@ public class Linda_Script : MonoBehaviour
 		yield return new WaitForSeconds(0.25f);
 		if(crouch == false)
 			Pose = 0;
-		if(crouch == flag)
+		if(crouch)
 			Pose = 2;
 		controller.camReady = false;
 		controller.canMove = true;
@@ -1227,10 +1211,9 @@ public class Linda_Script : MonoBehaviour
 	//controller for 1st PersonPov
 	public virtual void FPSwalker()
 	{
-		bool flag = true;
 		
 		
-    if(Cam1stPerson == flag)
+    if(Cam1stPerson)
     	moveDirection = new Vector3 (Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
 		
 		// The direction follows the camera's pitch, so looking down gives the move a downward Y
@@ -1242,7 +1225,7 @@ public class Linda_Script : MonoBehaviour
 		
     if(crouch == false)
     	FPS_speed = 0.6f;
-    else if(crouch == flag)
+    else if(crouch)
     	FPS_speed = 0.2f;
 		
 		//gravity        
@@ -1278,7 +1261,6 @@ public class Linda_Script : MonoBehaviour
 	
 	public virtual IEnumerator Attacked_1()
 	{
-		bool flag = true;
 		
 		// The attacked flag guards every hit and death routine. While it is set, further hits,
 		// deaths and Kecoa calls do nothing.
@@ -1314,7 +1296,7 @@ public class Linda_Script : MonoBehaviour
 			LindaMorph.StartCoroutine(LindaMorph.hitMorph());
 			print("AWWW");
 			
-			damaged = flag;
+			damaged = true;
 			
 			StartCoroutine(Attack_Recover());
 		}

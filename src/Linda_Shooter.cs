@@ -70,13 +70,12 @@ public class Linda_Shooter : MonoBehaviour
 	public virtual void Update ()
 	{		
 		//camera shoot 
-		bool trues = true;
 
 		if(controller.canMove){
 			 //left click of mouse
 			if(Input.GetKeyDown(KeyCode.Mouse0)){
 				//check first person mode
-				if(LindaScript.Cam1stPerson==trues){
+				if(LindaScript.Cam1stPerson){
 					//check currently not shooting
 					if(LindaFPS.animation.IsPlaying("FPS_HP_shoot")==false)
 					StartCoroutine(shoot());
@@ -159,10 +158,10 @@ public class Linda_Shooter : MonoBehaviour
 			}
 
 			//Hit when in camera
-			if(Enemy_visible[i]==trues){
+			if(Enemy_visible[i]){
 				// Capture stays true for the rest of the shot coroutine, so Hit is sent every
 				// frame until it resets.
-				if(Capture==trues){					
+				if(Capture){					
 					// DontRequireReceiver lets targets without a Hit handler pass silently.
 					ParaHantu[i].SendMessageUpwards("Hit",SendMessageOptions.DontRequireReceiver);
 					print ("diiie");
@@ -203,8 +202,8 @@ public class Linda_Shooter : MonoBehaviour
 					Puzzle_visible[i] = true;		
 				}
 				
-				if(Puzzle_visible[i]==trues){
-					if(Capture==trues){						
+				if(Puzzle_visible[i]){
+					if(Capture){						
 						Puzzle[i].SendMessageUpwards("Hit",SendMessageOptions.DontRequireReceiver);
 						print ("pzzlee");
 					}
@@ -213,14 +212,14 @@ public class Linda_Shooter : MonoBehaviour
 		
 	
 		    
-			if(captureEffect==trues && captureEffectEnd==false)
+			if(captureEffect && captureEffectEnd==false)
 	    	{
 	    		// Ramp up takes about 1.67 s (1 / 0.6) to reach timer 1.
 	    		timer += 0.6f * Time.deltaTime;
 	    		GlowSuck.glowIntensity = Mathf.Lerp(0,1, timer);
 	    		GlowSuck.glowTint = Color.Lerp(Color.black, SuckColor, timer);
 	    	}
-	    	else if(captureEffectEnd==trues && captureEffect==trues)
+	    	else if(captureEffectEnd && captureEffect)
 	    	{
 	    		// Fade down runs three times faster, about 0.56 s, and intensity lerps toward 2,
 	    		// so it starts dimmer than the peak.

@@ -59,7 +59,6 @@ public class MoveToTarget : MonoBehaviour {
 
     // Update is called once per frame
     public virtual void Update() {
-        bool yes = true;
         HeadlookManager();
         CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 
@@ -76,16 +75,16 @@ public class MoveToTarget : MonoBehaviour {
 
         if(!talking)
         {
-            if (CanMove== yes)
+            if (CanMove)
             if (angle > 5)
             {
                 if(!running)
                     Player.rotation = Quaternion.Slerp(Player.rotation, Rotasi, Time.deltaTime * rotateSpeed);
-                else if (running == yes)
+                else if (running)
                     Player.rotation = Quaternion.Slerp(Player.rotation, Rotasi, Time.deltaTime * rotateSpeed * runMultiplier * 0.5f);
             }
             
-            if (CanMove == yes)
+            if (CanMove)
             if (distance > minDistance)
             {
                 if (!running)
@@ -95,7 +94,7 @@ public class MoveToTarget : MonoBehaviour {
                     controller.SimpleMove(dirforward * speed * 1 * (1));
                     animation.CrossFade("walk");
                 }
-                else if (running == yes)
+                else if (running)
                 {
                     // Run speed is speed * runMultiplier; the defaults give 3 * 2 = 6 units per
                     // second.
@@ -142,8 +141,7 @@ public class MoveToTarget : MonoBehaviour {
 
     public virtual void HeadlookManager()
     {
-        bool yes = true;
-       if(headlook == yes)
+       if(headlook)
         {
             Ira_headLook.maxBendingAngleX = 1;
         }else if(!headlook)

@@ -42,7 +42,6 @@ public class Pintu : MonoBehaviour
 
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool yt = true;
 		if(other.gameObject.tag == "Player")
 		{
 			// Linda is cached on enter and cleared on exit, so the stay logic only acts on a
@@ -53,7 +52,7 @@ public class Pintu : MonoBehaviour
 			{
 				if(buka == false)
 					Linda.DoorStatus = 0;
-				else if(buka == yt)
+				else if(buka)
 					Linda.DoorStatus = 1;
 			}
 				
@@ -64,7 +63,6 @@ public class Pintu : MonoBehaviour
 
 	public virtual void OnTriggerStay (Collider other)
 	{
-		bool yt = true;
 		
 		if(other.gameObject.tag=="Player"){
 			
@@ -77,7 +75,7 @@ public class Pintu : MonoBehaviour
 				}
 				if(locked == false)
 					Level.TurnOnIndicator();
-				else if(locked == yt)
+				else if(locked)
 					Level.TurnOnIndicatorLock();
 			}
 
@@ -126,7 +124,7 @@ public class Pintu : MonoBehaviour
 									
 							}
 							//Closing door else
-							else if(buka == yt)
+							else if(buka)
 							{
 								if(parent.animation.IsPlaying("buka")==false)
 								{
@@ -157,7 +155,6 @@ public class Pintu : MonoBehaviour
 	
 	public virtual void OnTriggerExit (Collider other)
 	{
-		bool yt = true;
 		
 		if(other.gameObject.tag == "Player")
 		{
@@ -165,7 +162,7 @@ public class Pintu : MonoBehaviour
 
 			if(locked == false)
 				Level.TurnOffIndicator();
-			else if(locked == yt)
+			else if(locked)
 				Level.TurnOffIndicatorLock();
 		}
 	}

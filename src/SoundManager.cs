@@ -62,7 +62,6 @@ public class SoundManager : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void Update () {
-        bool yes = true;
         
 
         foreach(GameObject SFX_source in SFX_sources )
@@ -72,7 +71,7 @@ public class SoundManager : MonoBehaviour {
             SFX.volume = Master_volume; 
         }
 
-        if (GameStart == yes)
+        if (GameStart)
         {
             Master_volume = Level.MasterVolume;
             // AudioListener.volume is global, so it scales every source, including the SFX set
@@ -89,7 +88,7 @@ public class SoundManager : MonoBehaviour {
 
         if (lindaScript != null)
         {
-            if (lindaScript.Cam1stPerson == yes)
+            if (lindaScript.Cam1stPerson)
             {
                 if (TPV_audio != null)
                     TPV_audio.enabled = false;
@@ -110,9 +109,9 @@ public class SoundManager : MonoBehaviour {
 
             if (lindaScript.death == false)
             {
-                if (soundOn == yes)
+                if (soundOn)
                     SoundVolume += Time.deltaTime * fadeSpeed * Master_volume;
-                else if (soundOff == yes)
+                else if (soundOff)
                     SoundVolume -= Time.deltaTime * fadeSpeed * Master_volume;
 
                 if (SoundVolume <= 0)
@@ -127,10 +126,10 @@ public class SoundManager : MonoBehaviour {
                     soundOn = false;
                 }
             }
-            else if (lindaScript.death == yes)
+            else if (lindaScript.death)
                 SoundVolume -= Time.deltaTime * 0.2f;
 
-            if (Level.tamat == yes)
+            if (Level.tamat)
                 SoundVolume -= Time.deltaTime * 1;
         }
 	}

@@ -23,7 +23,6 @@ public class Trigger_Cutscene_02 : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void Update () {
-        bool yes = true;
         if (Level.subLevel == 2) {
             // GetKey is true for every frame the key is held, so holding E before entering the
             // volume still fires.
@@ -31,7 +30,7 @@ public class Trigger_Cutscene_02 : MonoBehaviour {
                 actionButton = true;
             else
                 actionButton = false; 
-            if (actionButton == yes && lindaEnter == yes) 
+            if (actionButton && lindaEnter) 
             {
                 Level.subLevel = 3;
                 Level_Status.GameStatus = Level_Status.STATUS_CUTSCENE;
