@@ -39,14 +39,14 @@ public class ByarPet : MonoBehaviour
     {
         if (flickerEnabled)
         {
-            if (manualFlicker && UnityScript.Lang.Extensions.get_length(manualFlickerTable) > 0)
+            if (manualFlicker && manualFlickerTable.Length > 0)
             {
                 curTime = curTime + UnityEngine.Time.deltaTime;
                 if (!(curTime <= nextTime))
                 {
                     // Entries are seconds per step; odd indices are dim and even ones bright. The
                     // first step jumps to index 1, so entry 0 is used only after wrapping.
-                    curIndex = (curIndex + 1) % UnityScript.Lang.Extensions.get_length(manualFlickerTable);
+                    curIndex = (curIndex + 1) % manualFlickerTable.Length;
                     nextTime = curTime + manualFlickerTable[curIndex];
                 }
                 if ((curIndex & 1) != 0)

@@ -115,8 +115,7 @@ public class ConvoController : MonoBehaviour
     public virtual void processConvo()
     {
         Debug.Log("ConvoController.processConvo() " + convId + "," + convoState);
-        int i = convId;
-        if (i == 1)
+        if (convId == 1)
         {
             if (convoState == 1)
             {
@@ -144,7 +143,7 @@ public class ConvoController : MonoBehaviour
                 timer = 15;
             }
         }
-        else if (i == 2)
+        else if (convId == 2)
         {
             if (convoState == 1)
             {
@@ -163,7 +162,7 @@ public class ConvoController : MonoBehaviour
 				
             }
         }
-        else if (i == 3)
+        else if (convId == 3)
         {
             if (convoState == 1)
             {
@@ -184,7 +183,7 @@ public class ConvoController : MonoBehaviour
                 convoState = 1;
             }
         }
-        else if (i == 4)
+        else if (convId == 4)
         {
             if (convoState == 1)
             {
@@ -200,7 +199,7 @@ public class ConvoController : MonoBehaviour
 
             }
         }
-        else if (i == 5)
+        else if (convId == 5)
         {
             if (convoState == 1)
             {
@@ -220,7 +219,7 @@ public class ConvoController : MonoBehaviour
                 convoState = 1;
             }
         }
-        else if (i == 6)
+        else if (convId == 6)
         {
             if (convoState == 1)
             {
@@ -238,7 +237,7 @@ public class ConvoController : MonoBehaviour
 				
             }
         }
-        else if (i == 10)
+        else if (convId == 10)
         {
             if (convoState == 1)
             {
@@ -351,16 +350,16 @@ public class ConvoController : MonoBehaviour
 
          if (convoType == CONVTYPE.OPTION)
          {
-             int diff = topHeight + 90;
+             int buttonY = topHeight + 90;
              for (int hitung = 0; hitung < answers.length; hitung++)
              {
-                 if (GUI.Button(new Rect(100, diff, originalWidth - 200, 30), answers[hitung] as string, "MyConvoOptions"))
+                 if (GUI.Button(new Rect(100, buttonY, originalWidth - 200, 30), answers[hitung] as string, "MyConvoOptions"))
                  {
                      // The reply is the 1-based index of the chosen answer.
                      reply = hitung + 1;
                      processConvo();
                  }
-                 diff = diff + 40;
+                 buttonY = buttonY + 40;
              }
 
          }

@@ -50,13 +50,11 @@ public class DreadOutMenu : MonoBehaviour
     /// </summary>
     public static Rect GetCenterScreen(Texture2D tex)
     {
-        Rect result = default(Rect);
-        result = new Rect(
+        return new Rect(
             (float)((Screen.width - tex.width) / 2),
             (float)((Screen.height - tex.height) / 2),
             (float)tex.width,
             (float)tex.height);
-        return result;
     }
 
     public static Rect GetScreenRect()

@@ -37,7 +37,7 @@ public class FPV_FootStep : MonoBehaviour
         // Steps play only above 0.1 speed. WalkSound needs at least one clip.
         if ((bool) c && !(controller.horizontalSpeed <= 0.1f))
 		{   
-            StepSound = c.WalkSound[Random.Range(0, UnityScript.Lang.Extensions.get_length(c.WalkSound))];
+            StepSound = c.WalkSound[Random.Range(0, c.WalkSound.Length)];
             this.audio.volume = (c.volumeModifier * baseFootAudioVolume);
 		    StartCoroutine("PlayStepSounds");
 		}

@@ -20,7 +20,7 @@ public class IRA_Conv : MonoBehaviour {
  {
   if(!ira)
   {
-   ira = GameObject.Find("NPC_IRA_Body") as GameObject;
+   ira = GameObject.Find("NPC_IRA_Body");
    if(!ira) {
     return;
    }

@@ -149,7 +149,7 @@ public class Limbo_manager : MonoBehaviour
 		GUI.color			= tempColor;
 		
 		//Fading
-		GUI.DrawTexture(new Rect(0, 0, (int)Screen.width, (int)Screen.height), whiteTexture);	
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), whiteTexture);	
 	}
 	
 	public virtual void Fade1()

@@ -10,11 +10,11 @@ public class LogoFix : MonoBehaviour {
 	/// Runs as a coroutine because Unity allows Start to return IEnumerator.
 	/// </summary>
 	public virtual IEnumerator Start() {
-		(this.gameObject.renderer as Renderer).enabled = false;
+		this.gameObject.renderer.enabled = false;
 		// The renderer stays hidden for 0.5 s of scaled time. If Time.timeScale is 0, the wait
 		// never ends and the logo stays hidden.
 		yield return new WaitForSeconds(0.5f);
-		(this.gameObject.renderer as Renderer).enabled = true;
+		this.gameObject.renderer.enabled = true;
 	}
 	public virtual void Update() {
 	}

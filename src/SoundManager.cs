@@ -82,8 +82,8 @@ public class SoundManager : MonoBehaviour {
         else
         {
             Master_volume = 0;
-            AudioListener.volume = (float)(0);
-            AudioListener.volume = (float)(0);
+            AudioListener.volume = 0;
+            AudioListener.volume = 0;
         }
 
         if (lindaScript != null)

@@ -50,7 +50,7 @@ public class TitleController : MonoBehaviour {
  public virtual void Start()
  {
   movTexture = Resources.Load("Menu/vid_titling") as MovieTexture;
- 	GameObject logoMusic = GameObject.Find("DH-Logo-Music") as GameObject;
+ 	GameObject logoMusic = GameObject.Find("DH-Logo-Music");
  	image1 = Resources.Load("Menu/ixdenia") as Texture2D;
  	image2 = Resources.Load("Menu/presents") as Texture2D;
  	image3 = Resources.Load("Menu/do") as Texture2D;

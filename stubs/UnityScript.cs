@@ -1,5 +1,5 @@
-// Stand-in for the UnityScript runtime (UnityScript.Lang.dll): the JavaScript-style Array,
-// the length extension and the enumeration helpers the compiled scripts call.
+// Stand-in for the UnityScript runtime (UnityScript.Lang.dll): the JavaScript-style Array
+// and the enumeration helpers the compiled scripts call.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -31,14 +31,6 @@ namespace UnityScript.Lang
         public void Add(object value)
         {
             items.Add(value);
-        }
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array a)
-        {
-            return a.Length;
         }
     }
 
