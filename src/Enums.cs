@@ -29,7 +29,7 @@ public enum SS {
 	EXIT = 4,
 }
 /// <summary>
-/// Menu states from 0 to 45; code that compares or stores these as ints depends on the numbers
+/// Menu states from 0 to 40; code that compares or stores these as ints depends on the numbers
 /// staying fixed, so new states should be appended.
 /// </summary>
 [Serializable]

@@ -36,10 +36,10 @@ public class Event_trigger_002 : MonoBehaviour {
 		distanceToPlayer = Vector3.Distance (this.IRA.transform.position, this.player.position);
 		Vector3 direction = IRA.transform.position - Ray_Source.position;
 		float distance = Vector3.Distance(this.IRA.transform.position, this.Ray_Source.position);
-		RaycastHit ray;
+		RaycastHit hit;
 		// Any hit on the mask between the ray source and the companion counts as blocking the
 		// view.
-		if (Physics.Raycast (Ray_Source.position, direction, out ray, distance, mask))
+		if (Physics.Raycast (Ray_Source.position, direction, out hit, distance, mask))
 						IRA_terhalang = true;
 		else IRA_terhalang=false;
 		// Renderer visibility is true if any camera renders the mesh, including for shadows, so it

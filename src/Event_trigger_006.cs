@@ -54,10 +54,10 @@ public class Event_trigger_006 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Level.subLevel == 8) {
-			float distance1 = Vector3.Distance(WP_target.position,IRA.transform.position);
+			float distanceToTarget = Vector3.Distance(WP_target.position,IRA.transform.position);
 			// Once IRAstate is 2 and the companion is within 1.5 units of its target, a disappear
 			// coroutine starts each frame until stage 9 is set a second later.
-			if(distance1<=1.5&&IRAstate==2) StartCoroutine (Ira_dissapear2 ());
+			if(distanceToTarget<=1.5&&IRAstate==2) StartCoroutine (Ira_dissapear2 ());
 			// IRAstate stays 1 until Ira_play_run finishes waiting, so this starts a new coroutine
 			// each frame in that window.
 			if(IRAstate==1) {

@@ -20,7 +20,7 @@ public class GhostDetector : MonoBehaviour
     public GameObject soundManagerObject;
     private Transform target;
     public int DetectorType;
-    public float x;
+    public float framesPerSecond;
     private float vAlpha;
 
     public void Start()
@@ -78,7 +78,7 @@ public class GhostDetector : MonoBehaviour
             }
         }
         // Frames per second for the current frame, 1/0.016 ≈ 62.5.
-        x = 1f / Time.deltaTime;
+        framesPerSecond = 1f / Time.deltaTime;
     }
 
     public void ScanForTarget()

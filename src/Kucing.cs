@@ -60,7 +60,7 @@ public class Kucing : MonoBehaviour
 		// Both targets are flattened to the cat's own height, so distances and the look rotation
 		// ignore height differences.
 		Vector3 wpTarget	= new Vector3(WPtarget.position.x, transform.position.y, WPtarget.position.z);
-		Vector3 Target		= new Vector3(target.transform.position.x, transform.position.y, target.transform.position.z);
+		Vector3 targetPosition		= new Vector3(target.transform.position.x, transform.position.y, target.transform.position.z);
 		        
         // The cat always turns toward WPtarget. When the player is visible, POV has just moved
         // WPtarget onto the player. Otherwise the cat heads to the last spot seen and stops within
@@ -69,7 +69,7 @@ public class Kucing : MonoBehaviour
 
 		Vector3 moveForward 	= transform.TransformDirection(Vector3.forward);
 		
-		distance			= Vector3.Distance(Target, transform.position);
+		distance			= Vector3.Distance(targetPosition, transform.position);
 		float distanceWP	= Vector3.Distance(wpTarget, transform.position);
 		
 		if (IsActive == true)
@@ -114,13 +114,13 @@ public class Kucing : MonoBehaviour
 	public virtual void POV()
 	{
 		RaycastHit hit = new RaycastHit();
-		Vector3 forward = target.transform.position - transform.position;
+		Vector3 toTarget = target.transform.position - transform.position;
 		
 		//ini untuk perhitungan raycast yang agak center point.
 		Vector3 newPos	= transform.position + new Vector3(0, 0.2f, 0);
 		
 		// If the ray hits nothing within 1000 units on the mask, visible keeps its previous value.
-		if (Physics.Raycast(newPos, forward, out hit, 1000, mask))
+		if (Physics.Raycast(newPos, toTarget, out hit, 1000, mask))
 			if (hit.transform.tag == "LindaDetection")
 			{
 				visible = true;
@@ -129,7 +129,7 @@ public class Kucing : MonoBehaviour
 			else
 				visible = false;
 		
-		Debug.DrawRay(newPos, forward, Color.green);
+		Debug.DrawRay(newPos, toTarget, Color.green);
 	}
 	
 	public virtual void Main () {}

@@ -1228,7 +1228,7 @@ public class Level_0_Tutorial_Manager : MonoBehaviour
 		}
 
 	
-	public virtual IEnumerator FOVswitch(Camera thisTransform, float start, float end, float time) {
+	public virtual IEnumerator FOVswitch(Camera targetCamera, float start, float end, float time) {
 	    float i = 0;
 	    float rate = 1/time;
 	    // rate = 1/time, so i reaches 1 after about `time` seconds; with time 2 and 60 fps, i
@@ -1237,8 +1237,8 @@ public class Level_0_Tutorial_Manager : MonoBehaviour
 	        i += Time.deltaTime * rate;
 			// The camera argument is replaced by the third-person camera each step, so only that
 			// camera is ever changed.
-			thisTransform = Camera3rdPerson.camera;
-			thisTransform.fieldOfView = Mathf.Lerp(start,end,i);
+			targetCamera = Camera3rdPerson.camera;
+			targetCamera.fieldOfView = Mathf.Lerp(start,end,i);
 	        yield return null;
 	    }
     }

@@ -90,7 +90,7 @@ public class Level_Status : MonoBehaviour
      bool isFirstCam = false;
 
      int lastCursor = -1;
-     public GameObject go2;
+     public GameObject lindaPlayer;
      int currCursor = 0;
 
      Linda_Script LindaScript;
@@ -112,33 +112,33 @@ public class Level_Status : MonoBehaviour
          }
          else //not first instance
          {
-             GameObject MenuToSet = GameObject.Find("_Camera_3rd_person") as GameObject;
+             GameObject thirdPersonCamera = GameObject.Find("_Camera_3rd_person");
              //set MouseLooker speed for camera scripts
-             if (MenuToSet)
+             if (thirdPersonCamera)
              {
-                 Camera3rdPersonScript Camera = MenuToSet.gameObject.GetComponent("Camera3rdPersonScript") as Camera3rdPersonScript;
+                 Camera3rdPersonScript cameraScript = thirdPersonCamera.GetComponent("Camera3rdPersonScript") as Camera3rdPersonScript;
                  // Example: a sensitivity of 100 gives 50 + 100 * 2 = 250.
-                 Camera.horizontalAimingSpeed = 50 + DreadOut.mouseSensitivity * 2;
-                 Camera.verticalAimingSpeed = 50 + DreadOut.mouseSensitivity * 2;
+                 cameraScript.horizontalAimingSpeed = 50 + DreadOut.mouseSensitivity * 2;
+                 cameraScript.verticalAimingSpeed = 50 + DreadOut.mouseSensitivity * 2;
 
-                 Tonemapping colorCorrect = (Tonemapping)MenuToSet.gameObject.GetComponent(typeof(Tonemapping));
+                 Tonemapping colorCorrect = (Tonemapping)thirdPersonCamera.GetComponent(typeof(Tonemapping));
                  // Example: a brightness of 20 gives an exposure of 1.0.
                  colorCorrect.exposureAdjustment = DreadOut.brightness / 20f;
              }
 
-             go2 = GameObject.Find("LINDA_Player") as GameObject;
-             if (go2)
+             lindaPlayer = GameObject.Find("LINDA_Player");
+             if (lindaPlayer)
              {
-                 LindaScript = go2.gameObject.GetComponent("Linda_Script") as Linda_Script;
+                 LindaScript = lindaPlayer.GetComponent("Linda_Script") as Linda_Script;
                  // Example: a sensitivity of 100 gives 0.1 + 100 * 0.05 = 5.1.
                  LindaScript.sensitivityX = 0.1f + DreadOut.mouseSensitivity * 0.05f;
                  LindaScript.sensitivityY = 0.1f + DreadOut.mouseSensitivity * 0.05f;
              }
 
-             GameObject MenuToSet2 = GameObject.Find("_Camera_1st_person") as GameObject;
-             if (MenuToSet2)
+             GameObject firstPersonCamera = GameObject.Find("_Camera_1st_person");
+             if (firstPersonCamera)
              {
-                 Tonemapping colorCorrect = (Tonemapping)MenuToSet2.gameObject.GetComponent(typeof(Tonemapping));
+                 Tonemapping colorCorrect = (Tonemapping)firstPersonCamera.GetComponent(typeof(Tonemapping));
                  colorCorrect.exposureAdjustment = DreadOut.brightness / 20f;
              }
 
@@ -232,10 +232,10 @@ public class Level_Status : MonoBehaviour
 
          // The player is looked up each frame because a scene load replaces it. If it is missing,
          // isFirstCam keeps its last value.
-         go2 = GameObject.Find("LINDA_Player") as GameObject;
-         if (go2)
+         lindaPlayer = GameObject.Find("LINDA_Player");
+         if (lindaPlayer)
          {
-             LindaScript = go2.gameObject.GetComponent("Linda_Script") as Linda_Script;
+             LindaScript = lindaPlayer.GetComponent("Linda_Script") as Linda_Script;
              if (LindaScript)
                  if (LindaScript.Cam1stPerson)
                      isFirstCam = true;

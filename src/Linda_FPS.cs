@@ -68,14 +68,13 @@ public class Linda_FPS : MonoBehaviour{
 				}
 				// Yaw around world up after pitch can introduce roll, so z is forced back to zero.
 				if (transform.localEulerAngles.z != 0){
-					int value = 0;
 					Vector3 angles = transform.localEulerAngles;
-					angles.z = value;
+					angles.z = 0;
 					transform.localEulerAngles = angles;
 				}
-			float xAxisClamp;
-			xAxisClamp = sensitivityX * Input.GetAxis ("Mouse X");
-			transform.Rotate(Vector3.up * Time.deltaTime *xAxisClamp*50);
+			float yawInput;
+			yawInput = sensitivityX * Input.GetAxis ("Mouse X");
+			transform.Rotate(Vector3.up * Time.deltaTime *yawInput*50);
 		}
 	}
 	/// <summary>

@@ -182,7 +182,7 @@ public class Pintu : MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator LindaRotate(Transform transform, Quaternion startPos, Quaternion endPos, float time)
+	public virtual IEnumerator LindaRotate(Transform transform, Quaternion startRot, Quaternion endRot, float time)
 	{
 		float i = 0;
 		float rate = 1.0f / time;
@@ -190,7 +190,7 @@ public class Pintu : MonoBehaviour
 		{
 			i += Time.deltaTime * rate;
 			if(LindaGameObject != null) transform = LindaGameObject.transform;
-			transform.rotation = Quaternion.Slerp(startPos, endPos, i);
+			transform.rotation = Quaternion.Slerp(startRot, endRot, i);
 
 			yield return null;
 		}

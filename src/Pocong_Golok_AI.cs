@@ -59,7 +59,7 @@ public class Pocong_Golok_AI : MonoBehaviour
 	public AudioClip walkSound,idleSound,attackSound,hitSound,deathSound;
 	public AudioClip LindaHitSound;
 	public AudioSource audioSource;
-	private bool lindaHitsound;
+	private bool lindaHitSoundPlayed;
 	
 	void Start ()
 	{
@@ -92,7 +92,7 @@ public class Pocong_Golok_AI : MonoBehaviour
 	{	
 		// Clearing this while idling lets the player-hit sound play again on the next attack, once
 		// per attack.
-		if (animation.IsPlaying("idle") || animation.IsPlaying("idle2")) lindaHitsound = false;
+		if (animation.IsPlaying("idle") || animation.IsPlaying("idle2")) lindaHitSoundPlayed = false;
 		
 		if (!death)
 		{
@@ -159,11 +159,11 @@ public class Pocong_Golok_AI : MonoBehaviour
 			Linda.HealthDamage(50);
 			Linda.NormalAttacked();
 			
-			if(lindaHitsound == false)
+			if(lindaHitSoundPlayed == false)
 			{
 				bladeTrail.audio.PlayOneShot(LindaHitSound);
 				print("XXXXXXXXXXXXX");
-				lindaHitsound = true;
+				lindaHitSoundPlayed = true;
 			}
 		}
 		

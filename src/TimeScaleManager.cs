@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class TimeScaleManager : MonoBehaviour {
 	
-	public AudioListener[] allAudioSources;
+	public AudioListener[] allAudioListeners;
 	public Level_Status Level;
 
 	// Use this for initialization
@@ -19,7 +19,7 @@ public class TimeScaleManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		allAudioSources = FindObjectsOfType(typeof(AudioListener)) as AudioListener[];
+		allAudioListeners = FindObjectsOfType(typeof(AudioListener)) as AudioListener[];
 
 		if(Level_Status.GameStatus == Level_Status.STATUS_PAUSEGAME)
 		{
@@ -38,9 +38,9 @@ public class TimeScaleManager : MonoBehaviour {
 	
     public virtual void PauseAllAudio()
     {
-        AudioListener[] asources = allAudioSources;
+        AudioListener[] listeners = allAudioListeners;
 
-        foreach (AudioListener source in asources)
+        foreach (AudioListener listener in listeners)
         {
             // AudioListener.pause is static, so each pass sets the same flag; if no listener is
             // found, it is left unchanged.
@@ -50,9 +50,9 @@ public class TimeScaleManager : MonoBehaviour {
 	
    public virtual void PlayAllAudio()
 	{
-		AudioListener[] asources = allAudioSources;
+		AudioListener[] listeners = allAudioListeners;
 
-		foreach (AudioListener source in asources)
+		foreach (AudioListener listener in listeners)
 		{
 			AudioListener.pause = false;
 		}

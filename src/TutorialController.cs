@@ -69,8 +69,8 @@ public class TutorialController : MonoBehaviour {
 
  public virtual void Start()
  {
-  GameObject GameObjectWLS = GameObject.Find("@Level_Status");
-  Level = (Level_Status) GameObjectWLS.GetComponent(typeof(Level_Status));
+  GameObject levelStatusObject = GameObject.Find("@Level_Status");
+  Level = (Level_Status) levelStatusObject.GetComponent(typeof(Level_Status));
   shader = DreadOutMenu.CreateShader(Color.black);
   StartTutorial();
  }

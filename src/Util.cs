@@ -36,8 +36,8 @@ public class Util : MonoBehaviour {
  /// vectors give an angle of 0, which makes the division infinite, clamped to 1.
  /// </summary>
  public static Vector3 ConstantSlerp(Vector3 from, Vector3 to, float angle) {
-  float value = Mathf.Min(1, angle / Vector3.Angle(from, to));
-  return Vector3.Slerp(from, to, value);
+  float t = Mathf.Min(1, angle / Vector3.Angle(from, to));
+  return Vector3.Slerp(from, to, t);
  }
 
  public virtual void Main() {

@@ -53,13 +53,13 @@ public class begining_movie : MonoBehaviour
 		
 		startMatrix();
 		
-		float temporary_size_x = 900;
-		float temporary_size_y = 50;
+		float labelWidth = 900;
+		float labelHeight = 50;
 		
 		if (state == 0)GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), movie, ScaleMode.ScaleToFit);
 		if (state == 1)
 		{
-			GUI.Label(new Rect((originalWidth - temporary_size_x) / 2, (originalHeight- temporary_size_y)/ 2, temporary_size_x, temporary_size_y), Language.Text("TO BE CONTINUED"),  "MyToBeContinued");
+			GUI.Label(new Rect((originalWidth - labelWidth) / 2, (originalHeight- labelHeight)/ 2, labelWidth, labelHeight), Language.Text("TO BE CONTINUED"),  "MyToBeContinued");
 			if (Event.current.type == EventType.Repaint) timer = timer - Time.deltaTime;
 			if (!(timer > 0))
 			{
@@ -82,8 +82,8 @@ public class begining_movie : MonoBehaviour
 	
 	public virtual void startMatrix() 
 	{
-		float scaleX = ((float) Screen.width) / originalWidth;
-		float scaleY = ((float) Screen.height) / originalHeight;
+		float scaleX = Screen.width / originalWidth;
+		float scaleY = Screen.height / originalHeight;
 		float offsetX = 0;
 		float offsetY = 0;
 		// Both axes use the smaller ratio to keep the aspect. A 1280x720 layout on a 1024x600
@@ -104,12 +104,12 @@ public class begining_movie : MonoBehaviour
 				offsetY = 0.5f * (Screen.height - (scaleX * originalHeight));
 		}
 		
-		Vector3 gmat = new Vector3(offsetX, offsetY, 0.0f);
+		Vector3 offset = new Vector3(offsetX, offsetY, 0.0f);
 
 		// Must be paired with endMatrix in the same OnGUI call, or the scaled matrix stays in
 		// place for later GUI drawing.
 		svMat = GUI.matrix; // save current matrix
-		GUI.matrix = Matrix4x4.TRS(gmat, Quaternion.identity, scale);
+		GUI.matrix = Matrix4x4.TRS(offset, Quaternion.identity, scale);
 	}
 
 	public virtual void endMatrix()

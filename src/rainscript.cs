@@ -15,8 +15,8 @@ public class rainscript : MonoBehaviour {
 		Particle[] particles = this.particleEmitter.particles;
 		// Holds the indices of the particles that are kept; it is sized for the worst case where
 		// all stay.
-		int[] OutOfReach = new int[particles.Length];
-		int index1 = 0;
+		int[] keptIndices = new int[particles.Length];
+		int keptCount = 0;
 		int index;
 		for (index = 0; index < this.particleEmitter.particleCount; index++) {
 			// Particles whose energy is above burstEnergy spawn the explosion and are left out of
@@ -27,15 +27,15 @@ public class rainscript : MonoBehaviour {
 					UnityEngine.Object.Instantiate(this.explosionObject, particles[index].position, Quaternion.identity);
 				}
 			} else {
-				OutOfReach[index1] = index;
-				index1++;
+				keptIndices[keptCount] = index;
+				keptCount++;
 			}
 		}
 		// With 10 live particles and 3 over the threshold, 7 are copied back.
-		Particle[] particlesLeft = new Particle[index1];
+		Particle[] particlesLeft = new Particle[keptCount];
 		int i;
-		for (i = 0; i < index1; i++) {
-			particlesLeft[i] = particles[OutOfReach[i]];
+		for (i = 0; i < keptCount; i++) {
+			particlesLeft[i] = particles[keptIndices[i]];
 		}
 		this.particleEmitter.particles = particlesLeft;
 	}
