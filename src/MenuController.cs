@@ -173,7 +173,7 @@ public class MenuController : MonoBehaviour
 		Level = (Level_Status)(gameObject.GetComponent(typeof(Level_Status)));
 		ClickSound = GameObject.Find("clickSound");
 		LogoDH = (GameObject.Find("LogoDH") as GameObject);
-		if ((UnityEngine.Object)LogoDH)
+		if (LogoDH)
 			LogoDH.renderer.enabled = false;
 		audio.clip = BGM;
 		audio.loop = true;
@@ -288,12 +288,12 @@ public class MenuController : MonoBehaviour
 			background = null;
 			// LogoDH is shown only during brightness setup. drawShade also skips the black overlay
 			// in this state, so the logo stays visible.
-			if ((UnityEngine.Object)LogoDH)
+			if (LogoDH)
 				LogoDH.renderer.enabled = true;
 			DelegateGUI = new Action(M_BrightnessSetting);
 			// The Tonemapping component is fetched from the main camera on entry, because
 			// M_BrightnessSetting writes to it on every frame. The main camera must have one.
-			toneMap = (Tonemapping)(UnityEngine.Object)((Component)Camera.main).GetComponent(typeof(Tonemapping));
+			toneMap = (Tonemapping)Camera.main.GetComponent(typeof(Tonemapping));
 		}
 		if (toState == MS.GameSettings)
 			DelegateGUI = new Action(M_GameSettings);
@@ -389,7 +389,7 @@ public class MenuController : MonoBehaviour
 	{
 		MenuController menuController = this;
 		GUISkin guiSkin = DreadOutMenu.GuiSkin();
-		if ((UnityEngine.Object)guiSkin != (UnityEngine.Object)null)
+		if (guiSkin != null)
 			GUI.skin = guiSkin;
 		Color color = GUI.color;
 		GUI.color = new Color(1f, 1f, 1f, (float)alphaScreen);
@@ -411,28 +411,28 @@ public class MenuController : MonoBehaviour
 		// Scale is the smaller of the width and height ratios, so the reference layout keeps its
 		// aspect ratio and always fits the screen. For example, a 960x600 screen against a
 		// 1920x1080 reference gives 0.5 and 0.556, and 0.5 is used.
-		float num = (float)Screen.width / originalWidth;
-		float num2 = (float)Screen.height / originalHeight;
-		if (!(num2 >= num))
-			num = num2;
-		scale.x = num;
-		scale.y = num;
+		float ratio = Screen.width / originalWidth;
+		float heightRatio = Screen.height / originalHeight;
+		if (!(heightRatio >= ratio))
+			ratio = heightRatio;
+		scale.x = ratio;
+		scale.y = ratio;
 		scale.z = 1f;
-		Vector3 @zero = Vector3.zero;
+		Vector3 offset = Vector3.zero;
 		// The offsets centre the scaled layout only on the axis where it comes out smaller than
 		// the screen. In the 960x600 example, 0.5*1920 = 960 fills the width, so x stays 0;
 		// 0.5*1080 = 540 is less than 600, so y = 0.5*(600-540) = 30.
-		if (num != 1f)
+		if (ratio != 1f)
 		{
-			if (!((float)Screen.width >= originalWidth) && !(num * originalWidth >= (float)Screen.width))
-				@zero.x = 0.5f * ((float)Screen.width - num * originalWidth);
-			if (!((float)Screen.height >= originalHeight) && !(num * originalHeight >= (float)Screen.height))
-				@zero.y = 0.5f * ((float)Screen.height - num * originalHeight);
+			if (!(Screen.width >= originalWidth) && !(ratio * originalWidth >= Screen.width))
+				offset.x = 0.5f * (Screen.width - ratio * originalWidth);
+			if (!(Screen.height >= originalHeight) && !(ratio * originalHeight >= Screen.height))
+				offset.y = 0.5f * (Screen.height - ratio * originalHeight);
 		}
 		// The previous GUI matrix is saved here so that endMatrix can put it back. The two calls
 		// must stay paired within a single OnGUI pass.
 		svMat = GUI.matrix;
-		GUI.matrix = Matrix4x4.TRS(@zero, Quaternion.identity, scale);
+		GUI.matrix = Matrix4x4.TRS(offset, Quaternion.identity, scale);
 	}
 
 	public virtual void endMatrix()
@@ -453,14 +453,13 @@ public class MenuController : MonoBehaviour
 		}
 		else
 		{
-			int num = xLeft;
-			int num2 = yTop;
-			int num3 = (int)((originalWidth - 400f) / 2f);
-			num2 += h * 3;
-			GUI.Label(new Rect(num3, num2, 400f, h), Language.Text("SELECT LANGUAGE"), "MyBarMerahCenter");
-			num2 += 3 * h;
-			GUI.DrawTexture(new Rect(num3, num2 + 10, 44f, 33f), idnFlag);
-			if (GUI.Button(new Rect(num3 + 100, num2, 250f, h), "INDONESIA", "MyLangSelectButton"))
+			int y = yTop;
+			int x = (int)((originalWidth - 400f) / 2f);
+			y += h * 3;
+			GUI.Label(new Rect(x, y, 400f, h), Language.Text("SELECT LANGUAGE"), "MyBarMerahCenter");
+			y += 3 * h;
+			GUI.DrawTexture(new Rect(x, y + 10, 44f, 33f), idnFlag);
+			if (GUI.Button(new Rect(x + 100, y, 250f, h), "INDONESIA", "MyLangSelectButton"))
 			{
 				menuController.click();
 				DreadOut.language = DreadOut.LANG_INDONESIA;
@@ -470,9 +469,9 @@ public class MenuController : MonoBehaviour
 				ChangeState(MS.BrightnessSetting);
 				PlayerPrefs.Save();
 			}
-			num2 = (int)((float)num2 + (float)h * 1.5f);
-			GUI.DrawTexture(new Rect(num3, num2 + 10, 44f, 29f), engFlag);
-			if (GUI.Button(new Rect(num3 + 100, num2, 250f, h), "ENGLISH", "MyLangSelectButton"))
+			y = (int)(y + h * 1.5f);
+			GUI.DrawTexture(new Rect(x, y + 10, 44f, 29f), engFlag);
+			if (GUI.Button(new Rect(x + 100, y, 250f, h), "ENGLISH", "MyLangSelectButton"))
 			{
 				menuController.click();
 				DreadOut.language = DreadOut.LANG_ENGLISH;
@@ -486,34 +485,34 @@ public class MenuController : MonoBehaviour
 	public virtual void M_MainMenu()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		num2 += h * 4;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("NEW GAME"), "button1")))
+		int x = xLeft;
+		int y = yTop;
+		y += h * 4;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("NEW GAME"), "button1")))
 		{
 			menuController.click();
 			ChangeState(MS.NewGame);
 		}
 		if (GUI.tooltip == "button1")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("START GAME FROM THE BEGINNING"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("LOAD GAME"), "button2")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("START GAME FROM THE BEGINNING"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("LOAD GAME"), "button2")))
 		{
 			menuController.click();
 			ChangeState(MS.ContinueGame);
 		}
 		if (GUI.tooltip == "button2")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("CONTINUE FROM LAST CHECKPOINT"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("SETTINGS"), "button3")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("CONTINUE FROM LAST CHECKPOINT"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("SETTINGS"), "button3")))
 		{
 			menuController.click();
 			ChangeState(MS.Settings);
 		}
 		if (GUI.tooltip == "button3")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("CHANGE GAME AND SOCIAL MEDIA OPTIONS"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("GALLERY"), "button4")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("CHANGE GAME AND SOCIAL MEDIA OPTIONS"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("GALLERY"), "button4")))
 		{
 			menuController.click();
 			// The sharing prompt is shown only to users who have neither shared before nor logged
@@ -524,56 +523,56 @@ public class MenuController : MonoBehaviour
 				ChangeState(MS.ShareFacebook);
 		}
 		if (GUI.tooltip == "button4")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("VIEW SNAPSHOTS"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("CREDITS"), "button5")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("VIEW SNAPSHOTS"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("CREDITS"), "button5")))
 		{
 			menuController.click();
 			ChangeState(MS.Credits);
 		}
 		if (GUI.tooltip == "button5")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("SHOW GAME CREDITS"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("EXIT GAME"), "button6")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("SHOW GAME CREDITS"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("EXIT GAME"), "button6")))
 		{
 			menuController.click();
 			ChangeState(MS.Exit);
 		}
 		if (GUI.tooltip == "button6")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("RETURN TO THE LAND OF THE LIVING"), "MySmallMenuLabel");
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("RETURN TO THE LAND OF THE LIVING"), "MySmallMenuLabel");
 	}
 
 	public virtual void M_PauseMenu()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		num2 += h * 4;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("RESUME GAME"), "button1")))
+		int x = xLeft;
+		int y = yTop;
+		y += h * 4;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("RESUME GAME"), "button1")))
 		{
 			menuController.click();
 			ResumeGame();
 		}
 		if (GUI.tooltip == "button1")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("RESUME GAME"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("MAIN MENU"), "button2")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("RESUME GAME"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("MAIN MENU"), "button2")))
 		{
 			menuController.click();
 			ChangeState(MS.ConfirmBackToMenu);
 		}
 		if (GUI.tooltip == "button2")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("EXIT TO MAIN MENU"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("TUTORIAL"), "button3")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("EXIT TO MAIN MENU"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("TUTORIAL"), "button3")))
 		{
 			menuController.click();
 			ChangeState(MS.HowToPlay);
 		}
 		if (GUI.tooltip == "button3")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("HOW TO PLAY THE GAME"), "MySmallMenuLabel");
-		num2 += h;
-		if (GUI.Button(new Rect(num, num2, w, h), new GUIContent(Language.Text("EXIT GAME"), "button6")))
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("HOW TO PLAY THE GAME"), "MySmallMenuLabel");
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), new GUIContent(Language.Text("EXIT GAME"), "button6")))
 		{
 			menuController.click();
 			// Exit needs to know it was opened from pause, so that "No" can go back there.
@@ -581,14 +580,12 @@ public class MenuController : MonoBehaviour
 			ChangeState(MS.Exit);
 		}
 		if (GUI.tooltip == "button6")
-			GUI.Label(new Rect(num + w - 200, num2 + h - 14, 200f, 14f), Language.Text("RETURN TO THE LAND OF THE LIVING"), "MySmallMenuLabel");
+			GUI.Label(new Rect(x + w - 200, y + h - 14, 200f, 14f), Language.Text("RETURN TO THE LAND OF THE LIVING"), "MySmallMenuLabel");
 	}
 
 	public virtual void M_HowToPlay()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
 		GUI.DrawTexture(new Rect(0f, 0f, originalWidth, originalHeight), tutorialPic);
 		if (GUI.Button(new Rect(originalWidth - 250f, originalHeight - 100f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
@@ -600,17 +597,16 @@ public class MenuController : MonoBehaviour
 	public virtual void M_ConfirmBackToMenu()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		string @string = PlayerPrefs.GetString(DreadOut.newSlot);
-		@string = @string.Trim();
-		num2 = (int)((originalHeight - (float)this.h) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("EXIT TO MENU?"), "MyCenterDialog");
-		num2 += this.h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("CURRENT PROGRESS FOR THIS PROFILE WILL BE LOST!"), "MyCenterDialogSmall");
-		num2 += 3 * this.h;
-		int num3 = (int)(originalWidth / 2f);
-		if (GUI.Button(new Rect(num3 - 150, num2, 150f, h), Language.Text("YES"), "MyBackButton"))
+		int y = yTop + 80;
+		string profileName = PlayerPrefs.GetString(DreadOut.newSlot);
+		profileName = profileName.Trim();
+		y = (int)((originalHeight - h) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("EXIT TO MENU?"), "MyCenterDialog");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("CURRENT PROGRESS FOR THIS PROFILE WILL BE LOST!"), "MyCenterDialogSmall");
+		y += 3 * h;
+		int centerX = (int)(originalWidth / 2f);
+		if (GUI.Button(new Rect(centerX - 150, y, 150f, h), Language.Text("YES"), "MyBackButton"))
 		{
 			menuController.click();
 			// Scene 1 is loaded and the status is set back to menu, which lets drawBackground
@@ -618,11 +614,11 @@ public class MenuController : MonoBehaviour
 			Application.LoadLevel(1);
 			Level_Status.GameStatus = Level_Status.STATUS_MENU;
 			ChangeState(MS.MainMenu);
-			editStr = @string;
+			editStr = profileName;
 			editStrDirty = true;
 		}
-		GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-		if (GUI.Button(new Rect(num3, num2, 150f, h), Language.Text("NO"), "MyBackButton"))
+		GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+		if (GUI.Button(new Rect(centerX, y, 150f, h), Language.Text("NO"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.PauseMenu);
@@ -632,35 +628,34 @@ public class MenuController : MonoBehaviour
 	public virtual void M_NewGame()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 50;
-		int num3 = (int)((originalWidth - 500f) / 2f - 50f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("START NEW GAME"), "MyBarGede");
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, w, 30f), Language.Text("SELECT GAME PROFILE"), "MyBarKecil");
-		num2 += h;
-		string text = null;
+		int y = yTop + 50;
+		int x = (int)((originalWidth - 500f) / 2f - 50f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("START NEW GAME"), "MyBarGede");
+		y += h;
+		GUI.Label(new Rect(x, y, w, 30f), Language.Text("SELECT GAME PROFILE"), "MyBarKecil");
+		y += h;
+		string profileName = null;
 		// Profiles are the PlayerPrefs keys "Slot1" to "Slot5". An empty or whitespace-only name
 		// marks a slot as free.
 		for (int i = 1; i < 6; i++)
 		{
-			text = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i));
-			text = text.Trim();
-			if (GUI.Button(new Rect(num3, num2, w, h), (!(text == string.Empty)) ? text : "...", "MyNewGame"))
+			profileName = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i));
+			profileName = profileName.Trim();
+			if (GUI.Button(new Rect(x, y, w, h), (!(profileName == string.Empty)) ? profileName : "...", "MyNewGame"))
 			{
 				menuController.click();
 				DreadOut.newSlot = Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i);
 				// An occupied slot asks for confirmation before it is overwritten. A free slot
 				// goes straight to entering the name.
-				if (text != string.Empty)
+				if (profileName != string.Empty)
 					ChangeState(MS.OldGameSlot);
 				else
 					ChangeState(MS.NewGameSlot);
 			}
-			num2 += h;
+			y += h;
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + w - 200, num2, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + w - 200, y, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.MainMenu);
@@ -670,25 +665,24 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OldGameSlot()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		string text = PlayerPrefs.GetString(DreadOut.newSlot);
-		text = text.Trim();
-		num2 = (int)((originalHeight - (float)this.h) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("OVERWRITE "), text), " ?"), "MyCenterDialog");
-		num2 += this.h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("ALL GAME PROGRESS FOR THIS PROFILE WILL BE LOST!"), "MyCenterDialogSmall");
-		num2 += 3 * this.h;
-		int num3 = (int)(originalWidth / 2f);
-		if (GUI.Button(new Rect(num3 - 150, num2, 150f, h), Language.Text("YES"), "MyBackButton"))
+		int y = yTop + 80;
+		string profileName = PlayerPrefs.GetString(DreadOut.newSlot);
+		profileName = profileName.Trim();
+		y = (int)((originalHeight - h) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("OVERWRITE "), profileName), " ?"), "MyCenterDialog");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("ALL GAME PROGRESS FOR THIS PROFILE WILL BE LOST!"), "MyCenterDialogSmall");
+		y += 3 * h;
+		int centerX = (int)(originalWidth / 2f);
+		if (GUI.Button(new Rect(centerX - 150, y, 150f, h), Language.Text("YES"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.NewGameSlot);
 			editStr = string.Empty;
 			editStrDirty = true;
 		}
-		GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-		if (GUI.Button(new Rect(num3, num2, 150f, h), Language.Text("NO"), "MyBackButton"))
+		GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+		if (GUI.Button(new Rect(centerX, y, 150f, h), Language.Text("NO"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.NewGame);
@@ -698,18 +692,17 @@ public class MenuController : MonoBehaviour
 	public virtual void M_NewGameSlot()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 180;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("PROFILE SETTING"), "MyCenterDialog");
-		num2 += 2 * h;
+		int y = yTop + 180;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("PROFILE SETTING"), "MyCenterDialog");
+		y += 2 * h;
 		if (editBtn)
 		{
-			string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("<", Language.Text("Enter Your Name")), ">");
+			string placeholder = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("<", Language.Text("Enter Your Name")), ">");
 			// Both branches build the same placeholder text. editStrDirty only changes whether the
 			// entry is cleared when the field is opened.
 			if (editStrDirty)
-				text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("<", Language.Text("Enter Your Name")), ">");
-			if (GUI.Button(new Rect((originalWidth - (float)w) / 2f, num2, w, h), text, "MyInputDialog"))
+				placeholder = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("<", Language.Text("Enter Your Name")), ">");
+			if (GUI.Button(new Rect((originalWidth - w) / 2f, y, w, h), placeholder, "MyInputDialog"))
 			{
 				menuController.click();
 				editBtn = false;
@@ -721,12 +714,12 @@ public class MenuController : MonoBehaviour
 		{
 			GUI.SetNextControlName("Text1");
 			// Newlines are stripped, so Enter cannot insert a line break into the name.
-			editStr = GUI.TextField(new Rect((originalWidth - (float)w) / 2f, num2, w, h), editStr, 20, "MyInputDialog").Replace("\n"[0].ToString(), string.Empty);
+			editStr = GUI.TextField(new Rect((originalWidth - w) / 2f, y, w, h), editStr, 20, "MyInputDialog").Replace("\n"[0].ToString(), string.Empty);
 			GUI.FocusControl("Text1");
 		}
-		num2 += 2 * h;
-		int num3 = (int)(originalWidth / 2f);
-		if (GUI.Button(new Rect(num3 - 150, num2, 150f, h), Language.Text("OK"), "MyBackButton"))
+		y += 2 * h;
+		int centerX = (int)(originalWidth / 2f);
+		if (GUI.Button(new Rect(centerX - 150, y, 150f, h), Language.Text("OK"), "MyBackButton"))
 		{
 			menuController.click();
 			editStr = editStr.Trim();
@@ -750,8 +743,8 @@ public class MenuController : MonoBehaviour
 				ChangeState(MS.StartGame);
 			}
 		}
-		GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-		if (GUI.Button(new Rect(num3, num2, 200f, h), Language.Text("BACK"), "MyBackButton"))
+		GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+		if (GUI.Button(new Rect(centerX, y, 200f, h), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.NewGame);
@@ -760,8 +753,6 @@ public class MenuController : MonoBehaviour
 
 	public virtual void M_StartGame()
 	{
-		int num = xLeft;
-		int num2 = yTop + 80;
 		GUI.Label(new Rect((originalWidth - 500f) / 2f, (originalHeight - 30f) / 2f, 500f, 30f), Language.Text("LOADING GAME..."), "MyBarGede");
 	}
 
@@ -772,39 +763,38 @@ public class MenuController : MonoBehaviour
 	public virtual void M_ContinueGame()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 50;
-		int num3 = (int)((originalWidth - 500f) / 2f - 50f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("CONTINUE GAME"), "MyBarGede");
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, w, 30f), Language.Text("SELECT GAME PROFILE"), "MyBarKecil");
-		num2 += h;
-		string text = null;
+		int y = yTop + 50;
+		int x = (int)((originalWidth - 500f) / 2f - 50f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("CONTINUE GAME"), "MyBarGede");
+		y += h;
+		GUI.Label(new Rect(x, y, w, 30f), Language.Text("SELECT GAME PROFILE"), "MyBarKecil");
+		y += h;
+		string profileName = null;
 		for (int i = 1; i < 6; i++)
 		{
-			text = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i));
-			text = text.Trim();
+			profileName = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i));
+			profileName = profileName.Trim();
 			// Only occupied slots are listed, and the buttons close up with no gaps for empty
 			// slots.
-			if (!(text == string.Empty))
+			if (!(profileName == string.Empty))
 			{
-				if (GUI.Button(new Rect(num3, num2, w, h), text, "MyNewGame"))
+				if (GUI.Button(new Rect(x, y, w, h), profileName, "MyNewGame"))
 				{
 					menuController.click();
 					// gameSlot picks the save file that DoLoadGame reads, because the file path is
 					// built from this value.
 					DreadOut.gameSlot = Boo.Lang.Runtime.RuntimeServices.op_Addition("Slot", i);
-					PlayerPrefs.SetString(DreadOut.gameSlot, text);
+					PlayerPrefs.SetString(DreadOut.gameSlot, profileName);
 					PlayerPrefs.SetString("GameSlot", DreadOut.gameSlot);
 					PlayerPrefs.Save();
-					DreadOut.playerName = text.Trim();
+					DreadOut.playerName = profileName.Trim();
 					ChangeState(MS.LoadGame);
 				}
-				num2 += h;
+				y += h;
 			}
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + w - 200, num2, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + w - 200, y, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.MainMenu);
@@ -813,46 +803,45 @@ public class MenuController : MonoBehaviour
 
 	public virtual void M_LoadGame()
 	{
-		int num = xLeft;
-		int num2 = yTop + 80;
-		GUI.Label(new Rect(num, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(DreadOut.playerName, " @ SAVED GAME"));
+		int x = xLeft;
+		int y = yTop + 80;
+		GUI.Label(new Rect(x, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(DreadOut.playerName, " @ SAVED GAME"));
 		ChangeState(MS.StartGame);
 	}
 
 	public virtual void M_Settings()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 500f) / 2f - 50f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("SETTINGS"), "MyBarMerah");
-		num2 += h * 3;
-		if (GUI.Button(new Rect(num3, num2, w, h), Language.Text("GRAPHICS SETTINGS")))
+		int y = yTop;
+		int x = (int)((originalWidth - 500f) / 2f - 50f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("SETTINGS"), "MyBarMerah");
+		y += h * 3;
+		if (GUI.Button(new Rect(x, y, w, h), Language.Text("GRAPHICS SETTINGS")))
 		{
 			menuController.click();
 			setTemporarySetting();
 			ChangeState(MS.GraphicsSettings);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3, num2, w, h), Language.Text("SOUND SETTINGS")))
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), Language.Text("SOUND SETTINGS")))
 		{
 			menuController.click();
 			ChangeState(MS.AudioSetting);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3, num2, w, h), Language.Text("GAME SETTINGS")))
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), Language.Text("GAME SETTINGS")))
 		{
 			menuController.click();
 			ChangeState(MS.GameSettings);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3, num2, w, h), Language.Text("ONLINE PROFILES")))
+		y += h;
+		if (GUI.Button(new Rect(x, y, w, h), Language.Text("ONLINE PROFILES")))
 		{
 			menuController.click();
 			ChangeState(MS.OnlineProfiles);
 		}
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num3 + w - 200, num2, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		y += h * 2;
+		if (GUI.Button(new Rect(x + w - 200, y, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.MainMenu);
@@ -862,24 +851,23 @@ public class MenuController : MonoBehaviour
 	public virtual void M_AudioSetting()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("SOUND SETTINGS"), "MyBarMerah");
-		num2 += 4 * h;
-		GUI.Label(new Rect(num3, num2, 300f, 59f), Language.Text("SFX VOLUME"), "MySettingItem");
-		num2 += h / 2;
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("SOUND SETTINGS"), "MyBarMerah");
+		y += 4 * h;
+		GUI.Label(new Rect(x, y, 300f, 59f), Language.Text("SFX VOLUME"), "MySettingItem");
+		y += h / 2;
 		// Slider values are truncated to whole numbers from 0 to 100. They are saved only on
 		// Confirm, but the static values stay changed after Cancel.
-		DreadOut.sfxVolume = (int)GUI.HorizontalSlider(new Rect(num3 + 300, num2, 400f, 20f), DreadOut.sfxVolume, 0f, 100f);
-		num2 -= h / 2;
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 59f), Language.Text("MUSIC VOLUME"), "MySettingItem");
-		num2 += h / 2;
-		DreadOut.musicVolume = (int)GUI.HorizontalSlider(new Rect(num3 + 300, num2, 400f, 20f), DreadOut.musicVolume, 0f, 100f);
-		num2 -= h / 2;
-		num2 += h * 3;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		DreadOut.sfxVolume = (int)GUI.HorizontalSlider(new Rect(x + 300, y, 400f, 20f), DreadOut.sfxVolume, 0f, 100f);
+		y -= h / 2;
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 59f), Language.Text("MUSIC VOLUME"), "MySettingItem");
+		y += h / 2;
+		DreadOut.musicVolume = (int)GUI.HorizontalSlider(new Rect(x + 300, y, 400f, 20f), DreadOut.musicVolume, 0f, 100f);
+		y -= h / 2;
+		y += h * 3;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			PlayerPrefs.SetInt("MusicVolume", DreadOut.musicVolume);
@@ -889,8 +877,8 @@ public class MenuController : MonoBehaviour
 			PlayerPrefs.Save();
 			ChangeState(MS.Settings);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Settings);
@@ -954,136 +942,135 @@ public class MenuController : MonoBehaviour
 	public virtual void M_GraphicsSettings()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("GRAPHIC SETTINGS"), "MyBarMerah");
-		num2 += 2 * h;
-		int num4 = num3 + 300;
-		int num5 = num3 + 320;
-		int num6 = num3 + 640;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("SCREEN RESOLUTION"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("GRAPHIC SETTINGS"), "MyBarMerah");
+		y += 2 * h;
+		int leftArrowX = x + 300;
+		int valueX = x + 320;
+		int rightArrowX = x + 640;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("SCREEN RESOLUTION"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cscreenResolution--;
 			if (cscreenResolution < 0)
 				cscreenResolution = 0;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), getScreenResolutionString(), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), getScreenResolutionString(), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cscreenResolution++;
 			if (cscreenResolution > 19)
 				cscreenResolution = 19;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("DEPTH OF FIELD"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("DEPTH OF FIELD"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cDOF_effect = !cDOF_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cDOF_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cDOF_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cDOF_effect = !cDOF_effect;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("SSAO"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("SSAO"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cSSAO_effect = !cSSAO_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cSSAO_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cSSAO_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cSSAO_effect = !cSSAO_effect;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("NOISE EFFECT"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("NOISE EFFECT"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cNoise_effect = !cNoise_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cNoise_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cNoise_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cNoise_effect = !cNoise_effect;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("ANTIALIAS (POSTEFFECT)"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("ANTIALIAS (POSTEFFECT)"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cAntiAlias = !cAntiAlias;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cAntiAlias) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cAntiAlias) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cAntiAlias = !cAntiAlias;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("COLOR CORRECTION"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("COLOR CORRECTION"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cColorCorrection_effect = !cColorCorrection_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cColorCorrection_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cColorCorrection_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cColorCorrection_effect = !cColorCorrection_effect;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("VIGNETTE EFFECT"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("VIGNETTE EFFECT"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cVignette_effect = !cVignette_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cVignette_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cVignette_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cVignette_effect = !cVignette_effect;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("VOLUME LIGHT"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("VOLUME LIGHT"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			cVolumeLight_effect = !cVolumeLight_effect;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!cVolumeLight_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!cVolumeLight_effect) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			cVolumeLight_effect = !cVolumeLight_effect;
 		}
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num3, num2, 300f, 50f), Language.Text("ADJUST BRIGHTNESS"), "MySettingItem"))
+		y += h * 2;
+		if (GUI.Button(new Rect(x, y, 300f, 50f), Language.Text("ADJUST BRIGHTNESS"), "MySettingItem"))
 		{
 			menuController.click();
 			ChangeState(MS.BrightnessSetting);
 		}
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		y += h * 2;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			// The resolution label is parsed back into numbers, for example "1366x768" gives 1366
 			// and 768. Every entry must keep the WIDTHxHEIGHT form.
-			string[] array = getScreenResolutionString().Split("x"[0]);
-			int width = int.Parse(array[0]);
-			int height = int.Parse(array[1]);
+			string[] parts = getScreenResolutionString().Split("x"[0]);
+			int width = int.Parse(parts[0]);
+			int height = int.Parse(parts[1]);
 			// The resolution is always applied as full screen.
 			Screen.SetResolution(width, height, true);
 			QualitySettings.SetQualityLevel(cgraphicQuality);
@@ -1115,8 +1102,8 @@ public class MenuController : MonoBehaviour
 			PlayerPrefs.Save();
 			ChangeState(MS.Settings);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Settings);
@@ -1126,22 +1113,21 @@ public class MenuController : MonoBehaviour
 	public virtual void M_BrightnessSetting()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 808f) / 2f);
-		num2 += 280;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("ADJUST BRIGHTNESS"), "MyCenterDialog");
-		num2 += h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Only one DreadOut logo should be visible"), "MyCenterDialogSmall");
-		num2 = (int)((float)num2 + (float)h * 1.5f);
+		int y = yTop;
+		int x = (int)((originalWidth - 808f) / 2f);
+		y += 280;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("ADJUST BRIGHTNESS"), "MyCenterDialog");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Only one DreadOut logo should be visible"), "MyCenterDialogSmall");
+		y = (int)(y + h * 1.5f);
 		// The slider value is truncated to int, so the stored brightness is always a whole number
 		// from 0 to 100.
-		DreadOut.brightness = (int)GUI.HorizontalSlider(new Rect(num3 + 200, num2, 400f, 20f), DreadOut.brightness, 0f, 100f);
-		// DreadOut.brightness is an int, so the division by 20 is integer division. The slider
-		// range 0..100 therefore maps to whole exposure steps 0..5; for example, 59 gives 2.
+		DreadOut.brightness = (int)GUI.HorizontalSlider(new Rect(x + 200, y, 400f, 20f), DreadOut.brightness, 0f, 100f);
+		// The (float) cast makes the division by 20 a float division, so the slider range 0..100
+		// maps to exposure 0..5 in steps of 0.05; for example, 59 gives 2.95.
 		toneMap.exposureAdjustment = (float)DreadOut.brightness / 20;
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		y += h * 2;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			PlayerPrefs.SetInt("brightness", DreadOut.brightness);
@@ -1164,34 +1150,33 @@ public class MenuController : MonoBehaviour
 	public virtual void M_GameSettings()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("GRAPHIC SETTINGS"), "MyBarMerah");
-		num2 += 2 * h;
-		int num4 = num3 + 300;
-		int num5 = num3 + 320;
-		int num6 = num3 + 640;
-		GUI.Label(new Rect(num3, num2, 300f, 50f), Language.Text("MOUSE SENSITIVITY"), "MySettingItem");
-		DreadOut.mouseSensitivity = (int)GUI.HorizontalSlider(new Rect(num4, num2, 400f, 20f), DreadOut.mouseSensitivity, 0f, 100f);
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 400f, 50f), Language.Text("SUBTITLES"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("GRAPHIC SETTINGS"), "MyBarMerah");
+		y += 2 * h;
+		int leftArrowX = x + 300;
+		int valueX = x + 320;
+		int rightArrowX = x + 640;
+		GUI.Label(new Rect(x, y, 300f, 50f), Language.Text("MOUSE SENSITIVITY"), "MySettingItem");
+		DreadOut.mouseSensitivity = (int)GUI.HorizontalSlider(new Rect(leftArrowX, y, 400f, 20f), DreadOut.mouseSensitivity, 0f, 100f);
+		y += h;
+		GUI.Label(new Rect(x, y, 400f, 50f), Language.Text("SUBTITLES"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			menuClicked = true;
 			DreadOut.subTitle = !DreadOut.subTitle;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), (!DreadOut.subTitle) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), (!DreadOut.subTitle) ? Language.Text("Off") : Language.Text("On"), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			menuClicked = true;
 			DreadOut.subTitle = !DreadOut.subTitle;
 		}
-		num2 += h;
-		GUI.Label(new Rect(num3, num2, 400f, 50f), Language.Text("LANGUAGE"), "MySettingItem");
-		if (GUI.Button(new Rect(num4, num2 + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
+		y += h;
+		GUI.Label(new Rect(x, y, 400f, 50f), Language.Text("LANGUAGE"), "MySettingItem");
+		if (GUI.Button(new Rect(leftArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			menuClicked = true;
@@ -1201,8 +1186,8 @@ public class MenuController : MonoBehaviour
 			if (DreadOut.language > 1)
 				DreadOut.language = 1;
 		}
-		GUI.Label(new Rect(num5, num2, 300f, 50f), getLanguageString(), "MySettingItem2");
-		if (GUI.Button(new Rect(num6, num2 + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
+		GUI.Label(new Rect(valueX, y, 300f, 50f), getLanguageString(), "MySettingItem2");
+		if (GUI.Button(new Rect(rightArrowX, y + 15, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			menuClicked = true;
@@ -1210,15 +1195,15 @@ public class MenuController : MonoBehaviour
 			if (DreadOut.language < 0)
 				DreadOut.language = 0;
 		}
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		y += h * 2;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			menuClicked = true;
 			ChangeState(MS.Settings);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Settings);
@@ -1242,83 +1227,83 @@ public class MenuController : MonoBehaviour
 	public virtual void M_SetControls()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		int num3 = 800;
-		int num4 = 30;
-		GUI.Label(new Rect(num, num2, num3, h), Language.Text("CONTROL CONFIGURATION"));
-		num2 += h * 2;
-		GUI.Label(new Rect(0f, num2, 400f, 50f), Language.Text("Keyboard - Click to customize"));
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Forward"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "W");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		int x = xLeft;
+		int y = yTop + 80;
+		int titleWidth = 800;
+		int rowHeight = 30;
+		GUI.Label(new Rect(x, y, titleWidth, h), Language.Text("CONTROL CONFIGURATION"));
+		y += h * 2;
+		GUI.Label(new Rect(0f, y, 400f, 50f), Language.Text("Keyboard - Click to customize"));
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Forward"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "W");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Backward"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "S");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Backward"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "S");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Left"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "A");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Left"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "A");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Right"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "D");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Right"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "D");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Crouch"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "C");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Crouch"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "C");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Sprint"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "Shift");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Sprint"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "Shift");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Use"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), "E");
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), string.Empty))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Use"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), "E");
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), string.Empty))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += h;
-		GUI.Label(new Rect(0f, num2, 400f, 50f), Language.Text("Mouse - Click to customize"));
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Shoot"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), string.Empty);
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), "Mouse1"))
+		y += h;
+		GUI.Label(new Rect(0f, y, 400f, 50f), Language.Text("Mouse - Click to customize"));
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Shoot"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), string.Empty);
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), "Mouse1"))
 		{
 			menuController.click();
 			menuClicked = true;
 		}
-		num2 += num4;
-		GUI.Label(new Rect(200f, num2, 400f, 50f), Language.Text("Camera Mode"));
-		GUI.Box(new Rect(650f, num2, 150f, 30f), string.Empty);
-		if (GUI.Button(new Rect(650f, num2, 150f, 30f), "Mouse2"))
+		y += rowHeight;
+		GUI.Label(new Rect(200f, y, 400f, 50f), Language.Text("Camera Mode"));
+		GUI.Box(new Rect(650f, y, 150f, 30f), string.Empty);
+		if (GUI.Button(new Rect(650f, y, 150f, 30f), "Mouse2"))
 		{
 			menuController.click();
 			menuClicked = true;
@@ -1333,28 +1318,27 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfiles()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("ONLINE PROFILE"), "MyBarMerah");
-		num2 += 2 * h;
-		GUI.DrawTexture(new Rect(num3, num2, 740f, 4f), bar);
-		num2 += 20;
-		GUI.Label(new Rect(num3, num2, 200f, 55f), Language.Text("FACEBOOK"), "MyOnlineLabel");
-		GUI.DrawTexture(new Rect(num3 + 150, num2, 27f, 55f), thumb2);
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect(x, y, w, h), Language.Text("ONLINE PROFILE"), "MyBarMerah");
+		y += 2 * h;
+		GUI.DrawTexture(new Rect(x, y, 740f, 4f), bar);
+		y += 20;
+		GUI.Label(new Rect(x, y, 200f, 55f), Language.Text("FACEBOOK"), "MyOnlineLabel");
+		GUI.DrawTexture(new Rect(x + 150, y, 27f, 55f), thumb2);
 		if (DreadOut.FB_LoggedIn)
 		{
-			GUI.Label(new Rect(num3 + 220, num2, 140f, 30f), Language.Text("CONNECTED"), "MyOnlineLabelHijau");
-			GUI.Label(new Rect(num3 + 220 + 140, num2, 200f, 30f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text(Boo.Lang.Runtime.RuntimeServices.op_Addition(" AS ", "''")), DreadOut.FBUserName), "''"), "MyOnlineLabel");
-			if ((UnityEngine.Object)FBProfilePicture)
-				GUI.DrawTexture(new Rect(num3 + 740 - 100, num2 - 5, 100f, 100f), FBProfilePicture);
-			if (GUI.Button(new Rect(num3 + 220, num2 + 40, 150f, 30f), Language.Text("SIGN OUT"), "MyOnlineButtonPutih"))
+			GUI.Label(new Rect(x + 220, y, 140f, 30f), Language.Text("CONNECTED"), "MyOnlineLabelHijau");
+			GUI.Label(new Rect(x + 220 + 140, y, 200f, 30f), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text(Boo.Lang.Runtime.RuntimeServices.op_Addition(" AS ", "''")), DreadOut.FBUserName), "''"), "MyOnlineLabel");
+			if (FBProfilePicture)
+				GUI.DrawTexture(new Rect(x + 740 - 100, y - 5, 100f, 100f), FBProfilePicture);
+			if (GUI.Button(new Rect(x + 220, y + 40, 150f, 30f), Language.Text("SIGN OUT"), "MyOnlineButtonPutih"))
 				FBSignOut();
 		}
 		else
 		{
-			GUI.Label(new Rect(num3 + 220, num2, 300f, 30f), Language.Text("YOU ARE NOT SIGNED IN."), "MyOnlineLabel");
-			if (GUI.Button(new Rect(num3 + 220, num2 + 40, 150f, 30f), Language.Text("SIGN IN..."), "MyOnlineButtonMerah"))
+			GUI.Label(new Rect(x + 220, y, 300f, 30f), Language.Text("YOU ARE NOT SIGNED IN."), "MyOnlineLabel");
+			if (GUI.Button(new Rect(x + 220, y + 40, 150f, 30f), Language.Text("SIGN IN..."), "MyOnlineButtonMerah"))
 			{
 				menuController.click();
 				// prevState is set before FBSignIn so that the help and result pages return to
@@ -1363,8 +1347,8 @@ public class MenuController : MonoBehaviour
 				FBSignIn();
 			}
 		}
-		num2 += h * 4;
-		if (GUI.Button(new Rect(num3 + 740 - 200, num2, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		y += h * 4;
+		if (GUI.Button(new Rect(x + 740 - 200, y, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Settings);
@@ -1374,22 +1358,21 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesFBAsk()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		int num3 = (int)(originalWidth / 2f);
+		int y = yTop + 80;
+		int centerX = (int)(originalWidth / 2f);
 		// infoState moves through help steps 1 to 5, and each block draws at most once per pass.
 		// Cancel returns to the gallery or to Online Profiles, depending on prevState.
 		if (infoState == 1)
 		{
-			GUI.DrawTexture(new Rect((originalWidth - 307f) / 2f, num2, 307f, 69f), fbsharepic2);
-			num2 += this.h + 90;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("To enable you sharing your picture to Facebook, first we need you to authorize"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("DreadOut Facebook application to post on your behalf by providing your DreadOut's "), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("access token that is generated by Facebook for you."), "MyCenterDialogSmall");
-			num2 += 2 * h;
-			if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
+			GUI.DrawTexture(new Rect((originalWidth - 307f) / 2f, y, 307f, 69f), fbsharepic2);
+			y += h + 90;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("To enable you sharing your picture to Facebook, first we need you to authorize"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("DreadOut Facebook application to post on your behalf by providing your DreadOut's "), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("access token that is generated by Facebook for you."), "MyCenterDialogSmall");
+			y += 2 * h;
+			if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
 			{
 				menuController.click();
 				// prevState records where sign-in started: ShareFacebook comes from the gallery,
@@ -1399,8 +1382,8 @@ public class MenuController : MonoBehaviour
 				else
 					ChangeState(MS.OnlineProfiles);
 			}
-			GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-			if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
+			GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+			if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
 			{
 				menuController.click();
 				infoState = 2;
@@ -1408,15 +1391,15 @@ public class MenuController : MonoBehaviour
 		}
 		if (infoState == 2)
 		{
-			GUI.DrawTexture(new Rect((originalWidth - 663f) / 2f, num2, 663f, 301f), fbsharepic3);
-			num2 += this.h + 320;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("To get the access token, DreadOut will open a web browser to authorize yourself"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("to Facebook. In the web browser, you will be asked by Facebook to"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)(w + 300)) / 2f, num2, w + 300, h), Language.Text("enter your username and password to authenticate yourself. "), "MyCenterDialogSmallRed");
-			num2 += 2 * h;
-			if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
+			GUI.DrawTexture(new Rect((originalWidth - 663f) / 2f, y, 663f, 301f), fbsharepic3);
+			y += h + 320;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("To get the access token, DreadOut will open a web browser to authorize yourself"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("to Facebook. In the web browser, you will be asked by Facebook to"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - (w + 300)) / 2f, y, w + 300, h), Language.Text("enter your username and password to authenticate yourself. "), "MyCenterDialogSmallRed");
+			y += 2 * h;
+			if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
 			{
 				menuController.click();
 				if (prevState == MS.ShareFacebook)
@@ -1424,8 +1407,8 @@ public class MenuController : MonoBehaviour
 				else
 					ChangeState(MS.OnlineProfiles);
 			}
-			GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-			if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
+			GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+			if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
 			{
 				menuController.click();
 				infoState = 3;
@@ -1433,19 +1416,19 @@ public class MenuController : MonoBehaviour
 		}
 		if (infoState == 3)
 		{
-			GUI.DrawTexture(new Rect((originalWidth - 872f) / 2f, num2, 872f, 228f), fbsharepic4);
-			num2 += this.h + 200;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Once you authenticated, Facebook will ask you whether you allow DreadOut"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("application connects with you. Click 'Go to App' to proceed. Facebook then will"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("ask you to whether you allow DreadOut application to post on your wall on your"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("behalf. Click 'Allow' to proceed. Facebook then generates your access token"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("to give to the DreadOut application."), "MyCenterDialogSmall");
-			num2 += 2 * h;
-			if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
+			GUI.DrawTexture(new Rect((originalWidth - 872f) / 2f, y, 872f, 228f), fbsharepic4);
+			y += h + 200;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Once you authenticated, Facebook will ask you whether you allow DreadOut"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("application connects with you. Click 'Go to App' to proceed. Facebook then will"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("ask you to whether you allow DreadOut application to post on your wall on your"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("behalf. Click 'Allow' to proceed. Facebook then generates your access token"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("to give to the DreadOut application."), "MyCenterDialogSmall");
+			y += 2 * h;
+			if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
 			{
 				menuController.click();
 				if (prevState == MS.ShareFacebook)
@@ -1453,8 +1436,8 @@ public class MenuController : MonoBehaviour
 				else
 					ChangeState(MS.OnlineProfiles);
 			}
-			GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-			if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
+			GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+			if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("NEXT STEP"), "MyBackButton"))
 			{
 				menuController.click();
 				infoState = 4;
@@ -1462,15 +1445,15 @@ public class MenuController : MonoBehaviour
 		}
 		if (infoState == 4)
 		{
-			GUI.DrawTexture(new Rect((originalWidth - 749f) / 2f, num2, 749f, 236f), fbsharepic5);
-			num2 += this.h + 256;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("You will be then redirected to DreadOut web page where Facebook tells us your"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("generated access token. Select and copy your access token, then go back to the"), "MyCenterDialogSmall");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("DreadOut game where you left and click 'Paste', and then press 'Confirm'."), "MyCenterDialogSmall");
-			num2 += 2 * h;
-			if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
+			GUI.DrawTexture(new Rect((originalWidth - 749f) / 2f, y, 749f, 236f), fbsharepic5);
+			y += h + 256;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("You will be then redirected to DreadOut web page where Facebook tells us your"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("generated access token. Select and copy your access token, then go back to the"), "MyCenterDialogSmall");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("DreadOut game where you left and click 'Paste', and then press 'Confirm'."), "MyCenterDialogSmall");
+			y += 2 * h;
+			if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
 			{
 				menuController.click();
 				if (prevState == MS.ShareFacebook)
@@ -1478,8 +1461,8 @@ public class MenuController : MonoBehaviour
 				else
 					ChangeState(MS.OnlineProfiles);
 			}
-			GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-			if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("GET TOKEN"), "MyBackButton"))
+			GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+			if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("GET TOKEN"), "MyBackButton"))
 			{
 				menuController.click();
 				infoState = 5;
@@ -1487,12 +1470,12 @@ public class MenuController : MonoBehaviour
 		}
 		if (infoState == 5)
 		{
-			num2 += h * 3;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w + 50, h), Language.Text("DREADOUT WILL NOW MINIMIZE."), "MyTitleRed");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Copy your token code from browser and restore Dreadout from Windows taskbar."), "MyCenterDialogSmall");
-			num2 += 2 * h;
-			if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
+			y += h * 3;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w + 50, h), Language.Text("DREADOUT WILL NOW MINIMIZE."), "MyTitleRed");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Copy your token code from browser and restore Dreadout from Windows taskbar."), "MyCenterDialogSmall");
+			y += 2 * h;
+			if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("CANCEL"), "MyBackButton"))
 			{
 				menuController.click();
 				if (prevState == MS.ShareFacebook)
@@ -1500,8 +1483,8 @@ public class MenuController : MonoBehaviour
 				else
 					ChangeState(MS.OnlineProfiles);
 			}
-			GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-			if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("GET TOKEN"), "MyBackButton"))
+			GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+			if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("GET TOKEN"), "MyBackButton"))
 			{
 				// The browser is opened for the token, and the page switches to token entry. This
 				// button plays no click sound.
@@ -1514,35 +1497,34 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesFB()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		bool flag = false;
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		bool canPaste = false;
 		// Paste is offered only while the token box is empty and the clipboard holds text.
 		if (tokenStr == string.Empty && ClipboardHelper.clipBoard != string.Empty)
-			flag = true;
-		num2 = (int)((originalHeight - (float)this.h) / 2f - 100f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("#browserpop"), "MyCenterDialogSmall");
-		num2 += 2 * h;
+			canPaste = true;
+		y = (int)((originalHeight - h) / 2f - 100f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("#browserpop"), "MyCenterDialogSmall");
+		y += 2 * h;
 		GUI.SetNextControlName("Token");
 		// The token is limited to 128 characters, and newlines from pasting are removed.
-		tokenStr = GUI.TextField(new Rect(100f, num2, originalWidth - 200f, h * 2), tokenStr, 128, "MyInputToken").Replace("\n"[0].ToString(), string.Empty);
+		tokenStr = GUI.TextField(new Rect(100f, y, originalWidth - 200f, h * 2), tokenStr, 128, "MyInputToken").Replace("\n"[0].ToString(), string.Empty);
 		GUI.FocusControl("Token");
-		num2 += h * 3;
-		if (flag && GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("PASTE"), "MyConfirmButton"))
+		y += h * 3;
+		if (canPaste && GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("PASTE"), "MyConfirmButton"))
 		{
 			menuController.click();
 			tokenStr = ClipboardHelper.clipBoard;
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			logState = 1;
 			ChangeState(MS.OnlineProfilesFBLogingin);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("BACK"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("BACK"), "MyConfirmButton"))
 		{
 			menuController.click();
 			if (prevState == MS.ShareFacebook)
@@ -1555,14 +1537,13 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesFBLogingin()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		num2 = (int)((originalHeight - (float)this.h) / 2f);
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		y = (int)((originalHeight - h) / 2f);
 		if (logState == 4)
 		{
-			GUI.Label(new Rect((originalWidth - 600f) / 2f, num2, 600f, h), Language.Text("Unable connecting to Facebook, Please Try Again!"), "MyCenterDialog");
-			if (GUI.Button(new Rect(num3 + 500, originalHeight - 200f, 200f, 50f), Language.Text("BACK"), "MyConfirmButton"))
+			GUI.Label(new Rect((originalWidth - 600f) / 2f, y, 600f, h), Language.Text("Unable connecting to Facebook, Please Try Again!"), "MyCenterDialog");
+			if (GUI.Button(new Rect(x + 500, originalHeight - 200f, 200f, 50f), Language.Text("BACK"), "MyConfirmButton"))
 			{
 				menuController.click();
 				tokenStr = string.Empty;
@@ -1572,7 +1553,7 @@ public class MenuController : MonoBehaviour
 			}
 		}
 		else
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("LOGGING IN..."), "MyCenterDialog");
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("LOGGING IN..."), "MyCenterDialog");
 		// logState 2 is checked before logState 1 is advanced. The first frame after Confirm
 		// therefore only draws "LOGGING IN...", and the blocking UFacebook calls run on the next
 		// frame, after that label has been shown.
@@ -1604,18 +1585,16 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesFBLoginDone()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		int num4 = (int)(originalWidth / 2f);
-		num2 += h * 3;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("DONE."), "MyTitleRed");
-		num2 += h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Congratulations, DreadOut is now connected to your Facebook account!"), "MyCenterDialogSmall");
-		num2 += h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Now you can post your pictures from Dreadout gallery to your Facebook page."), "MyCenterDialogSmall");
-		num2 += 2 * h;
-		if (GUI.Button(new Rect(num4, num2, 400f, h), "OK", "MyBackButton"))
+		int y = yTop;
+		int centerX = (int)(originalWidth / 2f);
+		y += h * 3;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("DONE."), "MyTitleRed");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Congratulations, DreadOut is now connected to your Facebook account!"), "MyCenterDialogSmall");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Now you can post your pictures from Dreadout gallery to your Facebook page."), "MyCenterDialogSmall");
+		y += 2 * h;
+		if (GUI.Button(new Rect(centerX, y, 400f, h), "OK", "MyBackButton"))
 		{
 			menuController.click();
 			if (prevState == MS.ShareFacebook)
@@ -1739,22 +1718,22 @@ public class MenuController : MonoBehaviour
 
 	public virtual string FBPostPic(Texture pic, string remark)
 	{
-		string text = "Shots/";
+		string folder = "Shots/";
 		// The title is the PNG file name of the selected image, taken from titleBuffer at
 		// selectedPic. The pic argument is not used.
-		object value = titleBuffer[selectedPic];
-		if (!(value is string))
-			value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string));
-		return UFacebook.PostImage(text, (string)value, remark);
+		object picTitle = titleBuffer[selectedPic];
+		if (!(picTitle is string))
+			picTitle = Boo.Lang.Runtime.RuntimeServices.Coerce(picTitle, typeof(string));
+		return UFacebook.PostImage(folder, (string)picTitle, remark);
 	}
 
 	public virtual IEnumerator UploadFileCo(string localFileName, string uploadURL)
 	{
-		object value = imageBuffer[selectedPic];
-		if (!(value is Texture2D))
-			value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(Texture2D));
-		Texture2D texture2D = (Texture2D)value;
-		byte[] bytes = texture2D.EncodeToPNG();
+		object entry = imageBuffer[selectedPic];
+		if (!(entry is Texture2D))
+			entry = Boo.Lang.Runtime.RuntimeServices.Coerce(entry, typeof(Texture2D));
+		Texture2D image = (Texture2D)entry;
+		byte[] bytes = image.EncodeToPNG();
 		WWWForm postForm = new WWWForm();
 		// The upload is named by the Facebook user id followed by the image file name.
 		postForm.AddBinaryData("theFile", bytes, Boo.Lang.Runtime.RuntimeServices.op_Addition(DreadOut.FBUserID, titleBuffer[selectedPic]), "image/png");
@@ -1785,140 +1764,139 @@ public class MenuController : MonoBehaviour
 	public virtual void M_Credits()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		int num3 = 0;
-		num2 = (int)((originalHeight - (float)w) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("DREADOUT DEVELOPMENT TEAM"), "MyBarMerahCenter");
-		num2 += h;
-		float num4 = originalWidth - 300f;
-		// The content rectangle is 6000 high so that every credit line fits. num3 is measured from
+		int y = yTop + 80;
+		int lineY = 0;
+		y = (int)((originalHeight - w) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("DREADOUT DEVELOPMENT TEAM"), "MyBarMerahCenter");
+		y += h;
+		float lineWidth = originalWidth - 300f;
+		// The content rectangle is 6000 high so that every credit line fits. lineY is measured from
 		// the top of the scroll view, not from the screen.
-		scrollPosition = GUI.BeginScrollView(new Rect(100f, num2, originalWidth - 400f, 700f), scrollPosition, new Rect(0f, 0f, originalWidth - 450f, 6000f));
-		num3 += h * 15;
-		GUI.Label(new Rect(50f, num3, num4, h), "Ixdenia", "MyCreditsTitle");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Game Producer | Art Director", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Adam Pratt", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Game Director | Creative Director | Lead 3d Animator | Lead Unity Programming", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Ben Carter", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Game Co-Producer | 3d Artist | 3d Animator", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Chris Dawson", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Game Co-Producer | 3d Artist | 3d Animator", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Dan Ellis", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Lead Character Design | Interactive Design | Gameplay Design", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Evan Foster", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Lead Engineering", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Frank Gale", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Lead 3d Programming", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Greg Hale", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Sound Director", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Henry Irons", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Music Illustration", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Ian Jones", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Lead 3d Character Modelling", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Jack Kent", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "3d Modelling", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Kyle Lane", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Liam Moss", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Web Design", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Mark Nash", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Documentation | Web Design ", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Neil Owens", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "US Localization Director | Voice Talent Coordinator", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Olivia Price", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "English Proof Reading Support", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Paul Quinn", "MyCreditsName");
-		num3 += h * 4;
-		GUI.Label(new Rect(50f, num3, num4, h), "Special Thanks", "MyCreditsTitle");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Comic Manga Adaptations", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Ray Stone", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Mangaka", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Tom Upton", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Voice Over & Mocap Artist", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Victor Wade", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Wendy York", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Zoe Abbott", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Amy Baker", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Script version zero", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Carl Dean", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Music Illustration", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Eric Ford", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Concept Art", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Gary Hill", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Gloomy Sunday", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Hungarian Original Song Lyrics & Composed by Rezső Seress & László Jávor", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "English Song Lyrics by Sam M. Lewis", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Performed by Sarasvati Featuring Trah Project", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "copyright Sarasvati music", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Bilur", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Original Song Lyrics & Composed by Risa Saraswati", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Performed by Sarasvati", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "copyright Sarasvati music", "MyCreditsName");
-		num3 += 2 * h;
-		GUI.Label(new Rect(50f, num3, num4, h), "www.sarasvatimusic.com", "MyCreditsName");
-		num3 += h * 2;
-		GUI.Label(new Rect(50f, num3, num4, h), "Unity 3d Technology", "MyCreditsTitle");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "David Helgason", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Brett Bibby", "MyCreditsName");
-		num3 += h;
-		GUI.Label(new Rect(50f, num3, num4, h), "Patrick Williamson ", "MyCreditsName");
+		scrollPosition = GUI.BeginScrollView(new Rect(100f, y, originalWidth - 400f, 700f), scrollPosition, new Rect(0f, 0f, originalWidth - 450f, 6000f));
+		lineY += h * 15;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Ixdenia", "MyCreditsTitle");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Game Producer | Art Director", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Adam Pratt", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Game Director | Creative Director | Lead 3d Animator | Lead Unity Programming", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Ben Carter", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Game Co-Producer | 3d Artist | 3d Animator", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Chris Dawson", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Game Co-Producer | 3d Artist | 3d Animator", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Dan Ellis", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Lead Character Design | Interactive Design | Gameplay Design", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Evan Foster", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Lead Engineering", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Frank Gale", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Lead 3d Programming", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Greg Hale", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Sound Director", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Henry Irons", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Music Illustration", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Ian Jones", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Lead 3d Character Modelling", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Jack Kent", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "3d Modelling", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Kyle Lane", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Liam Moss", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Web Design", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Mark Nash", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Documentation | Web Design ", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Neil Owens", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "US Localization Director | Voice Talent Coordinator", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Olivia Price", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "English Proof Reading Support", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Paul Quinn", "MyCreditsName");
+		lineY += h * 4;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Special Thanks", "MyCreditsTitle");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Comic Manga Adaptations", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Ray Stone", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Mangaka", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Tom Upton", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Voice Over & Mocap Artist", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Victor Wade", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Wendy York", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Zoe Abbott", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Amy Baker", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Script version zero", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Carl Dean", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Music Illustration", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Eric Ford", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Concept Art", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Gary Hill", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Gloomy Sunday", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Hungarian Original Song Lyrics & Composed by Rezső Seress & László Jávor", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "English Song Lyrics by Sam M. Lewis", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Performed by Sarasvati Featuring Trah Project", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "copyright Sarasvati music", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Bilur", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Original Song Lyrics & Composed by Risa Saraswati", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Performed by Sarasvati", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "copyright Sarasvati music", "MyCreditsName");
+		lineY += 2 * h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "www.sarasvatimusic.com", "MyCreditsName");
+		lineY += h * 2;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Unity 3d Technology", "MyCreditsTitle");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "David Helgason", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Brett Bibby", "MyCreditsName");
+		lineY += h;
+		GUI.Label(new Rect(50f, lineY, lineWidth, h), "Patrick Williamson ", "MyCreditsName");
 		GUI.EndScrollView();
 		// Credits scroll at 25 units per second, once per frame on the repaint pass. They wrap back
 		// to the top once y reaches 5200, inside the 6000-high content.
@@ -1935,21 +1913,20 @@ public class MenuController : MonoBehaviour
 	public virtual void M_Exit()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		num2 = (int)((originalHeight - (float)this.h) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2 - 20, w, h), Language.Text("QUIT GAME"), "MyCenterDialog");
-		num2 += this.h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("RETURN TO DESKTOP?"), "MyCenterDialogSmall");
-		num2 += 2 * this.h;
-		int num3 = (int)(originalWidth / 2f);
-		if (GUI.Button(new Rect(num3 - 150, num2, 150f, h), Language.Text("YES"), "MyBackButton"))
+		int y = yTop + 80;
+		y = (int)((originalHeight - h) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y - 20, w, h), Language.Text("QUIT GAME"), "MyCenterDialog");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("RETURN TO DESKTOP?"), "MyCenterDialogSmall");
+		y += 2 * h;
+		int centerX = (int)(originalWidth / 2f);
+		if (GUI.Button(new Rect(centerX - 150, y, 150f, h), Language.Text("YES"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Donate);
 		}
-		GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-		if (GUI.Button(new Rect(num3, num2, 150f, h), Language.Text("NO"), "MyBackButton"))
+		GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+		if (GUI.Button(new Rect(centerX, y, 150f, h), Language.Text("NO"), "MyBackButton"))
 		{
 			menuController.click();
 			// "No" returns to the pause menu only if Exit was opened from there. M_PauseMenu sets
@@ -1964,37 +1941,36 @@ public class MenuController : MonoBehaviour
 	public virtual void M_Donate()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = w + 100;
-		int num4 = (int)((originalWidth - (float)num3) / 2f);
-		num2 += h;
-		GUI.Label(new Rect(num4, num2, num3, h), Language.Text("SUPPORT THIS GAME BY:"), "MyBarMerahCenter");
-		num2 += h * 2;
-		int num5 = 120;
-		int num6 = 250;
+		int y = yTop;
+		int pageWidth = w + 100;
+		int x = (int)((originalWidth - pageWidth) / 2f);
+		y += h;
+		GUI.Label(new Rect(x, y, pageWidth, h), Language.Text("SUPPORT THIS GAME BY:"), "MyBarMerahCenter");
+		y += h * 2;
+		int buttonOffset = 120;
+		int buttonWidth = 250;
 		// The Indonesian button is wider and further left, to fit longer translated text.
 		if (DreadOut.language == DreadOut.LANG_INDONESIA)
 		{
-			num5 = 20;
-			num6 = 350;
+			buttonOffset = 20;
+			buttonWidth = 350;
 		}
-		if (GUI.Button(new Rect(num4 + num5, num2, num6, h), Language.Text("FUND IT"), "MyDonateLabel"))
+		if (GUI.Button(new Rect(x + buttonOffset, y, buttonWidth, h), Language.Text("FUND IT"), "MyDonateLabel"))
 			Application.OpenURL(DreadOut.INDIEGOGO_URL);
-		GUI.Label(new Rect(num4 + 370, num2, num3, h), Language.Text("via"), "MyViaLabel");
-		GUI.DrawTexture(new Rect(num4 + 460, num2, 84f, 91f), indiegogo);
-		num2 += h * 2;
-		GUI.Label(new Rect(num4, num2, num3, h), Language.Text("We have some surprise for you in our next future release."), "MyDonateRed");
-		num2 += h;
-		GUI.Label(new Rect(num4, num2, num3, h), Language.Text("Or"), "MyDonateRed");
-		num2 += h;
-		GUI.Label(new Rect(num4, num2, num3, h), Language.Text("Head to our steam greenlight page and vote Yes!."), "MyDonateRed");
-		num2 += h * 2;
-		if (GUI.Button(new Rect(num4 + 50, num2, 370f, h), Language.Text("GREENLIGHT"), "MyDonateLabel"))
+		GUI.Label(new Rect(x + 370, y, pageWidth, h), Language.Text("via"), "MyViaLabel");
+		GUI.DrawTexture(new Rect(x + 460, y, 84f, 91f), indiegogo);
+		y += h * 2;
+		GUI.Label(new Rect(x, y, pageWidth, h), Language.Text("We have some surprise for you in our next future release."), "MyDonateRed");
+		y += h;
+		GUI.Label(new Rect(x, y, pageWidth, h), Language.Text("Or"), "MyDonateRed");
+		y += h;
+		GUI.Label(new Rect(x, y, pageWidth, h), Language.Text("Head to our steam greenlight page and vote Yes!."), "MyDonateRed");
+		y += h * 2;
+		if (GUI.Button(new Rect(x + 50, y, 370f, h), Language.Text("GREENLIGHT"), "MyDonateLabel"))
 			Application.OpenURL(DreadOut.GREENLIGHT_URL);
-		GUI.DrawTexture(new Rect(num4 + 500, num2 - 20, 165f, 88f), greenlight);
-		num2 += h * 2;
-		GUI.Label(new Rect(num4, num2, num3, h), Language.Text("Thank you for playing, hope you guys like our game. \rCheers!"), "MyDonateRed");
+		GUI.DrawTexture(new Rect(x + 500, y - 20, 165f, 88f), greenlight);
+		y += h * 2;
+		GUI.Label(new Rect(x, y, pageWidth, h), Language.Text("Thank you for playing, hope you guys like our game. \rCheers!"), "MyDonateRed");
 		if (GUI.Button(new Rect(originalWidth - 200f, originalHeight - 100f, 150f, 50f), Language.Text("QUIT"), "MyBackButton"))
 		{
 			menuController.click();
@@ -2054,22 +2030,21 @@ public class MenuController : MonoBehaviour
 	public virtual void M_ShareFacebook()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop + 80;
-		GUI.DrawTexture(new Rect((originalWidth - 495f) / 2f, num2, 495f, 330f), fbsharepic);
-		num2 += this.h + 350;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Note that you can share you pictures in the gallery to your Facebook account"), "MyCenterDialogSmall");
-		num2 += h;
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("by clicking DreadOut's Facebook share button below the picture."), "MyCenterDialogSmall");
-		num2 += 2 * h;
-		int num3 = (int)(originalWidth / 2f);
-		if (GUI.Button(new Rect(num3 - 400, num2, 400f, h), Language.Text("NO THANKS"), "MyBackButton"))
+		int y = yTop + 80;
+		GUI.DrawTexture(new Rect((originalWidth - 495f) / 2f, y, 495f, 330f), fbsharepic);
+		y += h + 350;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Note that you can share you pictures in the gallery to your Facebook account"), "MyCenterDialogSmall");
+		y += h;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("by clicking DreadOut's Facebook share button below the picture."), "MyCenterDialogSmall");
+		y += 2 * h;
+		int centerX = (int)(originalWidth / 2f);
+		if (GUI.Button(new Rect(centerX - 400, y, 400f, h), Language.Text("NO THANKS"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.GalleryStart);
 		}
-		GUI.DrawTexture(new Rect(num3, num2, 5f, 50f), batas);
-		if (GUI.Button(new Rect(num3, num2, 400f, h), Language.Text("ENABLE SHARING"), "MyBackButton"))
+		GUI.DrawTexture(new Rect(centerX, y, 5f, 50f), batas);
+		if (GUI.Button(new Rect(centerX, y, 400f, h), Language.Text("ENABLE SHARING"), "MyBackButton"))
 		{
 			menuController.click();
 			// Marks that sign-in started from the gallery prompt, so finishing or cancelling goes
@@ -2082,47 +2057,44 @@ public class MenuController : MonoBehaviour
 	public virtual void M_Gallery()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)(originalWidth / 8f);
-		int num4 = num3 * 6;
-		int num5 = (int)(originalHeight / 7f * 5f);
-		GUI.Label(new Rect(num3, num2, w, h), Language.Text("GALLERY"), "MyBarMerah");
-		int num6 = num4;
-		int num7 = num5;
-		// num8 is the last column index, not the column count. Wrapping happens when num11 exceeds
-		// it, so a row holds num8+1 thumbnails. For example, a view width of 1440 gives num8 = 4,
+		int x = xLeft;
+		int y = yTop;
+		int margin = (int)(originalWidth / 8f);
+		int viewWidth = margin * 6;
+		GUI.Label(new Rect(margin, y, w, h), Language.Text("GALLERY"), "MyBarMerah");
+		// lastColumn is the last column index, not the column count. Wrapping happens when column exceeds
+		// it, so a row holds lastColumn+1 thumbnails. For example, a view width of 1440 gives lastColumn = 4,
 		// which means 5 columns of 250px.
-		int num8 = num6 / 250 - 1;
-		// The content height is image count / num8 * 180, using integer division. A view narrower
-		// than 500 makes num8 zero, and the division then throws.
-		int num9 = imageBuffer.length / num8 * 180;
-		num2 += h;
-		scrollPosition = GUI.BeginScrollView(new Rect(num, num2, num6, originalHeight / 2f), scrollPosition, new Rect(0f, 0f, num6 - 20, num9));
-		int num10 = 0;
-		int num11 = 0;
-		int num12 = 0;
-		while (num12 < imageBuffer.length)
+		int lastColumn = viewWidth / 250 - 1;
+		// The content height is image count / lastColumn * 180, using integer division. A view narrower
+		// than 500 makes lastColumn zero, and the division then throws.
+		int contentHeight = imageBuffer.length / lastColumn * 180;
+		y += h;
+		scrollPosition = GUI.BeginScrollView(new Rect(x, y, viewWidth, originalHeight / 2f), scrollPosition, new Rect(0f, 0f, viewWidth - 20, contentHeight));
+		int row = 0;
+		int column = 0;
+		int i = 0;
+		while (i < imageBuffer.length)
 		{
 			// Thumbnails are 240x180, laid out on a 250px column pitch and a 190px row pitch.
-			if (GUI.Button(new Rect(num11 * 250, num10 * 190, 240f, 180f), imageBuffer[num12] as Texture2D, "MyGalleryThumb"))
+			if (GUI.Button(new Rect(column * 250, row * 190, 240f, 180f), imageBuffer[i] as Texture2D, "MyGalleryThumb"))
 			{
 				menuController.click();
 				menuClicked = true;
-				selectedPic = num12;
+				selectedPic = i;
 				ChangeState(MS.PictureViewer);
 			}
-			num11++;
-			if (num11 > num8)
+			column++;
+			if (column > lastColumn)
 			{
-				num11 = 0;
-				num10++;
+				column = 0;
+				row++;
 			}
-			num12++;
+			i++;
 		}
 		GUI.EndScrollView();
-		num2 += h;
-		if (GUI.Button(new Rect(num + num6 - 200, num2 + originalHeight / 2f + 20f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + viewWidth - 200, y + originalHeight / 2f + 20f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.MainMenu);
@@ -2132,14 +2104,14 @@ public class MenuController : MonoBehaviour
 	public virtual void M_PictureViewer()
 	{
 		MenuController menuController = this;
-		int num = 200;
-		int num2 = 100;
-		Texture2D texture2D = imageBuffer[selectedPic] as Texture2D;
-		int num3 = (int)(originalWidth - 400f);
-		int num4 = (int)(originalHeight - 200f);
-		int num5 = 200;
-		GUI.Box(new Rect(num, num2, num3, num4), (Texture2D)texture2D as Texture, "MyPicBox");
-		if (GUI.Button(new Rect(num5 + 650, num4, 201f, 69f), fbsharebutton))
+		int boxX = 200;
+		int boxY = 100;
+		Texture2D image = imageBuffer[selectedPic] as Texture2D;
+		int boxWidth = (int)(originalWidth - 400f);
+		int boxHeight = (int)(originalHeight - 200f);
+		int x = 200;
+		GUI.Box(new Rect(boxX, boxY, boxWidth, boxHeight), image, "MyPicBox");
+		if (GUI.Button(new Rect(x + 650, boxHeight, 201f, 69f), fbsharebutton))
 		{
 			menuController.click();
 			editStr = string.Empty;
@@ -2157,7 +2129,7 @@ public class MenuController : MonoBehaviour
 				ChangeState(MS.PicturePostFB);
 			}
 		}
-		if (GUI.Button(new Rect(num5 - 70, num2 + 100 + num4 / 2, 20f, 20f), string.Empty, "MyPanahKiri"))
+		if (GUI.Button(new Rect(x - 70, boxY + 100 + boxHeight / 2, 20f, 20f), string.Empty, "MyPanahKiri"))
 		{
 			menuController.click();
 			selectedPic--;
@@ -2166,15 +2138,15 @@ public class MenuController : MonoBehaviour
 			if (selectedPic < 0)
 				selectedPic = 0;
 		}
-		if (GUI.Button(new Rect(num5 + num3 + 10, num2 + 100 + num4 / 2, 20f, 20f), string.Empty, "MyPanahKanan"))
+		if (GUI.Button(new Rect(x + boxWidth + 10, boxY + 100 + boxHeight / 2, 20f, 20f), string.Empty, "MyPanahKanan"))
 		{
 			menuController.click();
 			selectedPic++;
 			if (selectedPic >= imageBuffer.length)
 				selectedPic = imageBuffer.length - 1;
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num5 + num3 - 200, num4, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
+		boxY += h;
+		if (GUI.Button(new Rect(x + boxWidth - 200, boxHeight, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 		{
 			menuController.click();
 			ChangeState(MS.Gallery);
@@ -2184,22 +2156,22 @@ public class MenuController : MonoBehaviour
 	public virtual void M_PicturePostFB()
 	{
 		MenuController menuController = this;
-		int num = 200;
-		int num2 = 100;
-		Texture2D texture2D = imageBuffer[selectedPic] as Texture2D;
-		int num3 = (int)(originalWidth - 400f);
-		int num4 = (int)(originalHeight - 200f);
-		int num5 = 200;
-		GUI.Box(new Rect(num, num2, num3, num4), (Texture2D)texture2D as Texture, "MyPicBox");
+		int boxX = 200;
+		int boxY = 100;
+		Texture2D image = imageBuffer[selectedPic] as Texture2D;
+		int boxWidth = (int)(originalWidth - 400f);
+		int boxHeight = (int)(originalHeight - 200f);
+		int x = 200;
+		GUI.Box(new Rect(boxX, boxY, boxWidth, boxHeight), image, "MyPicBox");
 		if (infoState == 100)
 		{
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Enter comments :"), "MyCenterDialogSmall");
+			GUI.Label(new Rect((originalWidth - w) / 2f, boxHeight, w, h), Language.Text("Enter comments :"), "MyCenterDialogSmall");
 			GUI.SetNextControlName("Text2");
 			// Comments are limited to 64 characters, with newlines removed.
-			editStr = GUI.TextField(new Rect((originalWidth - (float)(w * 2)) / 2f, num4 + 60, w * 2, h * 2), editStr, 64, "MyInputDialog").Replace("\n"[0].ToString(), string.Empty);
+			editStr = GUI.TextField(new Rect((originalWidth - w * 2) / 2f, boxHeight + 60, w * 2, h * 2), editStr, 64, "MyInputDialog").Replace("\n"[0].ToString(), string.Empty);
 			GUI.FocusControl("Text2");
-			num2 += h;
-			if (GUI.Button(new Rect(num5 + num3 - 150, num4, 150f, 50f), Language.Text("POST"), "MyBackButton"))
+			boxY += h;
+			if (GUI.Button(new Rect(x + boxWidth - 150, boxHeight, 150f, 50f), Language.Text("POST"), "MyBackButton"))
 			{
 				menuController.click();
 				infoState = 101;
@@ -2207,26 +2179,26 @@ public class MenuController : MonoBehaviour
 		}
 		else if (infoState == 101)
 		{
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Posting picture to facebook..."), "MyCenterDialogSmall");
+			GUI.Label(new Rect((originalWidth - w) / 2f, boxHeight, w, h), Language.Text("Posting picture to facebook..."), "MyCenterDialogSmall");
 			// State 101 exists only to show "Posting..." for one frame before state 102 makes the
 			// blocking FBPostPic call.
 			infoState = 102;
 		}
 		else if (infoState == 102)
 		{
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Posting picture to facebook..."), "MyCenterDialogSmall");
-			string text = FBPostPic(texture2D, editStr);
+			GUI.Label(new Rect((originalWidth - w) / 2f, boxHeight, w, h), Language.Text("Posting picture to facebook..."), "MyCenterDialogSmall");
+			string postId = FBPostPic(image, editStr);
 			// A null result from FBPostPic is treated as a failure (103). Any other string counts
 			// as success (104). Either page's OK goes back to the viewer.
-			if (text == null)
+			if (postId == null)
 				infoState = 103;
 			else
 				infoState = 104;
 		}
 		else if (infoState == 103)
 		{
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Uploading failed!"), "MyCenterDialogSmallRed");
-			if (GUI.Button(new Rect(num5 + num3 - 150, num4, 150f, 50f), Language.Text("OK"), "MyBackButton"))
+			GUI.Label(new Rect((originalWidth - w) / 2f, boxHeight, w, h), Language.Text("Uploading failed!"), "MyCenterDialogSmallRed");
+			if (GUI.Button(new Rect(x + boxWidth - 150, boxHeight, 150f, 50f), Language.Text("OK"), "MyBackButton"))
 			{
 				menuController.click();
 				ChangeState(MS.PictureViewer);
@@ -2234,8 +2206,8 @@ public class MenuController : MonoBehaviour
 		}
 		else if (infoState == 104)
 		{
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num4, w, h), Language.Text("Uploading successfull."), "MyCenterDialogSmall");
-			if (GUI.Button(new Rect(num5 + num3 - 150, num4, 150f, 50f), Language.Text("OK"), "MyBackButton"))
+			GUI.Label(new Rect((originalWidth - w) / 2f, boxHeight, w, h), Language.Text("Uploading successfull."), "MyCenterDialogSmall");
+			if (GUI.Button(new Rect(x + boxWidth - 150, boxHeight, 150f, 50f), Language.Text("OK"), "MyBackButton"))
 			{
 				menuController.click();
 				ChangeState(MS.PictureViewer);
@@ -2250,30 +2222,29 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesDORegister()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2 + 20, w, h), Language.Text("REGISTER DREADOUT ACCOUNT"), "MyBarMerah");
-		num2 += 3 * h;
-		GUI.Label(new Rect(num3, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("USER NAME"), " :"));
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y + 20, w, h), Language.Text("REGISTER DREADOUT ACCOUNT"), "MyBarMerah");
+		y += 3 * h;
+		GUI.Label(new Rect(x, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("USER NAME"), " :"));
 		GUI.SetNextControlName("UserName");
-		nameStr = GUI.TextField(new Rect(num3 + 280, num2, 350f, h), nameStr, 64, "MyInputName").Replace("\n"[0].ToString(), string.Empty);
+		nameStr = GUI.TextField(new Rect(x + 280, y, 350f, h), nameStr, 64, "MyInputName").Replace("\n"[0].ToString(), string.Empty);
 		if (nameStr == string.Empty)
 			GUI.FocusControl("UserName");
-		num2 += 2 * h;
-		GUI.Label(new Rect(num3, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("PASSWORD"), " :"));
+		y += 2 * h;
+		GUI.Label(new Rect(x, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("PASSWORD"), " :"));
 		GUI.SetNextControlName("Password");
-		passStr = GUI.PasswordField(new Rect(num3 + 280, num2, 350f, h), passStr, "*"[0], 64, "MyInputName");
-		num2 += 4 * h;
-		num2 += 3 * h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		passStr = GUI.PasswordField(new Rect(x + 280, y, 350f, h), passStr, "*"[0], 64, "MyInputName");
+		y += 4 * h;
+		y += 3 * h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			logState = 1;
 			ChangeState(MS.OnlineProfilesDORegistering);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
 		{
 			menuController.click();
 			ChangeState(MS.OnlineProfiles);
@@ -2283,10 +2254,8 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesDORegistering()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("DREADOUT ACCOUNT CONNECT"), "MyBarMerah");
+		int y = yTop;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("DREADOUT ACCOUNT CONNECT"), "MyBarMerah");
 		// Setting logState to 2 before starting the coroutine ensures the request is started only
 		// once, although OnGUI runs several times per frame.
 		if (logState == 1)
@@ -2296,16 +2265,16 @@ public class MenuController : MonoBehaviour
 		}
 		if (logState == 2)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("REGISTERING USER..."), "MyCenterDialog");
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("REGISTERING USER..."), "MyCenterDialog");
 		}
 		if (logState == 4)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Registration Failed!"), "MyCenterDialog");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h * 3), errorMessage, "MyCenterDialog");
-			num2 += h * 3;
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Registration Failed!"), "MyCenterDialog");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h * 3), errorMessage, "MyCenterDialog");
+			y += h * 3;
 			if (GUI.Button(new Rect(originalWidth - 250f, originalHeight - 200f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 			{
 				menuController.click();
@@ -2315,9 +2284,9 @@ public class MenuController : MonoBehaviour
 		}
 		if (logState == 3)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Registration Success!"), "MyCenterDialog");
-			num2 += h * 3;
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Registration Success!"), "MyCenterDialog");
+			y += h * 3;
 			if (GUI.Button(new Rect(originalWidth - 250f, originalHeight - 200f, 200f, 50f), Language.Text("BACK"), "MyBackButton"))
 			{
 				menuController.click();
@@ -2330,30 +2299,29 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesDOLogin()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2 + 20, w, h), Language.Text("DREADOUT ACCOUNT LOGIN"), "MyBarMerah");
-		num2 += 3 * h;
-		GUI.Label(new Rect(num3, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("USER NAME"), " :"));
+		int y = yTop;
+		int x = (int)((originalWidth - 700f) / 2f);
+		GUI.Label(new Rect((originalWidth - w) / 2f, y + 20, w, h), Language.Text("DREADOUT ACCOUNT LOGIN"), "MyBarMerah");
+		y += 3 * h;
+		GUI.Label(new Rect(x, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("USER NAME"), " :"));
 		GUI.SetNextControlName("UserName");
-		nameStr = GUI.TextField(new Rect(num3 + 280, num2, 350f, h), nameStr, 64, "MyInputName").Replace("\n"[0].ToString(), string.Empty);
+		nameStr = GUI.TextField(new Rect(x + 280, y, 350f, h), nameStr, 64, "MyInputName").Replace("\n"[0].ToString(), string.Empty);
 		if (nameStr == string.Empty)
 			GUI.FocusControl("UserName");
-		num2 += 2 * h;
-		GUI.Label(new Rect(num3, num2, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("PASSWORD"), " :"));
+		y += 2 * h;
+		GUI.Label(new Rect(x, y, w, h), Boo.Lang.Runtime.RuntimeServices.op_Addition(Language.Text("PASSWORD"), " :"));
 		GUI.SetNextControlName("Password");
-		passStr = GUI.PasswordField(new Rect(num3 + 280, num2, 350f, h), passStr, "*"[0], 64, "MyInputName");
-		num2 += 4 * h;
-		num2 += 3 * h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
+		passStr = GUI.PasswordField(new Rect(x + 280, y, 350f, h), passStr, "*"[0], 64, "MyInputName");
+		y += 4 * h;
+		y += 3 * h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CONFIRM"), "MyConfirmButton"))
 		{
 			menuController.click();
 			logState = 1;
 			ChangeState(MS.OnlineProfilesDOLogingin);
 		}
-		num2 += h;
-		if (GUI.Button(new Rect(num3 + 500, num2, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
+		y += h;
+		if (GUI.Button(new Rect(x + 500, y, 200f, 50f), Language.Text("CANCEL"), "MyConfirmButton"))
 		{
 			menuController.click();
 			ChangeState(MS.OnlineProfiles);
@@ -2363,10 +2331,8 @@ public class MenuController : MonoBehaviour
 	public virtual void M_OnlineProfilesDOLogingin()
 	{
 		MenuController menuController = this;
-		int num = xLeft;
-		int num2 = yTop;
-		int num3 = (int)((originalWidth - 700f) / 2f);
-		GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2 + 20, w, h), Language.Text("DREADOUT ACCOUNT LOGIN"), "MyBarMerah");
+		int y = yTop;
+		GUI.Label(new Rect((originalWidth - w) / 2f, y + 20, w, h), Language.Text("DREADOUT ACCOUNT LOGIN"), "MyBarMerah");
 		if (logState == 1)
 		{
 			// The same guard applies here: moving to 2 first keeps DOlogin from being started on
@@ -2376,14 +2342,14 @@ public class MenuController : MonoBehaviour
 		}
 		if (logState == 2)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("LOGGING IN..."), "MyCenterDialog");
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("LOGGING IN..."), "MyCenterDialog");
 		}
 		if (logState == 3)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Login Success!"), "MyCenterDialog");
-			num2 += h * 3;
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Login Success!"), "MyCenterDialog");
+			y += h * 3;
 			if (GUI.Button(new Rect(originalWidth - 200f, originalHeight - 200f, 150f, 50f), Language.Text("OK"), "MyBackButton"))
 			{
 				menuController.click();
@@ -2393,11 +2359,11 @@ public class MenuController : MonoBehaviour
 		}
 		if (logState == 4)
 		{
-			num2 = (int)((originalHeight - (float)this.h) / 2f);
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h), Language.Text("Login Failed!"), "MyCenterDialog");
-			num2 += h;
-			GUI.Label(new Rect((originalWidth - (float)w) / 2f, num2, w, h * 3), errorMessage, "MyCenterDialog");
-			num2 += h * 3;
+			y = (int)((originalHeight - h) / 2f);
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h), Language.Text("Login Failed!"), "MyCenterDialog");
+			y += h;
+			GUI.Label(new Rect((originalWidth - w) / 2f, y, w, h * 3), errorMessage, "MyCenterDialog");
+			y += h * 3;
 			if (GUI.Button(new Rect(originalWidth - 200f, originalHeight - 200f, 150f, 50f), Language.Text("OK"), "MyBackButton"))
 			{
 				menuController.click();
@@ -2430,7 +2396,7 @@ public class MenuController : MonoBehaviour
 		GameObject gameObject = GameObject.Find("LINDA_Player");
 		// Position and rotation are written only if "LINDA_Player" exists. Otherwise the save
 		// keeps the SaveData defaults.
-		if ((UnityEngine.Object)gameObject)
+		if (gameObject)
 		{
 			saveData.Linda_pos_x = gameObject.transform.position.x;
 			saveData.Linda_pos_y = gameObject.transform.position.y;
@@ -2490,9 +2456,9 @@ public class MenuController : MonoBehaviour
 		Rect position = new Rect(0f, 0f, originalWidth, originalHeight);
 		// The extra black fill is drawn only while LogoDH is hidden, meaning outside brightness
 		// setup.
-		if ((UnityEngine.Object)LogoDH && !LogoDH.renderer.enabled)
+		if (LogoDH && !LogoDH.renderer.enabled)
 			GUI.DrawTexture(position, shader, ScaleMode.ScaleAndCrop);
-		if ((UnityEngine.Object)background)
+		if (background)
 		{
 			GUI.DrawTexture(position, background);
 			// The video is restarted only in menu or pause status. After StartGame has stopped it,
@@ -2504,7 +2470,7 @@ public class MenuController : MonoBehaviour
 		// pass. On the first pass, values drawn before this are zero.
 		xLeft = (int)(originalWidth / 8f);
 		yTop = 230;
-		if ((UnityEngine.Object)background)
+		if (background)
 			GUI.Label(new Rect(originalWidth - 300f, originalHeight - 30f, 300f, 18f), "COPYRIGHT IXDENIA 2013", "MyCornerLabel");
 		// demoPic must be loaded; its size places the version label over its lower half.
 		GUI.DrawTexture(new Rect(30f, originalHeight - 30f - (float)demoPic.height, demoPic.width, demoPic.height), demoPic);
@@ -2514,7 +2480,7 @@ public class MenuController : MonoBehaviour
 			GUI.DrawTexture(new Rect(60f, 50f, 79f, 79f), signedin);
 			GUI.Label(new Rect(160f, 55f, 400f, 10f), Language.Text("You are connected to facebook as :"), "MySignedInLabel");
 			GUI.Label(new Rect(160f, 90f, 400f, 10f), DreadOut.FBUserName, "MySignedInLabelRed");
-			if ((UnityEngine.Object)FBProfilePicture)
+			if (FBProfilePicture)
 				GUI.DrawTexture(new Rect(60f, 50f, 79f, 79f), FBProfilePicture);
 		}
 		else
@@ -2527,8 +2493,7 @@ public class MenuController : MonoBehaviour
 	private void turnOnGameCameras()
 	{
 		GameObject gameObject = GameObject.Find("_Camera_3rd_person");
-		GameObject gameObject2 = GameObject.Find("_Camera_1st_person");
-		Camera camera = (Camera)(UnityEngine.Object)gameObject.GetComponent(typeof(Camera));
+		Camera camera = (Camera)gameObject.GetComponent(typeof(Camera));
 		camera.enabled = false;
 	}
 
